@@ -1,0 +1,9 @@
+namespace NorroRio.ProjectARC.Analyzer
+{
+    public enum LegendType : int
+    {
+        AnalysisData = 0,
+        BarGraph,
+        StackedBarGraph
+    }
+}

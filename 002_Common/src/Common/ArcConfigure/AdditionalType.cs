@@ -1,0 +1,17 @@
+using NorroRio.Communication;
+using NorroRio.ProjectARC.Configure;
+using NorroRio.ProjectARC.Configure.ConfigDataSet;
+
+namespace NorroRio.ProjectARC.Configure
+{
+    public class PriorityCommandCode : CommandCode
+    {
+        public int Priority { get; private set; }
+
+        public PriorityCommandCode(int referenceCode, byte[] data, int priority)
+            : base(referenceCode, data)
+        {
+            Priority = priority;
+        }
+    }
+}
