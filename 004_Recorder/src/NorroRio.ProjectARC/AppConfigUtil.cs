@@ -1,0 +1,24 @@
+namespace NorroRio.ProjectARC
+{
+    /// <summary>
+    /// アプリケーションの構成情報を提供します。
+    /// </summary>
+    public static class AppConfigUtil
+    {
+        /// <summary>
+        /// アプリケーションのタイトル（メッセージボックスの見出し）を取得します。
+        /// </summary>
+        public static string Title
+        {
+            get { return "ProjectARC"; }
+        }
+
+        /// <summary>
+        /// アプリケーションが表示に使うカルチャ名を取得します。
+        /// </summary>
+        public static string Culture
+        {
+            get { return "ja-JP"; }
+        }
+    }
+}
