@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using CSLibrary;
 
 namespace NorroRio.ProjectARC.Analyzer
 {

@@ -1,6 +1,5 @@
 using System;
 
-using System.PBE;
 
 using NorroRio.Communication;
 

@@ -2,9 +2,7 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 
-using System.PBE;
 
-using Common;
 using NorroRio.Communication;
 using NorroRio.ProjectARC.Recorder.Recording;
 

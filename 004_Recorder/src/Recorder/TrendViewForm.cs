@@ -1,5 +1,3 @@
-using NorroRio.ProjectARC.Logging;
-using NorroRio.ProjectARC.Resources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
 using System;
 
-using NorroRio.ProjectARC.Communication;
 
 namespace NorroRio.ProjectARC.Operation
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using NorroRio.ProjectARC.Operation;
-using Common;
 using NorroRio.ProjectARC.Extentions;
 using NorroRio.ProjectARC.Recorder.Properties;
 

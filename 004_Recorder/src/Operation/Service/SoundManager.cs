@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using WMPLib;
 using System.Runtime.InteropServices;
-using Common;
 
 namespace NorroRio.ProjectARC.Operation
 {

@@ -1,6 +1,5 @@
 using NorroRio.ProjectARC.Recorder.Properties;
 using System.ComponentModel;
-using Common;
 
 namespace NorroRio.ProjectARC.Recorder
 {

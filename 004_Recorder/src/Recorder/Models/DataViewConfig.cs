@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using NorroRio.ProjectARC.Container;
-using NorroRio.ProjectARC.Container.Interface;
 using System.Drawing;
 using System.Drawing.Design;
 using System.ComponentModel.Design;

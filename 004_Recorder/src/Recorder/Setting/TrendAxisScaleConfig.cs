@@ -1,4 +1,3 @@
-using Common;
 using System.Xml.Serialization;
 using System.Drawing.Drawing2D;
 

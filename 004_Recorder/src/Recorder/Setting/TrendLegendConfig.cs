@@ -1,5 +1,4 @@
 using System.Drawing;
-using Common;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using NorroRio.Extensions;
-using NorroRio.ProjectARC.Config;
 using NorroRio.ProjectARC.Recorder.Recording;
 using NorroRio.ProjectARC.Extentions;
 using NorroRio.ProjectARC.License;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using NorroRio.ProjectARC.Common;
 using NorroRio.ProjectARC.Recorder.Recording;
 
 namespace NorroRio.ProjectARC.Recorder

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using NorroRio.ProjectARC.Common;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using NorroRio.ProjectARC.Memory;
-using NorroRio.ProjectARC.Data;
-using NorroRio.ProjectARC.ZilCompression;
 
 
 namespace NorroRio.ProjectARC.Analyzer

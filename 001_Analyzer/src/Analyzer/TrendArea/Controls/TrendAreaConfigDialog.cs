@@ -1,7 +1,5 @@
-using NorroRio.CSLibrary.Resource;
 using NorroRio.ProjectARC.Controls.TrendGraph;
 using NorroRio.ProjectARC.Extentions;
-using NorroRio.ProjectARC.Models;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

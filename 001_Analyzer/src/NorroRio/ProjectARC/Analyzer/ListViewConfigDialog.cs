@@ -366,7 +366,7 @@ namespace NorroRio.ProjectARC.Analyzer
                 }
                 catch (Exception exception)
                 {
-                    MessageBox.Show(this, exception.Message, Analyzer.AppConfigUtil.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, exception.Message, AppConfigUtil.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     e.Cancel = true;
                 }
 

@@ -1,4 +1,3 @@
-using NorroRio.CSLibrary;
 
 namespace NorroRio.ProjectARC.Analyzer
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TalriVel.Common;
 using NorroRio.ProjectARC.Extentions;
 using NorroRio.ProjectARC.Memory;
 using System.Linq;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using NorroRio.IO;
-using NorroRio.ProjectARC.Properties;
-using NorroRio.ProjectARC.Container;
 using System.Xml.Serialization;
 
 namespace NorroRio.ProjectARC

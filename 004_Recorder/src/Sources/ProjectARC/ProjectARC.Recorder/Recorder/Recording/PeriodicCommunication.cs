@@ -309,13 +309,13 @@ namespace NorroRio.ProjectARC.Recorder.Recording
                 {
                     IsRunning = true;
                     OnStartCommunication(EventArgs.Empty);
-                    SummaryManager.Instance.AddRecord(Recording.EventType.Information, Recording.Classification.Recording, string.Empty, Definition.SuccessStartMessageFormat);
+                    SummaryManager.Instance.AddRecord(EventType.Information, Classification.Recording, string.Empty, Definition.SuccessStartMessageFormat);
                 }
             }
             catch (Exception ex)
             {
                 var detailMessage = string.Format(Definition.FailedStartMessageFormat, !string.IsNullOrEmpty(ex.Message) ? ex.Message.Replace(Environment.NewLine, Definition.Space) : Definition.NonDetailText);
-                SummaryManager.Instance.AddRecord(Recording.EventType.Error, Recording.Classification.Recording, string.Empty, detailMessage);
+                SummaryManager.Instance.AddRecord(EventType.Error, Classification.Recording, string.Empty, detailMessage);
 
                 throw ex;
             }
@@ -343,7 +343,7 @@ namespace NorroRio.ProjectARC.Recorder.Recording
             IsRunning = false;
             OnPauseCommunication(EventArgs.Empty);
 
-            SummaryManager.Instance.AddRecord(Recording.EventType.Information, Recording.Classification.Recording, string.Empty, Definition.SuccessPauseMessageFormat);
+            SummaryManager.Instance.AddRecord(EventType.Information, Classification.Recording, string.Empty, Definition.SuccessPauseMessageFormat);
 
             var task = Task.Factory.StartNew(() =>
                                              {
@@ -471,7 +471,7 @@ namespace NorroRio.ProjectARC.Recorder.Recording
                                         var relationGroup = _dataConfig.EntryGroup.Groups.Where(r => r.EntryDatas.Any(r2 => r2.DeviceRecordConfig == device));
                                         var groupName = string.Join(",", relationGroup.Select(r => r.GroupName));
                                         var detailMessage = string.Format(Definition.AccrualCommErrorMessageFormat, device.DisplayName, Resources.PeriodicCommunication_SummaryMessage_ValidateModelFailed);
-                                        SummaryManager.Instance.AddRecord(Recording.EventType.Warning, Recording.Classification.Recording, groupName, detailMessage);
+                                        SummaryManager.Instance.AddRecord(EventType.Warning, Classification.Recording, groupName, detailMessage);
                                     }
                                 }
 
