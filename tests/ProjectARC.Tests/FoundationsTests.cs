@@ -117,7 +117,7 @@ namespace ProjectARC.Tests
                 var comboBox = new ComboBox();
                 form.Controls.Add(comboBox);
                 comboBox.SetDataSource(Enum.GetValues(typeof(CompareSpanUnitType)).Cast<CompareSpanUnitType>()
-                    .Select(r => Tuple.Create(r, r.ToString())));
+                    .Select(r => Tuple.Create(r, r.GetDisplayName())));
 
                 Assert.Equal(3, comboBox.Items.Count);
                 comboBox.SelectedIndex = 1;

@@ -1,3 +1,5 @@
+using NorroRio.Communication;
+
 namespace NorroRio.ProjectARC
 {
     /// <summary>
@@ -19,6 +21,14 @@ namespace NorroRio.ProjectARC
         public static string Culture
         {
             get { return "ja-JP"; }
+        }
+
+        /// <summary>
+        /// アプリケーションが対応する通信の種類を取得します。
+        /// </summary>
+        public static DeviceCommType SupportedCommunication
+        {
+            get { return DeviceCommType.Serial | DeviceCommType.Ethernet; }
         }
     }
 }
