@@ -1,0 +1,423 @@
+// Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid): Row, Column and their collections.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace C1.Win.C1FlexGrid
+{
+    /// <summary>A grid row; its cells hold data, user data, a style and an image.</summary>
+    public class Row
+    {
+        private readonly C1FlexGrid _grid;
+        internal int _index;
+        internal readonly Dictionary<Column, CellData> _cells = new Dictionary<Column, CellData>();
+        private int _height = -1;
+        private bool _visible = true;
+        private bool _allowEditing = true;
+        private bool _allowMerging;
+        private CellStyle _style;
+        private string _caption;
+        internal CellStyle _styleFixed;
+
+        internal Row(C1FlexGrid grid)
+        {
+            _grid = grid;
+        }
+
+        public C1FlexGrid Grid
+        {
+            get { return _grid; }
+        }
+
+        public int Index
+        {
+            get { return _index; }
+        }
+
+        /// <summary>The data of the cell in this row and the given column.</summary>
+        public object this[int col]
+        {
+            get { return _grid.GetData(_index, col); }
+            set { _grid.SetData(_index, col, value); }
+        }
+
+        public object UserData { get; set; }
+
+        public bool Visible
+        {
+            get { return _visible; }
+            set { _visible = value; _grid.LayoutChanged(); }
+        }
+
+        /// <summary>Height in pixels (Rows.DefaultSize until set).</summary>
+        public int Height
+        {
+            get { return _height < 0 ? _grid.Rows.DefaultSize : _height; }
+            set { _height = value; _grid.LayoutChanged(); }
+        }
+
+        /// <summary>Text of the row's cell in the first fixed column.</summary>
+        public string Caption
+        {
+            get { return _grid.Cols.Fixed > 0 ? Convert.ToString(_grid.GetData(_index, 0)) : _caption; }
+            set
+            {
+                if (_grid.Cols.Fixed > 0) _grid.SetData(_index, 0, value);
+                else _caption = value;
+            }
+        }
+
+        public bool AllowEditing
+        {
+            get { return _allowEditing; }
+            set { _allowEditing = value; }
+        }
+
+        /// <summary>Whether equal adjacent cells of this row merge (AllowMerging Free/FixedOnly).</summary>
+        public bool AllowMerging
+        {
+            get { return _allowMerging; }
+            set { _allowMerging = value; _grid.Invalidate(); }
+        }
+
+        /// <summary>Alignment of the row's fixed cells.</summary>
+        public TextAlignEnum TextAlignFixed
+        {
+            get { return _styleFixed != null ? _styleFixed.TextAlign : _grid.Styles.Fixed.TextAlign; }
+            set { (_styleFixed ?? (_styleFixed = _grid.NewStyle())).TextAlign = value; }
+        }
+
+        /// <summary>Style of the row's scrollable cells (made on first use).</summary>
+        public CellStyle Style
+        {
+            get { return _style ?? (_style = _grid.NewStyle()); }
+            set { _style = value; _grid.Invalidate(); }
+        }
+
+        internal CellStyle StyleOrNull
+        {
+            get { return _style; }
+        }
+
+        /// <summary>Top in pixels from the top of the grid, not counting scrolling.</summary>
+        public int Top
+        {
+            get { return _grid.RowTop(_index); }
+        }
+
+        public int Bottom
+        {
+            get { return _grid.RowTop(_index + 1); }
+        }
+    }
+
+    /// <summary>A grid column.</summary>
+    public class Column
+    {
+        private readonly C1FlexGrid _grid;
+        internal int _index;
+        private int _width = -1;
+        private bool _visible = true;
+        private bool _allowEditing = true;
+        private bool _allowMerging;
+        private CellStyle _style;
+        private string _caption;
+        private string _comboList;
+        private IDictionary _imageMap;
+        internal CellStyle _styleFixed;
+
+        internal Column(C1FlexGrid grid)
+        {
+            _grid = grid;
+        }
+
+        /// <summary>The data of the cell in this column and the given row.</summary>
+        public object this[int row]
+        {
+            get { return _grid.GetData(row, _index); }
+        }
+
+        public string Name { get; set; }
+
+        /// <summary>Text of the column's cell in the first fixed row.</summary>
+        public string Caption
+        {
+            get { return _grid.Rows.Fixed > 0 ? Convert.ToString(_grid.GetData(0, _index)) : _caption; }
+            set
+            {
+                if (_grid.Rows.Fixed > 0) _grid.SetData(0, _index, value);
+                else _caption = value;
+            }
+        }
+
+        /// <summary>Width in pixels (75 until set).</summary>
+        public int Width
+        {
+            get { return _width < 0 ? C1FlexGrid.DefaultColumnWidth : _width; }
+            set { _width = value; _grid.LayoutChanged(); }
+        }
+
+        public bool Visible
+        {
+            get { return _visible; }
+            set { _visible = value; _grid.LayoutChanged(); }
+        }
+
+        public bool IsVisible
+        {
+            get { return _visible && Width > 0; }
+        }
+
+        public bool AllowEditing
+        {
+            get { return _allowEditing; }
+            set { _allowEditing = value; }
+        }
+
+        /// <summary>Whether equal adjacent cells of this column merge (AllowMerging Free/FixedOnly).</summary>
+        public bool AllowMerging
+        {
+            get { return _allowMerging; }
+            set { _allowMerging = value; _grid.Invalidate(); }
+        }
+
+        /// <summary>Style of the column's scrollable cells (made on first use).</summary>
+        public CellStyle Style
+        {
+            get { return _style ?? (_style = _grid.NewStyle()); }
+            set { _style = value; _grid.Invalidate(); }
+        }
+
+        /// <summary>The style the column is displayed with (its Style).</summary>
+        public CellStyle StyleDisplay
+        {
+            get { return Style; }
+        }
+
+        internal CellStyle StyleOrNull
+        {
+            get { return _style; }
+        }
+
+        public Type DataType
+        {
+            get { return _style != null ? _style.DataType : null; }
+            set { Style.DataType = value; }
+        }
+
+        public IDictionary DataMap
+        {
+            get { return _style != null ? _style.DataMap : null; }
+            set { Style.DataMap = value; }
+        }
+
+        public string Format
+        {
+            get { return _style != null ? _style.Format : null; }
+            set { Style.Format = value; }
+        }
+
+        public Control Editor
+        {
+            get { return _style != null ? _style.Editor : null; }
+            set { Style.Editor = value; }
+        }
+
+        public TextAlignEnum TextAlign
+        {
+            get { return Style.TextAlign; }
+            set { Style.TextAlign = value; }
+        }
+
+        /// <summary>Alignment of the column's fixed cells.</summary>
+        public TextAlignEnum TextAlignFixed
+        {
+            get { return _styleFixed != null ? _styleFixed.TextAlign : _grid.Styles.Fixed.TextAlign; }
+            set { (_styleFixed ?? (_styleFixed = _grid.NewStyle())).TextAlign = value; }
+        }
+
+        /// <summary>"..." puts an ellipsis button in the cursor cell that raises CellButtonClick.</summary>
+        public string ComboList
+        {
+            get { return _comboList; }
+            set { _comboList = value; _grid.Invalidate(); }
+        }
+
+        /// <summary>Maps cell values to images shown in the cells.</summary>
+        public IDictionary ImageMap
+        {
+            get { return _imageMap; }
+            set { _imageMap = value; _grid.Invalidate(); }
+        }
+
+        /// <summary>Left in pixels from the left of the grid, not counting scrolling.</summary>
+        public int Left
+        {
+            get { return _grid.ColLeft(_index); }
+        }
+
+        public int Right
+        {
+            get { return _grid.ColLeft(_index + 1); }
+        }
+    }
+
+    /// <summary>The rows of a grid.</summary>
+    public class RowCollection : IEnumerable
+    {
+        private readonly C1FlexGrid _grid;
+        internal readonly List<Row> _list = new List<Row>();
+        private int _fixed;
+        private int _defaultSize = 18;
+
+        internal RowCollection(C1FlexGrid grid)
+        {
+            _grid = grid;
+        }
+
+        public Row this[int index]
+        {
+            get { return _list[index]; }
+        }
+
+        public int Count
+        {
+            get { return _list.Count; }
+            set
+            {
+                if (value < 0) throw new ArgumentOutOfRangeException("value");
+                if (value < _list.Count)
+                {
+                    _list.RemoveRange(value, _list.Count - value);
+                }
+                while (_list.Count < value)
+                {
+                    _list.Add(new Row(_grid) { _index = _list.Count });
+                }
+                _fixed = Math.Min(_fixed, value);
+                _grid.StructureChanged();
+            }
+        }
+
+        /// <summary>Number of fixed (header) rows at the top.</summary>
+        public int Fixed
+        {
+            get { return _fixed; }
+            set
+            {
+                if (value > Count) Count = value;
+                _fixed = value;
+                _grid.StructureChanged();
+            }
+        }
+
+        /// <summary>Height of rows whose Height is not set.</summary>
+        public int DefaultSize
+        {
+            get { return _defaultSize; }
+            set { _defaultSize = value; _grid.LayoutChanged(); }
+        }
+
+        /// <summary>Inserts an empty row at the index.</summary>
+        public Row Insert(int index)
+        {
+            var row = new Row(_grid);
+            _list.Insert(index, row);
+            Reindex(index);
+            _grid.StructureChanged();
+            return row;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return _list.GetEnumerator();
+        }
+
+        internal void Reindex(int from)
+        {
+            for (int i = from; i < _list.Count; i++) _list[i]._index = i;
+        }
+    }
+
+    /// <summary>The columns of a grid.</summary>
+    public class ColumnCollection
+    {
+        private readonly C1FlexGrid _grid;
+        internal readonly List<Column> _list = new List<Column>();
+        private int _fixed;
+        private int _frozen;
+
+        internal ColumnCollection(C1FlexGrid grid)
+        {
+            _grid = grid;
+        }
+
+        public Column this[int index]
+        {
+            get { return _list[index]; }
+        }
+
+        /// <summary>The column of that Name, or null.</summary>
+        public Column this[string name]
+        {
+            get { return _list.FirstOrDefault(c => c.Name == name); }
+        }
+
+        public int Count
+        {
+            get { return _list.Count; }
+            set
+            {
+                if (value < 0) throw new ArgumentOutOfRangeException("value");
+                if (value < _list.Count)
+                {
+                    _list.RemoveRange(value, _list.Count - value);
+                }
+                while (_list.Count < value)
+                {
+                    _list.Add(new Column(_grid) { _index = _list.Count });
+                }
+                _fixed = Math.Min(_fixed, value);
+                _grid.StructureChanged();
+            }
+        }
+
+        /// <summary>Number of fixed (header) columns at the left.</summary>
+        public int Fixed
+        {
+            get { return _fixed; }
+            set
+            {
+                if (value > Count) Count = value;
+                _fixed = value;
+                _grid.StructureChanged();
+            }
+        }
+
+        /// <summary>Number of scrollable columns after the fixed ones that don't scroll sideways.</summary>
+        public int Frozen
+        {
+            get { return _frozen; }
+            set { _frozen = value; _grid.LayoutChanged(); }
+        }
+
+        /// <summary>Adds a column at the right.</summary>
+        public Column Add()
+        {
+            Count++;
+            return _list[_list.Count - 1];
+        }
+    }
+
+    /// <summary>What a cell holds.</summary>
+    internal sealed class CellData
+    {
+        public object Data;
+        public object UserData;
+        public CellStyle Style;
+        public Image Image;
+    }
+}
