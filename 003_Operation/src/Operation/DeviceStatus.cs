@@ -18,6 +18,11 @@ namespace NorroRio.ProjectARC.Operation
         /// <summary>
         /// 失敗
         /// </summary>
-        Failure
+        Failure,
+
+        /// <summary>
+        /// 成功（<see cref="Success"/>と同じ）
+        /// </summary>
+        Successful = Success
     }
 }

@@ -1460,5 +1460,393 @@ namespace NorroRio.ProjectARC.Operation.Properties {
                 return ResourceManager.GetString("WizardFinishDialog_ParamaterSettingStartMessage", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   収集方法 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_AcquisitionCondition {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_AcquisitionCondition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   参照... に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_BrowseButton {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_BrowseButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   FTPアドレス に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_FTPAddress {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_FTPAddress", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   FTPフォルダ に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_FTPRootDirectory {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_FTPRootDirectory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   収集周期 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_Interval {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_Interval", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   パスワード に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_Password {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_Password", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   保存方法 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_SaveCondition {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_SaveCondition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   保存先フォルダ に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_SaveDirectory {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_SaveDirectory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   サフィックス に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_SuffixType {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_SuffixType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   自動収集の設定 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_Title {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   ユーザー名 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string AutoCollectionConfigDialog_UserName {
+            get {
+                return ResourceManager.GetString("AutoCollectionConfigDialog_UserName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   型式の直接入力 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string DirectEntryDialog_Title {
+            get {
+                return ResourceManager.GetString("DirectEntryDialog_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   ボーレート に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortEditDialog_BaudRate {
+            get {
+                return ResourceManager.GetString("PortEditDialog_BaudRate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   データビット に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortEditDialog_DataBits {
+            get {
+                return ResourceManager.GetString("PortEditDialog_DataBits", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   パリティ に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortEditDialog_Parity {
+            get {
+                return ResourceManager.GetString("PortEditDialog_Parity", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   偶数 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortEditDialog_ParityEven {
+            get {
+                return ResourceManager.GetString("PortEditDialog_ParityEven", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   なし に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortEditDialog_ParityNone {
+            get {
+                return ResourceManager.GetString("PortEditDialog_ParityNone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   奇数 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortEditDialog_ParityOdd {
+            get {
+                return ResourceManager.GetString("PortEditDialog_ParityOdd", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   ポート に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortEditDialog_PortName {
+            get {
+                return ResourceManager.GetString("PortEditDialog_PortName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   ストップビット に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortEditDialog_StopBits {
+            get {
+                return ResourceManager.GetString("PortEditDialog_StopBits", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   ポートの編集 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortEditDialog_Title {
+            get {
+                return ResourceManager.GetString("PortEditDialog_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   伝送モード に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortEditDialog_TransmissionMode {
+            get {
+                return ResourceManager.GetString("PortEditDialog_TransmissionMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   追加... に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortRegisterForm_AddButton {
+            get {
+                return ResourceManager.GetString("PortRegisterForm_AddButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   削除 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortRegisterForm_DeleteButton {
+            get {
+                return ResourceManager.GetString("PortRegisterForm_DeleteButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   編集... に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string PortRegisterForm_EditButton {
+            get {
+                return ResourceManager.GetString("PortRegisterForm_EditButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   キャンセル に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string Shared_CancelButton {
+            get {
+                return ResourceManager.GetString("Shared_CancelButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   閉じる に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string Shared_CloseButton {
+            get {
+                return ResourceManager.GetString("Shared_CloseButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   OK に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string Shared_OKButton {
+            get {
+                return ResourceManager.GetString("Shared_OKButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   背景色 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string SummaryConfigDialog_BackColor {
+            get {
+                return ResourceManager.GetString("SummaryConfigDialog_BackColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   保持する件数 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string SummaryConfigDialog_BufferSampleCount {
+            get {
+                return ResourceManager.GetString("SummaryConfigDialog_BufferSampleCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   フォント に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string SummaryConfigDialog_Font {
+            get {
+                return ResourceManager.GetString("SummaryConfigDialog_Font", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   文字色 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string SummaryConfigDialog_ForeColor {
+            get {
+                return ResourceManager.GetString("SummaryConfigDialog_ForeColor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   サマリーの設定 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string SummaryConfigDialog_Title {
+            get {
+                return ResourceManager.GetString("SummaryConfigDialog_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   キーワード に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string SummarySearchForm_Keyword {
+            get {
+                return ResourceManager.GetString("SummarySearchForm_Keyword", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   次を検索 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string SummarySearchForm_SearchButton {
+            get {
+                return ResourceManager.GetString("SummarySearchForm_SearchButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   開始日時 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string SummarySearchForm_StartTime {
+            get {
+                return ResourceManager.GetString("SummarySearchForm_StartTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   サマリーの検索 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string SummarySearchForm_Title {
+            get {
+                return ResourceManager.GetString("SummarySearchForm_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   バージョン {0} に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string VersionDialog_VersionFormat {
+            get {
+                return ResourceManager.GetString("VersionDialog_VersionFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   < 戻る に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string WizardFinishDialog_BackButton {
+            get {
+                return ResourceManager.GetString("WizardFinishDialog_BackButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   機器名 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string WizardFinishDialog_DeviceName {
+            get {
+                return ResourceManager.GetString("WizardFinishDialog_DeviceName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   完了 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string WizardFinishDialog_FinishButton {
+            get {
+                return ResourceManager.GetString("WizardFinishDialog_FinishButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   以下の機器を登録します。
+        ///よろしければ [完了] を押して下さい。 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string WizardFinishDialog_RegisterMessage {
+            get {
+                return ResourceManager.GetString("WizardFinishDialog_RegisterMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   機器の確認 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string WizardFinishDialog_Title {
+            get {
+                return ResourceManager.GetString("WizardFinishDialog_Title", resourceCulture);
+            }
+        }
     }
 }
