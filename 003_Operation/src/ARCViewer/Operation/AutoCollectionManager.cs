@@ -184,7 +184,7 @@ namespace NorroRio.ProjectARC.Operation
             using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(Definition.EncodeShiftJIS)))
             {
               string data = sr.ReadToEnd();
-              string[] list = data.Split(Environment.NewLine.ToCharArray());
+              string[] list = data.Split("\r\n".ToCharArray());
 
               Thread.Sleep(150);
 

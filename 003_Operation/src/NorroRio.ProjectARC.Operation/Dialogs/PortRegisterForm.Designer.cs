@@ -68,7 +68,7 @@ namespace NorroRio.ProjectARC.Operation
             // portNameColumn
             // 
             this.portNameColumn.Text = global::NorroRio.ProjectARC.Operation.Properties.Resources.PortEditDialog_PortName;
-            this.portNameColumn.Width = 110;
+            this.portNameColumn.Width = 100;
             // 
             // transmissionModeColumn
             // 
@@ -96,7 +96,7 @@ namespace NorroRio.ProjectARC.Operation
             // 
             this.stopBitsColumn.Text = global::NorroRio.ProjectARC.Operation.Properties.Resources.PortEditDialog_StopBits;
             this.stopBitsColumn.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.stopBitsColumn.Width = 75;
+            this.stopBitsColumn.Width = 90;
             // 
             // addButton
             // 

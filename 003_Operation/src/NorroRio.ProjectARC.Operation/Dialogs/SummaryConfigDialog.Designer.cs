@@ -59,7 +59,6 @@ namespace NorroRio.ProjectARC.Operation
             // 
             this.bufferSampleCountNumericUpDown.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
             this.bufferSampleCountNumericUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.bufferSampleCountNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.bufferSampleCountNumericUpDown.Location = new System.Drawing.Point(110, 15);
             this.bufferSampleCountNumericUpDown.Name = "bufferSampleCountNumericUpDown";
             this.bufferSampleCountNumericUpDown.Size = new System.Drawing.Size(80, 19);

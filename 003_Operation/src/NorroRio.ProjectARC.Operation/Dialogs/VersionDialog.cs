@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using NorroRio.Log;
 using NorroRio.ProjectARC.Operation.Properties;
@@ -21,8 +20,7 @@ namespace NorroRio.ProjectARC.Operation
             productLabel.Text = AppConfigUtil.Title;
             try
             {
-                Assembly assembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
-                versionLabel.Text = string.Format(Resources.VersionDialog_VersionFormat, assembly.GetName().Version);
+                versionLabel.Text = string.Format(Resources.VersionDialog_VersionFormat, typeof(VersionDialog).Assembly.GetName().Version);
             }
             catch (Exception ex)
             {

@@ -44,7 +44,7 @@ namespace NorroRio.ProjectARC.Operation
         {
             reader.ReadStartElement("OperationConfig");
 
-            if (reader.IsEmptyElement == false)
+            if (reader.NodeType != System.Xml.XmlNodeType.EndElement)
             {
                 //SerialConfig
                 while (reader.IsStartElement("SerialConfig"))
