@@ -85,6 +85,14 @@ namespace NorroRio.Extensions
         }
 
         /// <summary>
+        /// 指定した要素の最初のインデックスを返します。見つからないときは -1 を返します。
+        /// </summary>
+        public static int IndexOf<T>(this IEnumerable<T> source, T item)
+        {
+            return source.IndexOf(r => EqualityComparer<T>.Default.Equals(r, item));
+        }
+
+        /// <summary>
         /// 条件を満たす最初の要素のインデックスを返します。見つからないときは -1 を返します。
         /// </summary>
         public static int IndexOf<T>(this IEnumerable<T> source, Func<T, bool> predicate)

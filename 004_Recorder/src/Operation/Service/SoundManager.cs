@@ -38,8 +38,7 @@ namespace NorroRio.ProjectARC.Operation
         /// <param name="mediaFile"></param>
         public void Add(string key, string mediaFile)
         {
-            Type type = Type.GetTypeFromCLSID(new Guid("6BF52A52-394A-11D3-B153-00C04F79FAA6"));
-            WindowsMediaPlayer mediaPlayer = (WindowsMediaPlayer)Activator.CreateInstance(type);
+            WindowsMediaPlayer mediaPlayer = new WindowsMediaPlayer();
             mediaPlayer.URL = mediaFile;
             mediaPlayer.settings.enableErrorDialogs = false;
             mediaPlayer.settings.setMode("loop", true);

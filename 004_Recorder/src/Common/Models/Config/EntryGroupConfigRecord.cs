@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using NorroRio.IO;
+using NorroRio.ProjectARC.Recorder;
 using System.Xml.Serialization;
 
 namespace NorroRio.ProjectARC
