@@ -96,7 +96,7 @@ namespace NorroRio.ProjectARC.Recorder
             FileSplitType = FileSplitType.DataCount;
             MonthSetDateTime = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             EveryDaySetDateTime = DateTime.Today;
-            DataCount = 100000;
+            DataCount = 1080000;
             SuffixType = SuffixType.SequenceNumber;
         }
 
