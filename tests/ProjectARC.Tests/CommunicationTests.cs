@@ -111,7 +111,7 @@ namespace ProjectARC.Tests
         /// <summary>
         /// The instrument stand-in (stubs/modbus-slave) on a free port of 127.0.0.1.
         /// </summary>
-        private sealed class ModbusSlave : IDisposable
+        internal sealed class ModbusSlave : IDisposable
         {
             private readonly Process _process;
 

@@ -140,7 +140,7 @@ namespace NorroRio.ProjectARC.Recorder
             // ライセンス情報による停止メッセージのみ常に表示
             if (e.Reason == DataMemoryStoppedReason.License)
             {
-                var launcher = Application.OpenForms["launcher"];
+                var launcher = Application.OpenForms["Launcher"];
                 if (launcher != null)
                 {
                     launcher.BeginInvoke((MethodInvoker)delegate

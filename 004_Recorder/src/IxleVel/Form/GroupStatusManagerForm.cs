@@ -198,6 +198,7 @@ namespace NorroRio.ProjectARC.Recorder
 
         private void DataMemoryConfigRecord_StatusChanged(object sender, DataMemoryStatusChangedEventArgs e)
         {
+            if (InvokeRequired) { BeginInvoke(new EventHandler<DataMemoryStatusChangedEventArgs>(DataMemoryConfigRecord_StatusChanged), sender, e); return; }
             for (int rowNumber = statusFlexGridEx.Rows.Fixed; rowNumber < statusFlexGridEx.Rows.Count; rowNumber++)
             {
                 object userData = statusFlexGridEx.GetUserData(rowNumber, GroupNameColumn);
