@@ -2,7 +2,7 @@ using NorroRio.Communication;
 using NorroRio.ProjectARC.Configure;
 using NorroRio.ProjectARC.Configure.ConfigDataSet;
 
-namespace NorroRio.ProjectARC.Configure
+namespace NorroRio.Communication
 {
     public class PriorityCommandCode : CommandCode
     {

@@ -87,7 +87,7 @@ namespace NorroRio.ProjectARC.Configure.ConfigDataSet {
 			}
 		}
 		public int SplitCommandSize { get; set; }
-		public virtual IEnumerable<NorroRio.ProjectARC.Configure.ConfigDataSet.CommandRecord> Records {
+		public virtual IEnumerable<NorroRio.ProjectARC.Configure.CommandRecord> Records {
 			get {
 				return _commandRecords
 					.Select(r => r as CommandRecord)
