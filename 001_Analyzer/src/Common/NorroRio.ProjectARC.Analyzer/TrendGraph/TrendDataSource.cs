@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using NorroRio.ProjectARC.Controls.TrendGraph;
 
 namespace NorroRio.ProjectARC.Analyzer
 {
@@ -92,7 +93,7 @@ namespace NorroRio.ProjectARC.Analyzer
         /// <summary>
         /// ルール表示の間隔を取得、または設定します。
         /// </summary>
-        public Controls.TrendGraph.RuleInterval RuleInterval { get; set; }
+        public NorroRio.ProjectARC.Controls.TrendGraph.RuleInterval RuleInterval { get; set; }
 
         public int AxisScaleIndex { get; set; }
 
@@ -200,10 +201,10 @@ namespace NorroRio.ProjectARC.Analyzer
         }
 
         public TrendAreaConfig()
-            : this(Orientation.Horizontal, false, 1, CompareSpanUnitType.Week, System.Drawing.Color.White, System.Drawing.Color.Gray, System.Drawing.Color.Black, Controls.TrendGraph.RuleInterval.Dot, 0, new System.Drawing.Font(Definition.DefaultFontFamily, 9F), SeriesThickness.Thin, System.Drawing.Color.Blue, SeriesThickness.Thin, System.Drawing.Color.Green, SeriesThickness.Thin, System.Drawing.Color.Red)
+            : this(Orientation.Horizontal, false, 1, CompareSpanUnitType.Week, System.Drawing.Color.White, System.Drawing.Color.Gray, System.Drawing.Color.Black, NorroRio.ProjectARC.Controls.TrendGraph.RuleInterval.Dot, 0, new System.Drawing.Font(Definition.DefaultFontFamily, 9F), SeriesThickness.Thin, System.Drawing.Color.Blue, SeriesThickness.Thin, System.Drawing.Color.Green, SeriesThickness.Thin, System.Drawing.Color.Red)
         {
         }
-        public TrendAreaConfig(Orientation orientation, bool showCompare, int compareSpan, CompareSpanUnitType compareSpanUnit, System.Drawing.Color backColor, System.Drawing.Color ruleColor, System.Drawing.Color axisTimeForeColor, Controls.TrendGraph.RuleInterval ruleInterval, int axisScaleIndex, System.Drawing.Font font, SeriesThickness cursorASize, System.Drawing.Color cursorAColor, SeriesThickness cursorBSize, System.Drawing.Color cursorBColor, SeriesThickness cursorSize, System.Drawing.Color cursorColor)
+        public TrendAreaConfig(Orientation orientation, bool showCompare, int compareSpan, CompareSpanUnitType compareSpanUnit, System.Drawing.Color backColor, System.Drawing.Color ruleColor, System.Drawing.Color axisTimeForeColor, NorroRio.ProjectARC.Controls.TrendGraph.RuleInterval ruleInterval, int axisScaleIndex, System.Drawing.Font font, SeriesThickness cursorASize, System.Drawing.Color cursorAColor, SeriesThickness cursorBSize, System.Drawing.Color cursorBColor, SeriesThickness cursorSize, System.Drawing.Color cursorColor)
         {
             this.Orientation = orientation;
             this.ShowCompare = showCompare;
