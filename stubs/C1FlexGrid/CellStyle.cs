@@ -126,7 +126,7 @@ namespace C1.Win.C1FlexGrid
         public Control Editor
         {
             get { return ResolveRef(s => s._editor); }
-            set { _editor = value; }
+            set { _editor = value; Changed(); }
         }
 
         public DisplayEnum Display

@@ -28,7 +28,6 @@ namespace NorroRio.ComponentOne.Controls
         /// <summary>
         /// ダブルバッファで描画するかどうかを取得または設定します。(ちらつき抑止)
         /// </summary>
-        [DefaultValue(false)]
         public bool DoubleBuffer
         {
             get { return DoubleBuffered; }
