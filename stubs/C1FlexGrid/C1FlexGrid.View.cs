@@ -1048,7 +1048,7 @@ namespace C1.Win.C1FlexGrid
             else
             {
                 var type = style.DataType ?? value.GetType();
-                _comboKeys = Enum.GetValues(type).Cast<object>().ToArray();
+                _comboKeys = Enum.GetValues(type).Cast<object>().Distinct().ToArray();
                 items = _comboKeys;
             }
             _comboBox.DrawMode = System.Windows.Forms.DrawMode.Normal;
