@@ -91,7 +91,7 @@ namespace NorroRio.ProjectARC.Operation
 
             foreach (T1 item in Enum.GetValues(typeof(T1)))
             {
-                dictionary.Add(item, converter(item));
+                dictionary[item] = converter(item);
             }
 
             return dictionary;
