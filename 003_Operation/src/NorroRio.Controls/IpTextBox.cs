@@ -23,10 +23,9 @@ namespace NorroRio.Controls
             {
                 var octet = new TextBox { BorderStyle = BorderStyle.None, MaxLength = 3, TextAlign = HorizontalAlignment.Center, ImeMode = ImeMode.Disable, TabIndex = i };
                 octet.KeyPress += Octet_KeyPress;
-                octet.Validating += Octet_Validating;
                 _octets[i] = octet;
-                Controls.Add(octet);
             }
+            Controls.AddRange(_octets);
             Size = new Size(120, 20);
         }
 
@@ -136,20 +135,17 @@ namespace NorroRio.Controls
         }
 
         /// <summary>
-        /// オクテットを 0 から 255 の範囲に補正します。
+        /// 各オクテットを 0 から 255 の範囲に補正します。
         /// </summary>
-        private void Octet_Validating(object sender, CancelEventArgs e)
+        /// <param name="e">イベント引数</param>
+        protected override void OnValidating(CancelEventArgs e)
         {
-            var octet = (TextBox)sender;
-            int value;
-            if (int.TryParse(octet.Text, out value))
+            foreach (var octet in _octets)
             {
-                octet.Text = Math.Min(255, value).ToString();
+                int value;
+                octet.Text = int.TryParse(octet.Text, out value) ? Math.Min(255, value).ToString() : string.Empty;
             }
-            else
-            {
-                octet.Text = string.Empty;
-            }
+            base.OnValidating(e);
         }
     }
 }

@@ -141,7 +141,7 @@ namespace NorroRio.Controls
             this.Name = "PrintOperationDialog";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "印刷プレビュー";
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();

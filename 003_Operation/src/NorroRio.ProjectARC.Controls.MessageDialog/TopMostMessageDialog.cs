@@ -66,6 +66,19 @@ namespace NorroRio.ProjectARC.Controls.MessageDialog
             ResumeLayout(false);
         }
 
+        /// <summary>
+        /// ボタン以外で閉じた場合は、キャンセルボタンの結果を返します。
+        /// </summary>
+        /// <param name="e">イベント引数</param>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (DialogResult == DialogResult.None || DialogResult == DialogResult.Cancel)
+            {
+                DialogResult = ((Button)CancelButton).DialogResult;
+            }
+            base.OnFormClosing(e);
+        }
+
         private static Icon GetIcon(MessageBoxIcon icon)
         {
             switch (icon)

@@ -35,9 +35,11 @@ namespace NorroRio.ProjectARC.Controls.Progress
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.statusLabel = new System.Windows.Forms.Label();
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.cancelButton = new System.Windows.Forms.Button();
+            this.animationTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // statusLabel
@@ -52,10 +54,8 @@ namespace NorroRio.ProjectARC.Controls.Progress
             // progressBar
             // 
             this.progressBar.Location = new System.Drawing.Point(12, 48);
-            this.progressBar.MarqueeAnimationSpeed = 30;
             this.progressBar.Name = "progressBar";
             this.progressBar.Size = new System.Drawing.Size(360, 20);
-            this.progressBar.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
             this.progressBar.TabIndex = 1;
             // 
             // cancelButton
@@ -67,6 +67,10 @@ namespace NorroRio.ProjectARC.Controls.Progress
             this.cancelButton.Text = "キャンセル";
             this.cancelButton.UseVisualStyleBackColor = true;
             this.cancelButton.Click += new System.EventHandler(this.CancelButton_Click);
+            // 
+            // animationTimer
+            // 
+            this.animationTimer.Tick += new System.EventHandler(this.AnimationTimer_Tick);
             // 
             // ProgressBarForm
             // 
@@ -93,5 +97,6 @@ namespace NorroRio.ProjectARC.Controls.Progress
         private System.Windows.Forms.Label statusLabel;
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.Button cancelButton;
+        private System.Windows.Forms.Timer animationTimer;
     }
 }

@@ -12,6 +12,7 @@ namespace NorroRio.ProjectARC.Controls.Progress
     {
         private readonly BackgroundWorker _worker;
         private bool _running;
+        private bool _canceled;
         private bool _cancelButtonVisible = true;
 
         /// <summary>
@@ -94,6 +95,7 @@ namespace NorroRio.ProjectARC.Controls.Progress
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            animationTimer.Start();
             if (_worker != null)
             {
                 _running = true;
@@ -114,6 +116,7 @@ namespace NorroRio.ProjectARC.Controls.Progress
         private void CancelButton_Click(object sender, EventArgs e)
         {
             cancelButton.Enabled = false;
+            _canceled = true;
             if (_worker == null)
             {
                 DialogResult = DialogResult.Cancel;
@@ -123,6 +126,14 @@ namespace NorroRio.ProjectARC.Controls.Progress
                 _worker.CancelAsync();
             }
             Canceled?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// 処理中であることをプログレスバーの繰り返しで示します。
+        /// </summary>
+        private void AnimationTimer_Tick(object sender, EventArgs e)
+        {
+            progressBar.Value = progressBar.Value >= progressBar.Maximum ? progressBar.Minimum : Math.Min(progressBar.Maximum, progressBar.Value + 5);
         }
 
         private void Worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -137,12 +148,13 @@ namespace NorroRio.ProjectARC.Controls.Progress
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             _running = false;
+            animationTimer.Stop();
             Error = e.Error;
             if (e.Error != null)
             {
                 DialogResult = DialogResult.Abort;
             }
-            else if (e.Cancelled || _worker.CancellationPending)
+            else if (e.Cancelled || _canceled)
             {
                 DialogResult = DialogResult.Cancel;
             }
