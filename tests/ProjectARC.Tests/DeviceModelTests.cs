@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using NorroRio.Communication;
+using NorroRio.Communication.Protocol;
+using NorroRio.ProjectARC;
+using NorroRio.ProjectARC.Operation;
+using NorroRio.ProjectARC.Operation.Communication;
+using NorroRio.ProjectARC.Recorder;
+using NorroRio.ProjectARC.Recorder.Recording;
+using Xunit;
+
+namespace ProjectARC.Tests
+{
+    /// <summary>
+    /// The device-model plug-in (stubs/DeviceModel) as DeviceManager loads it from the program folder, against the
+    /// instrument stand-in (stubs/modbus-slave), which identifies itself as a PR1000-3R.
+    /// </summary>
+    public class DeviceModelTests
+    {
+        [Fact]
+        public void ScanningTheLoopbackAddressFindsTheInstrumentAndNamesItsModel()
+        {
+            using (var slave = new CommunicationTests.ModbusSlave())
+            {
+                Assert.Equal(new[] { "PR1000-3R" }, Scan(slave.Port));
+
+                // the model code follows the identification registers (40004: output type 2 = current output)
+                Write(slave.Port, 40004, 2);
+                var model = Scan(slave.Port).Single();
+                Assert.Equal("PR1000-3I", model);
+                Assert.True(DeviceManager.Factories.Select(r => r.Create(model)).Single(r => r != null).CanParameterConfig);
+            }
+        }
+
+        [Fact]
+        public void RecordingThePluginsModelFillsTheDataMapWithMovingValuesDeviceAlarmsAndStatus()
+        {
+            using (var slave = new CommunicationTests.ModbusSlave())
+            {
+                // the device as the program registers it: model code through the plug-in's factory, address 127.0.0.1
+                var record = new DeviceConfigRecord("PR1000-3R", "炉1", new EthernetPortConfig(), new EthernetAddress("127.0.0.1", slave.Port), 0, 0, 1000, 2, 200);
+                var recorder = (IRecorder)record.Device;
+                var config = new EntryConfig();
+                var pv1 = recorder.SupportedParameters.Single(r => r.Name == "PV1");
+                var deviceAlarm = new AlarmConfig(new EntryDataAlarmMember(pv1.SupportedAlarms.Single(), AlarmType.DeviceAlarm), 0m);
+                foreach (var record1 in new[]
+                {
+                    new EntryDataConfigRecord(1, "PV1", recorder, "PV1", "℃", DataFormat.Float, deviceAlarm, new AlarmConfig(), new AlarmConfig(), new AlarmConfig()),
+                    new EntryDataConfigRecord(2, "PV2", recorder, "PV2", "℃", DataFormat.Float, new AlarmConfig(), new AlarmConfig(), new AlarmConfig(), new AlarmConfig()),
+                    new EntryDataConfigRecord(3, "MV", recorder, "MV", "%", DataFormat.Float, new AlarmConfig(), new AlarmConfig(), new AlarmConfig(), new AlarmConfig()),
+                })
+                {
+                    config.EntryData.EntryDatas.Add(record1);
+                    config.EntryGroup.Groups[0].EntryDatas.Add(record1);
+                }
+
+                // alarm 1 (upper, set value 999.9) does not occur yet
+                Write(slave.Port, 40141, 9999);
+                var finished = new ManualResetEventSlim();
+                EventHandler onFinished = (sender, e) => finished.Set();
+                PeriodicCommunication.Instance.Finished += onFinished;
+                try
+                {
+                    PeriodicCommunication.Instance.Initialize(config, new Dictionary<IRecorder, InitializeParams>
+                    {
+                        { recorder, new InitializeParams(record.Address.GetSlaveAddress(), record.CreateCommunication(), record.GetCommandInterval(), record.GetDeviceDelay(), record.GetUpdateCycle()) },
+                    });
+                    PeriodicCommunication.Instance.Start();
+                    Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(2).IsNormal, 10000));
+
+                    var first = DataMap.Instance.GetData(0);
+                    Assert.InRange(first.Data, 20.0, 30.0);
+                    Assert.False(first.Alarm1.Status);
+                    Assert.InRange(DataMap.Instance.GetData(1).Data, 40.0, 60.0);
+                    Assert.InRange(DataMap.Instance.GetData(2).Data, 20.0, 80.0);
+                    Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(0).Data != first.Data, 10000));
+
+                    // the instrument raises alarm 1 (upper) once its set value is below PV1; PV2's status word reports a fault
+                    Write(slave.Port, 40141, -1000);
+                    Write(slave.Port, 40112, 3);
+                    Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(0).Alarm1.Status && DataMap.Instance.GetData(1).Status == DataStatus.Empty, 10000));
+                    Assert.Equal("H", DataMap.Instance.GetData(0).Alarm1.Info.ShortName);
+                    Assert.True(DataMap.Instance.GetData(0).IsNormal);
+                }
+                finally
+                {
+                    PeriodicCommunication.Instance.Stop();
+                    Assert.True(finished.Wait(10000));
+                    PeriodicCommunication.Instance.Finished -= onFinished;
+                    DataMap.Instance.Clear();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Scans 127.0.0.1 at the port with DeviceManager's scan objects, as the device scan dialog does; returns the models found.
+        /// </summary>
+        private static List<string> Scan(int port)
+        {
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            try
+            {
+                using (var scan = new ScanDevice(DeviceManager.ScanObjects, 1, 1000))
+                {
+                    scan.DoEthernet(new ModbusTCPProtocol(), new EthernetAddress("127.0.0.1", port), 1);
+                    scan.Wait();
+                    return scan.Result.Select(r => r.Model).ToList();
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        private static void Write(int port, int referenceNo, short value)
+        {
+            using (var comm = new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", port, 2000, 2))
+            {
+                comm.Open(false);
+                comm.CommProcess(CommandBuilder.CreateCommand(1, DeviceFunction.WriteMemory, new[] { new CommandCode(referenceNo, new[] { (byte)(value >> 8), (byte)value }) }).Single(), 8);
+            }
+        }
+    }
+}
