@@ -11,6 +11,7 @@ namespace NorroRio.ProjectARC.DeviceModel
 {
     /// <summary>
     /// PR1000 の型番を、入力点数と出力の 2 ページで選んで組み立てます。
+    /// 各ページはラジオボタンを並べた枠で、ウィザードのダイアログが同じ位置に重ねて、今のページを表示します。
     /// </summary>
     internal class PR1000Wizard : IWizard
     {
@@ -76,6 +77,17 @@ namespace NorroRio.ProjectARC.DeviceModel
         private GroupBox CreateEditor(string text, IEnumerable<string> choices)
         {
             var editor = new GroupBox { Text = text, Size = new Size(260, 24) };
+            // ウィザードは表示するページを見せるだけなので、見えたページが他のページを隠す
+            editor.VisibleChanged += (sender, e) =>
+            {
+                if (editor.Visible)
+                {
+                    foreach (var other in GetEditors().Where(r => r != editor))
+                    {
+                        other.Visible = false;
+                    }
+                }
+            };
             foreach (var choice in choices)
             {
                 var button = new RadioButton { Text = choice, AutoSize = true, Location = new Point(16, editor.Height - 4) };

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using NorroRio.Communication;
 using NorroRio.Communication.Protocol;
 using NorroRio.ProjectARC;
@@ -31,6 +32,29 @@ namespace ProjectARC.Tests
                 var model = Scan(slave.Port).Single();
                 Assert.Equal("PR1000-3I", model);
                 Assert.True(DeviceManager.Factories.Select(r => r.Create(model)).Single(r => r != null).CanParameterConfig);
+            }
+        }
+
+        [Fact]
+        public void TheWizardDialogBuildsTheModelCodePageByPage()
+        {
+            using (var dialog = new DeviceWizardManagerDialog("PR1000", string.Empty) { IsNext = true })
+            {
+                var pages = new List<string>();
+                dialog.Shown += (sender, e) =>
+                {
+                    foreach (var choice in new[] { 0, 2 })
+                    {
+                        // one page shows at a time: 入力点数 1, then 出力 I
+                        var editor = dialog.Controls.OfType<GroupBox>().Single(r => r.Visible);
+                        ((RadioButton)editor.Controls[choice]).Checked = true;
+                        pages.Add(editor.Text + " " + dialog.Controls.Find("modelCodeTextBox", true)[0].Text);
+                        ((Button)dialog.Controls.Find("nextButton", true)[0]).PerformClick();
+                    }
+                };
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.Equal(new[] { "入力点数 PR1000-1R", "出力 PR1000-1I" }, pages);
+                Assert.Equal("PR1000-1I", dialog.GetModelCode());
             }
         }
 
