@@ -583,22 +583,22 @@ namespace NorroRio.ProjectARC.Analyzer
                 record.LineColor = row[8] as Color? ?? Color.Empty;
                 record.LineWidth = row[9] as SeriesThickness? ?? 0;
 
-                record.Alarm1PriorityLevel = (PriorityLevel)(row[Alarm1PriorityColumn] as PriorityLevel? ?? PriorityLevel.Usual);
+                record.Alarm1PriorityLevel = (PriorityLevel)(row[Alarm1PriorityColumn] as PriorityLevel? ?? PriorityLevel.PriorityLevel1);
                 record.Alarm1Style = row[Alarm1StyleColumn] as MarkerStyle? ?? 0;
                 record.Alarm1Color = row[Alarm1ColorColumn] as Color? ?? Color.Empty;
                 record.Alarm1Width = row[Alarm1SizeColumn] as MarkerSizeType? ?? MarkerSizeType.Middle;
 
-                record.Alarm2PriorityLevel = (PriorityLevel)(row[Alarm2PriorityColumn] as PriorityLevel? ?? PriorityLevel.Usual);
+                record.Alarm2PriorityLevel = (PriorityLevel)(row[Alarm2PriorityColumn] as PriorityLevel? ?? PriorityLevel.PriorityLevel1);
                 record.Alarm2Style = row[Alarm2StyleColumn] as MarkerStyle? ?? 0;
                 record.Alarm2Color = row[Alarm2ColorColumn] as Color? ?? Color.Empty;
                 record.Alarm2Width = row[Alarm2SizeColumn] as MarkerSizeType? ?? MarkerSizeType.Middle;
 
-                record.Alarm3PriorityLevel = (PriorityLevel)(row[Alarm3PriorityColumn] as PriorityLevel? ?? PriorityLevel.Usual);
+                record.Alarm3PriorityLevel = (PriorityLevel)(row[Alarm3PriorityColumn] as PriorityLevel? ?? PriorityLevel.PriorityLevel1);
                 record.Alarm3Style = row[Alarm3StyleColumn] as MarkerStyle? ?? 0;
                 record.Alarm3Color = row[Alarm3ColorColumn] as Color? ?? Color.Empty;
                 record.Alarm3Width = row[Alarm3SizeColumn] as MarkerSizeType? ?? MarkerSizeType.Middle;
 
-                record.Alarm4PriorityLevel = (PriorityLevel)(row[Alarm4PriorityColumn] as PriorityLevel? ?? PriorityLevel.Usual);
+                record.Alarm4PriorityLevel = (PriorityLevel)(row[Alarm4PriorityColumn] as PriorityLevel? ?? PriorityLevel.PriorityLevel1);
                 record.Alarm4Style = row[Alarm4StyleColumn] as MarkerStyle? ?? 0;
                 record.Alarm4Color = row[Alarm4ColorColumn] as Color? ?? Color.Empty;
                 record.Alarm4Width = row[Alarm4SizeColumn] as MarkerSizeType? ?? MarkerSizeType.Middle;
@@ -616,10 +616,10 @@ namespace NorroRio.ProjectARC.Analyzer
 
                 var priorities = new PriorityLevel[]
                 {
-                    (PriorityLevel)(row[Alarm1PriorityColumn] as PriorityLevel? ?? PriorityLevel.Usual),
-                    (PriorityLevel)(row[Alarm2PriorityColumn] as PriorityLevel? ?? PriorityLevel.Usual),
-                    (PriorityLevel)(row[Alarm3PriorityColumn] as PriorityLevel? ?? PriorityLevel.Usual),
-                    (PriorityLevel)(row[Alarm4PriorityColumn] as PriorityLevel? ?? PriorityLevel.Usual),
+                    (PriorityLevel)(row[Alarm1PriorityColumn] as PriorityLevel? ?? PriorityLevel.PriorityLevel1),
+                    (PriorityLevel)(row[Alarm2PriorityColumn] as PriorityLevel? ?? PriorityLevel.PriorityLevel1),
+                    (PriorityLevel)(row[Alarm3PriorityColumn] as PriorityLevel? ?? PriorityLevel.PriorityLevel1),
+                    (PriorityLevel)(row[Alarm4PriorityColumn] as PriorityLevel? ?? PriorityLevel.PriorityLevel1),
                 };
 
                 if (priorities.Distinct().Count() != priorities.Length)
