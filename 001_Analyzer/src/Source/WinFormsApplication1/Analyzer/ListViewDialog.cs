@@ -329,7 +329,7 @@ namespace NorroRio.ProjectARC.Analyzer
 					DataConfigRecord dataConfigRecord;
 
 					// データ名称取得
-					dataConfigRecord = _zipAnalyzeInfo.AnalyzeFileConfig.Datas.Find(item => item.DataNumber == memoryData.DataNumber);
+					dataConfigRecord = _zipAnalyzeInfo.AnalyzeFileConfig.Datas.Find(item => item.FieldsNumber == memoryData.DataNumber);
 					columnName = string.Format(Definition.KeyFormat, memoryData.DataNumber, dataConfigRecord.DataName);
 					Column column = listFlexGridEx.Cols[columnName];
 					if (column == null)
