@@ -16,6 +16,7 @@ using NorroRio.ComponentOne.Controls;
 using NorroRio.Controls;
 using NorroRio.ProjectARC.Controls.Progress;
 using NorroRio.ExcelInterop;
+using CellRange = NorroRio.ExcelInterop.CellRange;
 using NorroRio.Extensions;
 using NorroRio.Log;
 using NorroRio.ProjectARC;
