@@ -256,5 +256,50 @@ namespace ProjectARC.Tests
                 Assert.Equal(21.5, cell(34, 3).NumericCellValue);           // 月間平均
             }
         }
+        [Fact]
+        public void ReportSheetsPrintTheirUsedRanges()
+        {
+            // ReportUtil.Print と同じく、テンプレートのシートを日ごとに複製してテンプレートを消したブックを印刷する
+            using (var excel = (NorroRio.ExcelInterop.ExcelFile)NorroRio.ExcelInterop.ExcelFileFactory.Create())
+            {
+                excel.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template", "DailyReportSample.xlsx"));
+                var template = excel.GetWorkSheet(0);
+                template.Copy("2024-04-01").SetValue(4, 2, new object[,] { { 12.5 } });
+                template.Copy("2024-04-02");
+                template.Delete();
+
+                // プリンタの無い Mono では PrintController が使えないので、印刷の各段階を画像への描画で直接呼ぶ
+                using (var document = new NorroRio.ExcelInterop.ExcelPrintDocument(excel.Workbook, true))
+                {
+                    var pages = new System.Collections.Generic.List<System.Drawing.Bitmap>();
+                    Call(document, "OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
+                    System.Drawing.Printing.PrintPageEventArgs args;
+                    do
+                    {
+                        var page = new System.Drawing.Bitmap(850, 1100);
+                        pages.Add(page);
+                        using (var graphics = System.Drawing.Graphics.FromImage(page))
+                        {
+                            graphics.Clear(System.Drawing.Color.White);
+                            args = new System.Drawing.Printing.PrintPageEventArgs(graphics, new System.Drawing.Rectangle(100, 100, 650, 900), new System.Drawing.Rectangle(0, 0, 850, 1100), null);
+                            Call(document, "OnPrintPage", args);
+                        }
+                    }
+                    while (args.HasMorePages);
+
+                    // 33 行の使用範囲は 1 シート 1 ページに収まる。ページには枠線と値が描かれる
+                    Assert.Equal(2, pages.Count);
+                    var dark = 0;
+                    for (int x = 0; x < 850; x += 2)
+                    {
+                        for (int y = 0; y < 1100; y += 2)
+                        {
+                            dark += pages[0].GetPixel(x, y).GetBrightness() < 0.6f ? 1 : 0;
+                        }
+                    }
+                    Assert.True(dark > 1000, dark.ToString());
+                }
+            }
+        }
     }
 }
