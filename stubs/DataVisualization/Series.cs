@@ -9,6 +9,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         Line = 3,
         Column = 10,
+        StackedColumn = 11,
     }
 
     /// <summary>Hatch styles of a series.</summary>

@@ -142,6 +142,7 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
         {
             this.CursorA = new TrendCursor(graph, "A", Color.Blue);
             this.CursorB = new TrendCursor(graph, "B", Color.Green);
+            this.Cursor = new TrendCursor(graph, string.Empty, Color.Red);
             this.Graph = graph;
         }
 
@@ -156,6 +157,11 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
         /// カーソルBを取得します。
         /// </summary>
         public TrendCursor CursorB { get; private set; }
+
+        /// <summary>
+        /// 名前のない（ラベルを描画しない）カーソルを取得します。一覧表示の行など、解析以外の時刻を指すのに使います。
+        /// </summary>
+        public TrendCursor Cursor { get; private set; }
 
         /// <summary>
         /// 各系列のカーソルAとカーソルBの間（両端を含む）のプロット点を取得します。
@@ -185,11 +191,11 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
         }
 
         /// <summary>
-        /// カーソルAとカーソルBを列挙します。
+        /// カーソルA、カーソルB、名前のないカーソルを列挙します。
         /// </summary>
         internal IEnumerable<TrendCursor> Items
         {
-            get { return new[] { this.CursorA, this.CursorB }; }
+            get { return new[] { this.CursorA, this.CursorB, this.Cursor }; }
         }
     }
 }

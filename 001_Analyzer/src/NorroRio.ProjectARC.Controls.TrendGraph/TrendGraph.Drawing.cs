@@ -542,7 +542,7 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
         }
 
         /// <summary>
-        /// カーソルA、Bを描画します。
+        /// カーソルA、B、名前のないカーソルを描画します。
         /// </summary>
         private void DrawCursors(Graphics graphics, GraphLayout layout)
         {
@@ -560,6 +560,10 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
                 using (SolidBrush text = new SolidBrush(Color.White))
                 {
                     graphics.DrawLine(pen, start, end);
+                    if (cursor.Name.Length == 0)
+                    {
+                        continue;
+                    }
                     SizeF size = graphics.MeasureString(cursor.Name, this.Font);
                     RectangleF label = new RectangleF(end.X - size.Width / 2.0f, end.Y, size.Width, size.Height);
                     if (!layout.Horizontal)

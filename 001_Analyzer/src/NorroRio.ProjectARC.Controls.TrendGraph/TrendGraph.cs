@@ -105,7 +105,7 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
         public PlotArea PlotArea { get; private set; }
 
         /// <summary>
-        /// カーソルAとカーソルBを取得します。
+        /// カーソルA、カーソルB、名前のないカーソルを取得します。
         /// </summary>
         public CursorCollection Cursors { get; private set; }
 

@@ -20,9 +20,9 @@ namespace NorroRio.ProjectARC.WindowsForms
         /// </summary>
         /// <param name="splitContainer">配置先の分割コンテナー</param>
         /// <param name="trendGraph">トレンドグラフ</param>
-        /// <param name="trendLegends">凡例</param>
+        /// <param name="trendLegends">凡例（<see cref="TrendLegends"/>、解析の凡例やグラフ）</param>
         /// <param name="position">凡例の表示位置</param>
-        public static void SetPosition(SplitContainer splitContainer, TrendGraph trendGraph, TrendLegends trendLegends, ViewPositionType position)
+        public static void SetPosition(SplitContainer splitContainer, TrendGraph trendGraph, Control trendLegends, ViewPositionType position)
         {
             splitContainer.SuspendLayout();
             try
