@@ -78,8 +78,13 @@ namespace NorroRio.ProjectARC.Analyzer
             this.ApplyAxisScaleConfig();
             this.ApplyAreaConfig();
             this.ApplyShowConfig();
+
+            // カーソルを置いてから、保存されていた表示モード (カーソルAB間を含む) にする
+            ViewMode viewMode = zipAnalyzeInfo.ShowConfig.ViewMode;
             this.ApplyViewMode();
             this.InitializeCursors();
+            zipAnalyzeInfo.ShowConfig.ViewMode = viewMode;
+            this.ApplyViewMode();
             this.ApplyLegendConfig();
 
             DateTime first;

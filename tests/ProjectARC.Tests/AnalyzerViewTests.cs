@@ -1,0 +1,166 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NorroRio.ComponentOne.Controls;
+using NorroRio.ProjectARC;
+using NorroRio.ProjectARC.Analyzer;
+using NorroRio.ProjectARC.Analyzer.Controls;
+using NorroRio.ProjectARC.Controls.TrendGraph;
+using NorroRio.ProjectARC.Memory;
+using Xunit;
+
+namespace ProjectARC.Tests
+{
+    public class AnalyzerViewTests : IDisposable
+    {
+        private static readonly DateTime Day = new DateTime(2024, 4, 1);
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "AnalyzerViewTests" + Guid.NewGuid().ToString("N"));
+
+        public AnalyzerViewTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        // 記録番号 3 と 7 の 10 分ごとの 12 レコードを、DataMemoryWorker と同じ手順 (ヘッダ、FileMode.Open で追記) で書く。
+        // データ3 = 30 + i、データ7 = 70 - i、i = 5 は警報1、i = 6 のデータ7 は判定中
+        private ZipAnalyzeInfo ReadSample()
+        {
+            var header = new MemoryHeader(new GroupHeader(1, "炉1"),
+                new DataHeader(new[] { 3, 7 }.Select(n => new DataHeaderRecord(n, "データ" + n, "℃", DataFormat.Float))));
+            var memoryFile = new MemoryFile(TimeSpan.FromMinutes(10), header);
+            var path = Path.Combine(_dir, "sample.dmf");
+            var buff = memoryFile.SerielizeHeader();
+            File.WriteAllBytes(path, buff);
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
+            {
+                for (int i = 0; i < 12; i++)
+                {
+                    memoryFile.WriteRecord(stream, new MemoryRecord(Day.AddMinutes(10 * i), new[]
+                    {
+                        new MemoryData(3, 30 + i, DataStatus.Normal, i == 5 ? MemoryDataAlarm.Alarm1 : MemoryDataAlarm.None, "上限", null, null, null),
+                        new MemoryData(7, 70 - i, i == 6 ? DataStatus.DecisionMaking : DataStatus.Normal, MemoryDataAlarm.None, null, null, null, null),
+                    }));
+                }
+            }
+            return FileAnalyzer.Read(new[] { path }, new IAnalyzer[0]).Single();
+        }
+
+        private static T Find<T>(Control parent, string name) where T : class
+        {
+            return parent.Controls.Find(name, true).Single() as T;
+        }
+
+        private static void Click(Form form, string button)
+        {
+            ((ToolStripButton)Find<ToolStrip>(form, "toolStrip1").Items[button]).PerformClick();
+        }
+
+        /// <summary>
+        /// モーダルの画面を開く操作を実行し、指定された型の画面が表示されたら操作します。
+        /// </summary>
+        private static void Drive(Action open, Type formType, Action<Form> act)
+        {
+            var timer = new Timer { Interval = 100 };
+            var done = false;
+            timer.Tick += (sender, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(r => r.Modal && r.Visible && formType.IsInstanceOfType(r));
+                if (!done && form != null)
+                {
+                    done = true;
+                    timer.Stop();
+                    act(form);
+                }
+            };
+            timer.Start();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.True(done);
+        }
+
+        [Fact]
+        public void OpeningAnAnalysisShowsItsSeriesWithTheRecordedValues()
+        {
+            using (var form = new TrendViewForm(ReadSample()))
+            {
+                var graph = Find<TrendGraph>(form, "trendGraph");
+
+                Assert.Equal(new[] { "データ3", "データ7" }, graph.Series.Select(r => r.Legend.Text));
+                Assert.Equal(new[] { 3, 7 }, graph.Series.Select(r => r.Legend.Number));
+                Assert.Equal(Enumerable.Range(0, 12).Select(i => 30.0 + i), graph.Series[0].PlotData.Select(r => r.Data));
+                Assert.Equal(Day.AddMinutes(110), graph.Series[1].PlotData.Last().Time);
+                Assert.True(graph.Series[0].PlotData[5].Alarm1);
+                Assert.False(graph.Series[1].PlotData[6].IsNormal);
+                Assert.Contains("炉1", form.Text);
+            }
+        }
+
+        [Fact]
+        public void MovingCursorsUpdatesTheValuesAndStatisticsOfTheAnalysisLegend()
+        {
+            var info = ReadSample();
+            using (var form = new TrendViewForm(info))
+            {
+                var graph = Find<TrendGraph>(form, "trendGraph");
+                var legend = Find<AnalysisData>(form, "legendControl");
+                Action<TrendCursor, int> move = (cursor, minute) =>
+                {
+                    cursor.Time = Day.AddMinutes(minute);
+                    typeof(TrendCursor).GetMethod("OnMoved", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cursor, null);
+                };
+
+                move(graph.Cursors.CursorA, 20);
+                move(graph.Cursors.CursorB, 80);
+
+                // 行 2 = データ3、行 3 = データ7 (判定中の 60 分は統計に入らない)
+                Assert.Equal("32.0", legend.GetDataDisplay(2, 3));
+                Assert.Equal("38.0", legend.GetDataDisplay(2, 4));
+                Assert.Equal("38.0", legend.GetDataDisplay(2, 15));
+                Assert.Equal("32.0", legend.GetDataDisplay(2, 16));
+                Assert.Equal("35.0", legend.GetDataDisplay(2, 17));
+                Assert.Equal("62.0", legend.GetDataDisplay(3, 16));
+                Assert.Equal(form.CursorATime, Day.AddMinutes(20));
+            }
+        }
+
+        [Fact]
+        public void SeriesColourFromTheSeriesDialogReachesTheGraphAndTheSavedFile()
+        {
+            var path = Path.Combine(_dir, "saved" + Definition.ZilFileExtension);
+            ReadSample().SaveFile(path);
+            using (var form = new TrendViewForm(FileAnalyzer.Read(new[] { path }, new IAnalyzer[0]).Single()))
+            {
+                form.Show();
+                Drive(() => Click(form, "seriesConfigToolButton"), typeof(TrendSeriesConfigDialog), dialog =>
+                {
+                    Find<FlexGridEx>(dialog, "seriesEditorFlexGrid").SetData(3, 8, Color.Orange);
+                    Find<Button>(dialog, "okButton").PerformClick();
+                });
+                Assert.Equal(Color.Orange.ToArgb(), Find<TrendGraph>(form, "trendGraph").Series[1].Color.ToArgb());
+
+                Click(form, "saveToolButton");
+            }
+
+            using (var reopened = new TrendViewForm(FileAnalyzer.Read(new[] { path }, new IAnalyzer[0]).Single()))
+            {
+                var series = Find<TrendGraph>(reopened, "trendGraph").Series;
+                Assert.Equal(Color.Orange.ToArgb(), series[1].Color.ToArgb());
+                Assert.NotEqual(Color.Orange.ToArgb(), series[0].Color.ToArgb());
+            }
+        }
+    }
+}
