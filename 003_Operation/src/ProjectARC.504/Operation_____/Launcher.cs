@@ -1395,8 +1395,8 @@ namespace NorroRio.ProjectARC.Operation
                 // メインフォームの上にプログレスを表示
                 progressForm.StartPosition = FormStartPosition.Manual;
                 progressForm.Location = this.Location;
-                var progressTask =
-                    Task.Factory.StartNew(() => progressForm.ShowDialog());
+                var progressTask = Task.FromResult(0);
+                progressForm.Show(this);    // Mono: 画面は UI スレッドでのみ表示できる
 
                 //一度にブロックが飛んでくるので、プログレスを表示準備のため少し待つ
                 Thread.Sleep(500);
