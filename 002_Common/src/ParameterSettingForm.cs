@@ -1678,7 +1678,7 @@ namespace NorroRio.ProjectARC.Configure
                 {
                     using (PrintDocument documentItem = new PrintDocument())
                     {
-                        var defaultMargine = documentItem.DefaultPageSettings.Margins;
+                        var defaultMargine = documentItem.PrinterSettings.IsValid ? documentItem.DefaultPageSettings.Margins : new Margins(100, 100, 100, 100);
                         documentItem.DefaultPageSettings.Margins = new Margins(defaultMargine.Left, defaultMargine.Right - 30, defaultMargine.Top / 2, defaultMargine.Bottom / 5);
                         documentItem.BeginPrint += new PrintEventHandler(DocumentItem_BeginPrint);
                         documentItem.PrintPage += new PrintPageEventHandler(DocumentItem_PrintPageB);

@@ -96,6 +96,24 @@ namespace ProjectARC.Tests
         }
 
         [Fact]
+        public void ReadingFromAnUnreachableDeviceShowsTheFailureThenTheStop()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var device = new ConfigureTestDevice();
+            using (var form = new ParameterSettingForm(new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", port, 500, 1), device, 1, () => 0, code => null))
+            {
+                var shown = AnswerDialogs(2, form.Show);
+
+                Assert.StartsWith("現在値の取得に失敗しました。", shown[0]);
+                Assert.Equal("読込が中断されました。", shown[1]);
+                Assert.Equal((short)100, Table(device.LastData, "Basic")[1, 1].GetValue());
+            }
+        }
+
+        [Fact]
         public void CopyPasteMovesValuesOnlyBetweenCellsOfTheSameType()
         {
             var device = new ConfigureTestDevice();
