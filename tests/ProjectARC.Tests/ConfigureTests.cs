@@ -20,6 +20,13 @@ using Xunit;
 
 namespace ProjectARC.Tests
 {
+    /// <summary>The forms of these tests run alone, not beside other classes' controls on other threads (Mono).</summary>
+    [CollectionDefinition("Configure forms", DisableParallelization = true)]
+    public class ConfigureFormsCollection
+    {
+    }
+
+    [Collection("Configure forms")]
     public class ConfigureTests
     {
         [Fact]
@@ -73,8 +80,7 @@ namespace ProjectARC.Tests
             using (var slave = new ModbusSlave())
             {
                 var device = new ConfigureTestDevice();
-                var form = new ParameterSettingForm(new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", slave.Port, 2000, 2), device, 1, () => 0, code => null);
-                try
+                using (var form = new ParameterSettingForm(new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", slave.Port, 2000, 2), device, 1, () => 0, code => null))
                 {
                     var shown = AnswerDialogs(1, form.Show);
                     var basic = Table(device.LastData, "Basic");
@@ -87,10 +93,6 @@ namespace ProjectARC.Tests
                     Assert.Equal(new[] { (short)1234, (short)2, (short)0x4F56 }, new[] { 40201, 40202, 40203 }.Select(slave.Read));
                     Assert.Equal(new object[] { (short)1234, (short)2, "OVEN-1", (short)0 }, basic.Cols[1].GetCells(1).Select(r => r.GetValue()));
                     Assert.Equal(new[] { "読込が正常終了しました。", "デバイスへ書き込みますか？", "デバイスへの書込みが正常に終了しました。" }, shown);
-                }
-                finally
-                {
-                    form.Dispose();
                 }
             }
         }
@@ -151,14 +153,19 @@ namespace ProjectARC.Tests
         }
 
         /// <summary>
-        /// Runs an action on this (the UI) thread and answers the dialogs it brings (Yes, else OK) until count of them
-        /// were answered; returns their messages.
+        /// Runs an action on this (the UI) thread and answers the dialogs it brings (Yes; OK boxes take it as OK) until count
+        /// of them were answered; returns their messages. Background work reports back to this thread, as under Application.Run.
         /// </summary>
         private static List<string> AnswerDialogs(int count, Action action)
         {
             var shown = new List<string>();
+            var context = SynchronizationContext.Current;
+            using (var pump = new Control())
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
+                pump.CreateControl();
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new ControlContext(pump));
                 timer.Tick += (sender, e) =>
                 {
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(r => r.Modal && !(r is ProgressBarForm)).ToList())
@@ -176,7 +183,28 @@ namespace ProjectARC.Tests
                 }
             }
 
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            SynchronizationContext.SetSynchronizationContext(context);
             return shown;
+        }
+
+        /// <summary>
+        /// Posts to the thread of a control. (Mono's WindowsFormsSynchronizationContext, which each new control installs,
+        /// posts to the thread that made the first one: here a test thread of another class.)
+        /// </summary>
+        private sealed class ControlContext : SynchronizationContext
+        {
+            private readonly Control _control;
+
+            public ControlContext(Control control)
+            {
+                _control = control;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _control.BeginInvoke(d, state);
+            }
         }
 
         /// <summary>
