@@ -16,6 +16,7 @@ using NorroRio.ComponentOne.Controls;
 using NorroRio.Controls;
 using NorroRio.ProjectARC.Controls.Progress;
 using NorroRio.ExcelInterop;
+using CellRange = NorroRio.ExcelInterop.CellRange;
 using NorroRio.Extensions;
 using NorroRio.Log;
 using NorroRio.ProjectARC;
@@ -329,7 +330,7 @@ namespace NorroRio.ProjectARC.Analyzer
 					DataConfigRecord dataConfigRecord;
 
 					// データ名称取得
-					dataConfigRecord = _zipAnalyzeInfo.AnalyzeFileConfig.Datas.Find(item => item.DataNumber == memoryData.DataNumber);
+					dataConfigRecord = _zipAnalyzeInfo.AnalyzeFileConfig.Datas.Find(item => item.FieldsNumber == memoryData.DataNumber);
 					columnName = string.Format(Definition.KeyFormat, memoryData.DataNumber, dataConfigRecord.DataName);
 					Column column = listFlexGridEx.Cols[columnName];
 					if (column == null)
