@@ -20,13 +20,6 @@ using Xunit;
 
 namespace ProjectARC.Tests
 {
-    /// <summary>The forms of these tests run alone, not beside other classes' controls on other threads (Mono).</summary>
-    [CollectionDefinition("Configure forms", DisableParallelization = true)]
-    public class ConfigureFormsCollection
-    {
-    }
-
-    [Collection("Configure forms")]
     public class ConfigureTests
     {
         [Fact]
