@@ -73,8 +73,7 @@ namespace ProjectARC.Tests
             using (var slave = new ModbusSlave())
             {
                 var device = new ConfigureTestDevice();
-                var form = new ParameterSettingForm(new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", slave.Port, 2000, 2), device, 1, () => 0, code => null);
-                try
+                using (var form = new ParameterSettingForm(new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", slave.Port, 2000, 2), device, 1, () => 0, code => null))
                 {
                     var shown = AnswerDialogs(1, form.Show);
                     var basic = Table(device.LastData, "Basic");
@@ -88,10 +87,24 @@ namespace ProjectARC.Tests
                     Assert.Equal(new object[] { (short)1234, (short)2, "OVEN-1", (short)0 }, basic.Cols[1].GetCells(1).Select(r => r.GetValue()));
                     Assert.Equal(new[] { "読込が正常終了しました。", "デバイスへ書き込みますか？", "デバイスへの書込みが正常に終了しました。" }, shown);
                 }
-                finally
-                {
-                    form.Dispose();
-                }
+            }
+        }
+
+        [Fact]
+        public void ReadingFromAnUnreachableDeviceShowsTheFailureThenTheStop()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var device = new ConfigureTestDevice();
+            using (var form = new ParameterSettingForm(new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", port, 500, 1), device, 1, () => 0, code => null))
+            {
+                var shown = AnswerDialogs(2, form.Show);
+
+                Assert.StartsWith("現在値の取得に失敗しました。", shown[0]);
+                Assert.Equal("読込が中断されました。", shown[1]);
+                Assert.Equal((short)100, Table(device.LastData, "Basic")[1, 1].GetValue());
             }
         }
 
@@ -133,14 +146,19 @@ namespace ProjectARC.Tests
         }
 
         /// <summary>
-        /// Runs an action on this (the UI) thread and answers the dialogs it brings (Yes, else OK) until count of them
-        /// were answered; returns their messages.
+        /// Runs an action on this (the UI) thread and answers the dialogs it brings (Yes; OK boxes take it as OK) until count
+        /// of them were answered; returns their messages. Background work reports back to this thread, as under Application.Run.
         /// </summary>
         private static List<string> AnswerDialogs(int count, Action action)
         {
             var shown = new List<string>();
+            var context = SynchronizationContext.Current;
+            using (var pump = new Control())
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
+                pump.CreateControl();
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new ControlContext(pump));
                 timer.Tick += (sender, e) =>
                 {
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(r => r.Modal && !(r is ProgressBarForm)).ToList())
@@ -158,7 +176,28 @@ namespace ProjectARC.Tests
                 }
             }
 
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            SynchronizationContext.SetSynchronizationContext(context);
             return shown;
+        }
+
+        /// <summary>
+        /// Posts to the thread of a control. (Mono's WindowsFormsSynchronizationContext, which each new control installs,
+        /// posts to the thread that made the first one: here a test thread of another class.)
+        /// </summary>
+        private sealed class ControlContext : SynchronizationContext
+        {
+            private readonly Control _control;
+
+            public ControlContext(Control control)
+            {
+                _control = control;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _control.BeginInvoke(d, state);
+            }
         }
 
         /// <summary>
