@@ -63,34 +63,6 @@ namespace ProjectARC.Tests
             ((ToolStripButton)Find<ToolStrip>(form, "toolStrip1").Items[button]).PerformClick();
         }
 
-        /// <summary>
-        /// モーダルの画面を開く操作を実行し、指定された型の画面が表示されたら操作します。
-        /// </summary>
-        private static void Drive(Action open, Type formType, Action<Form> act)
-        {
-            var timer = new Timer { Interval = 100 };
-            var done = false;
-            timer.Tick += (sender, e) =>
-            {
-                var form = Application.OpenForms.Cast<Form>().LastOrDefault(r => r.Modal && r.Visible && formType.IsInstanceOfType(r));
-                if (!done && form != null)
-                {
-                    done = true;
-                    timer.Stop();
-                    act(form);
-                }
-            };
-            timer.Start();
-            try
-            {
-                open();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-            Assert.True(done);
-        }
 
         [Fact]
         public void OpeningAnAnalysisShowsItsSeriesWithTheRecordedValues()
@@ -145,7 +117,7 @@ namespace ProjectARC.Tests
             using (var form = new TrendViewForm(FileAnalyzer.Read(new[] { path }, new IAnalyzer[0]).Single()))
             {
                 form.Show();
-                Drive(() => Click(form, "seriesConfigToolButton"), typeof(TrendSeriesConfigDialog), dialog =>
+                FormDriver.Drive(() => Click(form, "seriesConfigToolButton"), typeof(TrendSeriesConfigDialog), dialog =>
                 {
                     Find<FlexGridEx>(dialog, "seriesEditorFlexGrid").SetData(3, 8, Color.Orange);
                     Find<Button>(dialog, "okButton").PerformClick();

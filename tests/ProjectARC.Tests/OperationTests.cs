@@ -30,31 +30,31 @@ namespace ProjectARC.Tests
                 var config = new OperationConfig();
                 using (var form = new DeviceRegisterForm(config.DeviceConfig, config.SerialConfig))
                 {
-                    var grid = Field<FlexGridEx>(form, "deviceRecordFlexGridEx");
+                    var grid = FormDriver.Field<FlexGridEx>(form, "deviceRecordFlexGridEx");
                     form.Shown += (sender, e) =>
                     {
                         // device 2 (device 1 stays empty): model code typed in, then its connection edited
                         grid.Select(grid.Rows.Fixed + 1, 1, true);
-                        Drive(() => Field<ToolStripButton>(form, "directEntryToolButton").PerformClick(), typeof(DirectEntryDialog), dialog =>
+                        FormDriver.Drive(() => FormDriver.Field<ToolStripButton>(form, "directEntryToolButton").PerformClick(), typeof(DirectEntryDialog), dialog =>
                         {
-                            Field<TextBox>(dialog, "modelCodeTextBox").Text = "TR100";
-                            Field<Button>(dialog, "okButton").PerformClick();
+                            FormDriver.Field<TextBox>(dialog, "modelCodeTextBox").Text = "TR100";
+                            FormDriver.Field<Button>(dialog, "okButton").PerformClick();
                         });
-                        Drive(() => Field<ToolStripButton>(form, "configEditToolButton").PerformClick(), typeof(DeviceRecordEditDialog), dialog =>
+                        FormDriver.Drive(() => FormDriver.Field<ToolStripButton>(form, "configEditToolButton").PerformClick(), typeof(DeviceRecordEditDialog), dialog =>
                         {
-                            Field<TextBox>(dialog, "nameTextBox").Text = "炉1";
-                            Field<RadioButton>(dialog, "ethernetRadioButton").Checked = true;
-                            Field<IpTextBox>(dialog, "ipTextBox").Text = "127.0.0.1";
-                            Field<NumericTextBox>(dialog, "portNumberNumericTextBox").Text = "5020";
-                            Field<NumericTextBox>(dialog, "retryNumericTextBox").Text = "2";
-                            Field<Button>(dialog, "okButton").PerformClick();
+                            FormDriver.Field<TextBox>(dialog, "nameTextBox").Text = "炉1";
+                            FormDriver.Field<RadioButton>(dialog, "ethernetRadioButton").Checked = true;
+                            FormDriver.Field<IpTextBox>(dialog, "ipTextBox").Text = "127.0.0.1";
+                            FormDriver.Field<NumericTextBox>(dialog, "portNumberNumericTextBox").Text = "5020";
+                            FormDriver.Field<NumericTextBox>(dialog, "retryNumericTextBox").Text = "2";
+                            FormDriver.Field<Button>(dialog, "okButton").PerformClick();
                         });
-                        Field<Button>(form, "okButton").PerformClick();
+                        FormDriver.Field<Button>(form, "okButton").PerformClick();
                     };
                     Assert.Equal(DialogResult.OK, form.ShowDialog());
                 }
 
-                string path = Path.Combine(TempDirectory(), "OperationConfig.xml");
+                string path = Path.Combine(FormDriver.TempDirectory("operation"), "OperationConfig.xml");
                 config.WriteFile(path);
                 var read = OperationConfig.ReadOperationConfigFile(path);
 
@@ -83,30 +83,30 @@ namespace ProjectARC.Tests
             var refused = false;
             using (var form = new PortRegisterForm(config.SerialConfig))
             {
-                Action<Action<Form>> add = fill => Drive(() => Field<Button>(form, "addButton").PerformClick(), typeof(PortEditDialog), fill);
+                Action<Action<Form>> add = fill => FormDriver.Drive(() => FormDriver.Field<Button>(form, "addButton").PerformClick(), typeof(PortEditDialog), fill);
                 form.Shown += (sender, e) =>
                 {
                     add(dialog =>
                     {
-                        Field<ComboBox>(dialog, "portNameComboBox").Text = "/dev/ttyUSB0";
-                        Field<ComboBox>(dialog, "transmissionModeComboBox").SelectedIndex = 1;
-                        Field<ComboBox>(dialog, "baudRateComboBox").SelectedItem = "19200";
-                        Field<ComboBox>(dialog, "parityComboBox").SelectedIndex = 2;
-                        Field<Button>(dialog, "okButton").PerformClick();
+                        FormDriver.Field<ComboBox>(dialog, "portNameComboBox").Text = "/dev/ttyUSB0";
+                        FormDriver.Field<ComboBox>(dialog, "transmissionModeComboBox").SelectedIndex = 1;
+                        FormDriver.Field<ComboBox>(dialog, "baudRateComboBox").SelectedItem = "19200";
+                        FormDriver.Field<ComboBox>(dialog, "parityComboBox").SelectedIndex = 2;
+                        FormDriver.Field<Button>(dialog, "okButton").PerformClick();
                     });
                     add(dialog =>
                     {
-                        Field<ComboBox>(dialog, "portNameComboBox").Text = "/dev/ttyUSB0";
-                        Drive(() => Field<Button>(dialog, "okButton").PerformClick(), typeof(Form), box => { refused = box != dialog; box.Close(); });
-                        Field<Button>(dialog, "cancelButton").PerformClick();
+                        FormDriver.Field<ComboBox>(dialog, "portNameComboBox").Text = "/dev/ttyUSB0";
+                        FormDriver.Drive(() => FormDriver.Field<Button>(dialog, "okButton").PerformClick(), typeof(Form), box => { refused = box != dialog; box.Close(); });
+                        FormDriver.Field<Button>(dialog, "cancelButton").PerformClick();
                     });
-                    Field<Button>(form, "okButton").PerformClick();
+                    FormDriver.Field<Button>(form, "okButton").PerformClick();
                 };
                 Assert.Equal(DialogResult.OK, form.ShowDialog());
             }
             Assert.True(refused);
 
-            string path = Path.Combine(TempDirectory(), "OperationConfig.xml");
+            string path = Path.Combine(FormDriver.TempDirectory("operation"), "OperationConfig.xml");
             config.WriteFile(path);
             var port = OperationConfig.ReadOperationConfigFile(path).SerialConfig.SerialPorts.Single();
             Assert.Equal("/dev/ttyUSB0", port.PortName);
@@ -126,7 +126,7 @@ namespace ProjectARC.Tests
             log.AddRecord(EventType.OCCUR, Classification.Communication, group, "通信エラー発生");
             log.AddRecord(EventType.Error, Classification.Recording, group, "開始に失敗しました。");
 
-            string path = Path.Combine(TempDirectory(), "summary.csv");
+            string path = Path.Combine(FormDriver.TempDirectory("operation"), "summary.csv");
             using (var form = new SummaryForm(new SummaryConfig(), () => { }))
             {
                 var grid = form.summaryViewFlexGridEx;
@@ -141,13 +141,13 @@ namespace ProjectARC.Tests
                     Assert.True(grid.Rows[rowOf("起動しました。")].Visible);
 
                     // search (oldest first): a shown record is selected, a hidden one is not found
-                    Field<ToolStripButton>(form, "searchToolButton").PerformClick();
+                    FormDriver.Field<ToolStripButton>(form, "searchToolButton").PerformClick();
                     var search = Application.OpenForms.OfType<SummarySearchForm>().Single();
-                    Field<TextBox>(search, "keywordTextBox").Text = group;
-                    var searchButton = Field<Button>(search, "searchButton");
+                    FormDriver.Field<TextBox>(search, "keywordTextBox").Text = group;
+                    var searchButton = FormDriver.Field<Button>(search, "searchButton");
                     searchButton.PerformClick();
                     Assert.Equal(rowOf("起動しました。"), grid.Row);
-                    Drive(() => searchButton.PerformClick(), typeof(Form), box => { messages++; box.Close(); });
+                    FormDriver.Drive(() => searchButton.PerformClick(), typeof(Form), box => { messages++; box.Close(); });
                     searchButton.PerformClick();
                     Assert.Equal(rowOf("開始に失敗しました。"), grid.Row);
                     search.Close();
@@ -173,8 +173,8 @@ namespace ProjectARC.Tests
         {
             Assert.False(LicenseUtil.Info.Operation.EnabledAutoDownloadFtp);
 
-            string root = TempDirectory();
-            string save = TempDirectory();
+            string root = FormDriver.TempDirectory("operation");
+            string save = FormDriver.TempDirectory("operation");
             File.WriteAllText(Path.Combine(root, "trend01.dat"), "AAA");
             Directory.CreateDirectory(Path.Combine(root, "sub"));
             File.WriteAllText(Path.Combine(root, "sub", "trend02.dat"), "BBB");
@@ -249,46 +249,8 @@ namespace ProjectARC.Tests
             Assert.Empty(read.Records[1].Commands);
         }
 
-        /// <summary>
-        /// Runs an action that opens a modal form, and acts on the last open modal form of the given type once it shows.
-        /// </summary>
-        private static void Drive(Action open, Type formType, Action<Form> act)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            var done = false;
-            timer.Tick += (sender, e) =>
-            {
-                var form = Application.OpenForms.Cast<Form>().LastOrDefault(r => r.Modal && r.Visible && formType.IsInstanceOfType(r));
-                if (!done && form != null)
-                {
-                    done = true;
-                    timer.Stop();
-                    act(form);
-                }
-            };
-            timer.Start();
-            try
-            {
-                open();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-            Assert.True(done);
-        }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
 
-        private static string TempDirectory()
-        {
-            var directory = Path.Combine(Path.GetTempPath(), "operation-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(directory);
-            return directory;
-        }
 
         private static void WaitForFile(string path, string content)
         {

@@ -34,35 +34,35 @@ namespace ProjectARC.Tests
             var recorder = new StandInRecorder();
             var recorders = new IRecorder[] { recorder };
             var config = new EntryConfig();
-            var path = Path.Combine(TempDirectory(), "EntryConfig.xml");
+            var path = Path.Combine(FormDriver.TempDirectory("recorder"), "EntryConfig.xml");
 
             // data entry: data 1 = PV1 with an upper limit alarm in group 1, data 2 = PV3 in groups 1 and 2
             using (var form = new EntryDataRegisterForm(config, recorders))
             {
-                var grid = Field<FlexGridEx>(form, "dataListFlexGridEx");
+                var grid = FormDriver.Field<FlexGridEx>(form, "dataListFlexGridEx");
                 Assert.Equal(limits.DatasLimit, grid.Rows.Count - grid.Rows.Fixed);
-                Action<int, Action<EntryDataEditDialog>> edit = (row, fill) => Drive(() =>
+                Action<int, Action<EntryDataEditDialog>> edit = (row, fill) => FormDriver.Drive(() =>
                 {
                     grid.Select(grid.Rows.Fixed + row, 1, true);
-                    Field<ToolStripButton>(form, "editToolButton").PerformClick();
-                }, typeof(EntryDataEditDialog), dialog => { fill((EntryDataEditDialog)dialog); Field<Button>(dialog, "okButton").PerformClick(); });
+                    FormDriver.Field<ToolStripButton>(form, "editToolButton").PerformClick();
+                }, typeof(EntryDataEditDialog), dialog => { fill((EntryDataEditDialog)dialog); FormDriver.Field<Button>(dialog, "okButton").PerformClick(); });
                 form.Shown += (sender, e) =>
                 {
                     edit(0, dialog =>
                     {
-                        Field<ComboBox>(dialog, "parameterComboBox").SelectedIndex = 0;
-                        Field<TextBox>(dialog, "dataNameTextBox").Text = "炉温";
-                        Field<ComboBox>(dialog, "alarm1MemberComboBox").SelectedIndex = 1;
-                        Field<NumericUpDown>(dialog, "alarm1ValueNumericUpDown").Value = 28.5m;
-                        Field<CheckedListBox>(dialog, "groupCheckedListBox").SetItemChecked(0, true);
+                        FormDriver.Field<ComboBox>(dialog, "parameterComboBox").SelectedIndex = 0;
+                        FormDriver.Field<TextBox>(dialog, "dataNameTextBox").Text = "炉温";
+                        FormDriver.Field<ComboBox>(dialog, "alarm1MemberComboBox").SelectedIndex = 1;
+                        FormDriver.Field<NumericUpDown>(dialog, "alarm1ValueNumericUpDown").Value = 28.5m;
+                        FormDriver.Field<CheckedListBox>(dialog, "groupCheckedListBox").SetItemChecked(0, true);
                     });
                     edit(1, dialog =>
                     {
-                        Field<ComboBox>(dialog, "parameterComboBox").SelectedIndex = 2;
-                        Field<CheckedListBox>(dialog, "groupCheckedListBox").SetItemChecked(0, true);
-                        Field<CheckedListBox>(dialog, "groupCheckedListBox").SetItemChecked(1, true);
+                        FormDriver.Field<ComboBox>(dialog, "parameterComboBox").SelectedIndex = 2;
+                        FormDriver.Field<CheckedListBox>(dialog, "groupCheckedListBox").SetItemChecked(0, true);
+                        FormDriver.Field<CheckedListBox>(dialog, "groupCheckedListBox").SetItemChecked(1, true);
                     });
-                    Field<Button>(form, "okButton").PerformClick();
+                    FormDriver.Field<Button>(form, "okButton").PerformClick();
                 };
                 Assert.Equal(DialogResult.OK, form.ShowDialog());
             }
@@ -71,25 +71,25 @@ namespace ProjectARC.Tests
             // group entry: group 1 renamed, trend samples and interval bounded by the licence
             using (var form = new EntryGroupRegisterForm(config))
             {
-                var grid = Field<FlexGridEx>(form, "entryGroupFlexGridEx");
+                var grid = FormDriver.Field<FlexGridEx>(form, "entryGroupFlexGridEx");
                 Assert.Equal(limits.GroupsLimit, grid.Rows.Count - grid.Rows.Fixed);
                 form.Shown += (sender, e) =>
                 {
-                    Drive(() =>
+                    FormDriver.Drive(() =>
                     {
                         grid.Select(grid.Rows.Fixed, 1, true);
-                        Field<ToolStripButton>(form, "editToolButton").PerformClick();
+                        FormDriver.Field<ToolStripButton>(form, "editToolButton").PerformClick();
                     }, typeof(EntryGroupEditDialog), dialog =>
                     {
-                        Field<TextBox>(dialog, "nameTextBox").Text = "炉1";
-                        Field<NumericUpDown>(dialog, "sampleCountNumericUpDown").Value = 600;
-                        var interval = Field<NumericUpDown>(dialog, "intervalNumericUpDown");
+                        FormDriver.Field<TextBox>(dialog, "nameTextBox").Text = "炉1";
+                        FormDriver.Field<NumericUpDown>(dialog, "sampleCountNumericUpDown").Value = 600;
+                        var interval = FormDriver.Field<NumericUpDown>(dialog, "intervalNumericUpDown");
                         Assert.Equal(limits.TrendIntervalLimit, interval.Maximum);
-                        Assert.Equal(limits.GetRegisterTrendSamples(), Field<NumericUpDown>(dialog, "sampleCountNumericUpDown").Maximum);
+                        Assert.Equal(limits.GetRegisterTrendSamples(), FormDriver.Field<NumericUpDown>(dialog, "sampleCountNumericUpDown").Maximum);
                         interval.Value = interval.Maximum;
-                        Field<Button>(dialog, "okButton").PerformClick();
+                        FormDriver.Field<Button>(dialog, "okButton").PerformClick();
                     });
-                    Field<Button>(form, "okButton").PerformClick();
+                    FormDriver.Field<Button>(form, "okButton").PerformClick();
                 };
                 Assert.Equal(DialogResult.OK, form.ShowDialog());
             }
@@ -118,7 +118,7 @@ namespace ProjectARC.Tests
             }
             using (var dialog = new EntryGroupEditDialog(group1, read.EntryData))
             {
-                var grid = Field<FlexGridEx>(dialog, "entryDataFlexGridEx");
+                var grid = FormDriver.Field<FlexGridEx>(dialog, "entryDataFlexGridEx");
                 var refused = false;
                 dialog.Shown += (sender, e) =>
                 {
@@ -126,9 +126,9 @@ namespace ProjectARC.Tests
                     {
                         grid.SetData(row, 1, true);
                     }
-                    Drive(() => Field<Button>(dialog, "okButton").PerformClick(), typeof(Form), box => { refused = box != dialog; box.Close(); });
+                    FormDriver.Drive(() => FormDriver.Field<Button>(dialog, "okButton").PerformClick(), typeof(Form), box => { refused = box != dialog; box.Close(); });
                     grid.SetData(grid.Rows.Count - 1, 1, false);
-                    Field<Button>(dialog, "okButton").PerformClick();
+                    FormDriver.Field<Button>(dialog, "okButton").PerformClick();
                 };
                 Assert.Equal(DialogResult.OK, dialog.ShowDialog());
                 Assert.True(refused);
@@ -178,7 +178,7 @@ namespace ProjectARC.Tests
                         { recorder, new InitializeParams(1, comm, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.FromMilliseconds(200)) },
                     });
                     PeriodicCommunication.Instance.Start();
-                    var players = Field<Dictionary<string, WindowsMediaPlayer>>(SoundManager.Instance, "_mediaPlayers");
+                    var players = FormDriver.Field<Dictionary<string, WindowsMediaPlayer>>(SoundManager.Instance, "_mediaPlayers");
                     Assert.True(SpinWait.SpinUntil(() => players["GroupNo.1"].playState == WMPPlayState.wmppsPlaying && DataMap.Instance.GetData(1).IsNormal, 10000));
 
                     var pv1 = DataMap.Instance.GetData(0);
@@ -207,7 +207,7 @@ namespace ProjectARC.Tests
         [Fact]
         public void DataMemoryWritesDmfFilesSplitByDataCountThatMemoryFileReadsBack()
         {
-            var directory = TempDirectory();
+            var directory = FormDriver.TempDirectory("recorder");
             var config = CreateConfig(new StandInRecorder(), new[] { 0, 1 }, 25m);
             var group = config.EntryGroup.Groups[0];
             group.DataMemoryConfigRecord = new DataMemoryConfigRecord(directory, "memory")
@@ -218,7 +218,7 @@ namespace ProjectARC.Tests
 
             using (var worker = new DataMemoryWorker(group))
             {
-                Drive(() => worker.Start(null, group), typeof(Form), box => box.DialogResult = DialogResult.Yes);
+                FormDriver.Drive(() => worker.Start(null, group), typeof(Form), box => box.DialogResult = DialogResult.Yes);
                 Assert.Equal(DataMemoryStatus.Write, worker.Status);
                 for (int k = 1; k <= 5; k++)
                 {
@@ -234,7 +234,7 @@ namespace ProjectARC.Tests
                         worker.Update();
                     }
                 }
-                Drive(() => worker.Stop(null), typeof(Form), box => box.DialogResult = DialogResult.Yes);
+                FormDriver.Drive(() => worker.Stop(null), typeof(Form), box => box.DialogResult = DialogResult.Yes);
                 Assert.Equal(DataMemoryStatus.Stop, worker.Status);
             }
             DataMap.Instance.Clear();
@@ -310,14 +310,14 @@ namespace ProjectARC.Tests
                     { 0, new DataEntry(26.25, DataStatus.Normal, AlarmStatus.Create(true, AlarmInfo.ComputerH), AlarmStatus.Empty, AlarmStatus.Empty, AlarmStatus.Empty) },
                     { 1, new DataEntry(-3.5, DataStatus.Normal, AlarmStatus.Empty, AlarmStatus.Empty, AlarmStatus.Empty, AlarmStatus.Empty) },
                 });
-                var series = Field<TrendGraph>(trend, "trendGraph1").Series.ToList();
+                var series = FormDriver.Field<TrendGraph>(trend, "trendGraph1").Series.ToList();
                 while (series[1].PlotData.Count == 0)
                 {
                     Thread.Sleep(20);
                     storage.Update();
                 }
 
-                var grid = Field<FlexGridEx>(list, "dataViewFlexGridEx");
+                var grid = FormDriver.Field<FlexGridEx>(list, "dataViewFlexGridEx");
                 Assert.Equal(new[] { "温度1", "H", "26.25", "℃" }, new[] { 1, 2, 6, 7 }.Select(c => grid.GetDataDisplay(grid.Rows.Fixed, c)));
                 Assert.Equal("-3.5", grid.GetDataDisplay(grid.Rows.Fixed + 1, 6));
                 Assert.Equal(new[] { 26.25, -3.5 }, series.Select(r => r.PlotData.Last().Data));
@@ -328,46 +328,8 @@ namespace ProjectARC.Tests
             DataMap.Instance.Clear();
         }
 
-        /// <summary>
-        /// Runs an action that opens a modal form, and acts on the first open form of the given type once it shows.
-        /// </summary>
-        private static void Drive(Action open, Type formType, Action<Form> act)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            var done = false;
-            timer.Tick += (sender, e) =>
-            {
-                var form = Application.OpenForms.Cast<Form>().LastOrDefault(r => r.Modal && r.Visible && formType.IsInstanceOfType(r));
-                if (!done && form != null)
-                {
-                    done = true;
-                    timer.Stop();
-                    act(form);
-                }
-            };
-            timer.Start();
-            try
-            {
-                open();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-            Assert.True(done);
-        }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
 
-        private static string TempDirectory()
-        {
-            var directory = Path.Combine(Path.GetTempPath(), "recorder-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(directory);
-            return directory;
-        }
 
         /// <summary>
         /// An entry config whose group 1 holds the stand-in's parameters at the given indices, data 1 with an upper limit alarm.

@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NorroRio.ProjectARC;
+using NorroRio.ProjectARC.Memory;
+using NorroRio.ProjectARC.Operation;
+using NorroRio.ProjectARC.Recorder;
+using NorroRio.ProjectARC.Recorder.Recording;
+using Xunit;
+
+namespace ProjectARC.Tests
+{
+    /// <summary>
+    /// The Launcher as Program.Main builds it: device plug-ins, then the saved operation config, entry config and
+    /// favourites from the program's folder under HOME.
+    /// </summary>
+    public class LauncherTests
+    {
+        [Fact]
+        public void LauncherStartsWithSavedConfigsAndRegistersTheFunctionsTheEditionAllows()
+        {
+            using (var scope = new LauncherScope())
+            {
+                var launcher = scope.Launcher;
+                // the saved device is offered for parameter setting, the saved favourite stands in the bookmark bar
+                var devices = FormDriver.Field<ToolStripDropDownButton>(launcher, "settingToolButton").DropDownItems;
+                Assert.Equal("炉1", devices[0].Text);
+                Assert.True(devices[0].Available);
+                var favorite = (LauncherButtonClone)FormDriver.Field<ToolStrip>(launcher, "BookmarkToolStrip").Items.Cast<ToolStripItem>().Single();
+                Assert.Equal("summaryToolButton", ((ToolStripItem)favorite.LauncherItem).Name);
+
+                Assert.NotNull(OperationID.GetFunction("Configure", "SetParam"));
+                Assert.NotNull(OperationID.GetFunction("Recorder", "TrendViewer"));
+                Assert.NotNull(OperationID.GetFunction("Analyzer", "OpenFile"));
+                // the unlicensed edition: no device status, no FTP auto collection
+                Assert.Null(OperationID.GetFunction("Operation", "DeviceStatus"));
+                Assert.Null(OperationID.GetFunction("Operation", "CollectionConfig"));
+                Assert.Null(OperationID.GetFunction("Operation", "AutoCollection"));
+            }
+        }
+
+        [Fact]
+        public void CommandLineExpressionOrFileRunsItsFunction()
+        {
+            string path = Path.Combine(FormDriver.TempDirectory("launcher"), "group1.dmf");
+            WriteMemoryFile(path);
+
+            using (var scope = new LauncherScope())
+            {
+                var executeArgs = typeof(Launcher).GetMethod("ExecuteArgs", BindingFlags.Instance | BindingFlags.NonPublic);
+                executeArgs.Invoke(scope.Launcher, new object[] { new[] { "Operation.Summary" } });
+                Assert.Single(Application.OpenForms.OfType<SummaryForm>());
+
+                // a file argument opens through Analyzer.OpenFile
+                executeArgs.Invoke(scope.Launcher, new object[] { new[] { path } });
+                var trend = Application.OpenForms.OfType<NorroRio.ProjectARC.Analyzer.TrendViewForm>().Single();
+                Assert.Equal(new[] { 20.0, 21.0, 22.0 }, trend.Controls.Find("trendGraph", true).OfType<NorroRio.ProjectARC.Controls.TrendGraph.TrendGraph>()
+                    .Single().Series.Cast<NorroRio.ProjectARC.Controls.TrendGraph.Series>().Single().PlotData.Select(r => r.Data));
+            }
+        }
+
+        /// <summary>
+        /// A Launcher for one test; on disposal its forms close and the recorder services it wired up are handed back as
+        /// they were, so the other tests' recording is not reported to it.
+        /// </summary>
+        private sealed class LauncherScope : IDisposable
+        {
+            private readonly FieldInfo _alarmEntryConfig = typeof(AlarmManager).GetField("<EntryConfig>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
+            private readonly object _previousEntryConfig;
+
+            public LauncherScope()
+            {
+                _previousEntryConfig = _alarmEntryConfig.GetValue(AlarmManager.Instance);
+                Launcher = StartLauncher();
+            }
+
+            public Launcher Launcher { get; private set; }
+
+            public void Dispose()
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(r => r != Launcher).ToList())
+                {
+                    form.Close();
+                }
+                foreach (object source in new object[] { PeriodicCommunication.Instance, AlarmManager.Instance })
+                {
+                    foreach (var field in source.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(r => typeof(Delegate).IsAssignableFrom(r.FieldType)))
+                    {
+                        var handler = (Delegate)field.GetValue(source);
+                        if (handler != null)
+                        {
+                            field.SetValue(source, handler.GetInvocationList().Where(r => r.Target != Launcher).Aggregate((Delegate)null, Delegate.Combine));
+                        }
+                    }
+                }
+                _alarmEntryConfig.SetValue(AlarmManager.Instance, _previousEntryConfig);
+                Launcher.Dispose();
+            }
+        }
+
+        private static Launcher StartLauncher()
+        {
+            var operationConfig = new OperationConfig();
+            operationConfig.DeviceConfig.DeviceRecords.Add(new DeviceConfigRecord("PR1000-3R", "炉1", new EthernetPortConfig(),
+                new EthernetAddress("127.0.0.1", 5020), 0, 0, 1000, 2, 200));
+            operationConfig.WriteFile(DirectoryHierarchy.GetOperationConfigFilePath());
+            File.Delete(DirectoryHierarchy.GetEntryConfigFilePath());
+            var favoriteConfig = new FavoriteConfig();
+            favoriteConfig.Records.Add(new FavoriteConfigRecord { SourceItem = "summaryToolButton", Commands = new string[0] });
+            favoriteConfig.Save();
+
+            // as Program.Main: the saved configs read back, then the Launcher
+            var operation = OperationConfig.ReadOperationConfigFile(DirectoryHierarchy.GetOperationConfigFilePath());
+            var entry = EntryConfig.ReadEntryConfigFile(DirectoryHierarchy.GetEntryConfigFilePath(), operation.DeviceConfig.GetIRecorders());
+            return new Launcher(operation, entry, FavoriteConfig.ReadFavoriteConfigFile());
+        }
+
+        private static void WriteMemoryFile(string path)
+        {
+            var memoryFile = new MemoryFile(TimeSpan.FromSeconds(1), new MemoryHeader(new GroupHeader(1, "グループ1"),
+                new DataHeader(new[] { new DataHeaderRecord(1, "PV1", "℃", DataFormat.NonDecimal) })));
+            using (var stream = File.Create(path))
+            {
+                byte[] header = memoryFile.SerielizeHeader();
+                stream.Write(header, 0, header.Length);
+                for (int i = 0; i < 3; i++)
+                {
+                    memoryFile.WriteRecord(stream, new MemoryRecord(new DateTime(2024, 4, 1).AddSeconds(i),
+                        new[] { new MemoryData(1, 20 + i, DataStatus.Normal, MemoryDataAlarm.None) }));
+                }
+            }
+        }
+    }
+}
