@@ -107,51 +107,5 @@ namespace ProjectARC.Tests
             Assert.Equal(ModbusRTUProtocol.AppendCrc(new byte[] { 0x01, 0x03, 0x02, 0x12, 0x34 }), ascii.GetReply(sent, Encoding.ASCII.GetBytes(":0103021234B4\r\n")));
             Assert.Throws<CommErrorException>(() => ascii.GetReply(sent, Encoding.ASCII.GetBytes(":0103021234B5\r\n")));
         }
-
-        /// <summary>
-        /// The instrument stand-in (stubs/modbus-slave) on a free port of 127.0.0.1.
-        /// </summary>
-        internal sealed class ModbusSlave : IDisposable
-        {
-            private readonly Process _process;
-
-            public int Port { get; private set; }
-
-            public ModbusSlave()
-            {
-                var free = new TcpListener(IPAddress.Loopback, 0);
-                free.Start();
-                Port = ((IPEndPoint)free.LocalEndpoint).Port;
-                free.Stop();
-
-                var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (!File.Exists(Path.Combine(dir.FullName, "stubs/modbus-slave/modbus_slave.py")))
-                {
-                    dir = dir.Parent;
-                }
-
-                _process = Process.Start(new ProcessStartInfo(Path.Combine(dir.FullName, "stubs/modbus-slave/modbus_slave.py"), Port.ToString()) { UseShellExecute = false });
-                for (var watch = Stopwatch.StartNew(); ; Thread.Sleep(100))
-                {
-                    try
-                    {
-                        using (new TcpClient("127.0.0.1", Port))
-                        {
-                            return;
-                        }
-                    }
-                    catch (SocketException) when (watch.ElapsedMilliseconds < 15000)
-                    {
-                    }
-                }
-            }
-
-            public void Dispose()
-            {
-                _process.Kill();
-                _process.WaitForExit();
-                _process.Dispose();
-            }
-        }
     }
 }

@@ -23,12 +23,12 @@ namespace ProjectARC.Tests
         [Fact]
         public void ScanningTheLoopbackAddressFindsTheInstrumentAndNamesItsModel()
         {
-            using (var slave = new CommunicationTests.ModbusSlave())
+            using (var slave = new ModbusSlave())
             {
                 Assert.Equal(new[] { "PR1000-3R" }, Scan(slave.Port));
 
                 // the model code follows the identification registers (40004: output type 2 = current output)
-                Write(slave.Port, 40004, 2);
+                slave.Write(40004, 2);
                 var model = Scan(slave.Port).Single();
                 Assert.Equal("PR1000-3I", model);
                 Assert.True(DeviceManager.Factories.Select(r => r.Create(model)).Single(r => r != null).CanParameterConfig);
@@ -61,7 +61,7 @@ namespace ProjectARC.Tests
         [Fact]
         public void RecordingThePluginsModelFillsTheDataMapWithMovingValuesDeviceAlarmsAndStatus()
         {
-            using (var slave = new CommunicationTests.ModbusSlave())
+            using (var slave = new ModbusSlave())
             {
                 // the device as the program registers it: model code through the plug-in's factory, address 127.0.0.1
                 var record = new DeviceConfigRecord("PR1000-3R", "炉1", new EthernetPortConfig(), new EthernetAddress("127.0.0.1", slave.Port), 0, 0, 1000, 2, 200);
@@ -81,7 +81,7 @@ namespace ProjectARC.Tests
                 }
 
                 // alarm 1 (upper, set value 999.9) does not occur yet
-                Write(slave.Port, 40141, 9999);
+                slave.Write(40141, 9999);
                 var finished = new ManualResetEventSlim();
                 EventHandler onFinished = (sender, e) => finished.Set();
                 PeriodicCommunication.Instance.Finished += onFinished;
@@ -102,8 +102,8 @@ namespace ProjectARC.Tests
                     Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(0).Data != first.Data, 10000));
 
                     // the instrument raises alarm 1 (upper) once its set value is below PV1; PV2's status word reports a fault
-                    Write(slave.Port, 40141, -1000);
-                    Write(slave.Port, 40112, 3);
+                    slave.Write(40141, -1000);
+                    slave.Write(40112, 3);
                     Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(0).Alarm1.Status && DataMap.Instance.GetData(1).Status == DataStatus.Empty, 10000));
                     Assert.Equal("H", DataMap.Instance.GetData(0).Alarm1.Info.ShortName);
                     Assert.True(DataMap.Instance.GetData(0).IsNormal);
@@ -140,13 +140,5 @@ namespace ProjectARC.Tests
             }
         }
 
-        private static void Write(int port, int referenceNo, short value)
-        {
-            using (var comm = new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", port, 2000, 2))
-            {
-                comm.Open(false);
-                comm.CommProcess(CommandBuilder.CreateCommand(1, DeviceFunction.WriteMemory, new[] { new CommandCode(referenceNo, new[] { (byte)(value >> 8), (byte)value }) }).Single(), 8);
-            }
-        }
     }
 }

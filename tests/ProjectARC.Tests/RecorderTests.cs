@@ -140,7 +140,7 @@ namespace ProjectARC.Tests
         [Fact]
         public void RecordingFillsTheDataMapAndRaisesTheUpperLimitAlarmWithItsGroupSound()
         {
-            using (var slave = new CommunicationTests.ModbusSlave())
+            using (var slave = new ModbusSlave())
             {
                 var recorder = new StandInRecorder();
                 var config = CreateConfig(recorder, new[] { 0, 2 }, 19m);
