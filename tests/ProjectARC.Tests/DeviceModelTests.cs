@@ -79,6 +79,7 @@ namespace ProjectARC.Tests
                     config.EntryData.EntryDatas.Add(record1);
                     config.EntryGroup.Groups[0].EntryDatas.Add(record1);
                 }
+                AlarmManager.Instance.EntryConfig = config;     // as the Launcher does
 
                 // alarm 1 (upper, set value 999.9) does not occur yet
                 slave.Write(40141, 9999);

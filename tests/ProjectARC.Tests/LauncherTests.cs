@@ -62,17 +62,13 @@ namespace ProjectARC.Tests
         }
 
         /// <summary>
-        /// A Launcher for one test; on disposal its forms close and the recorder services it wired up are handed back as
-        /// they were, so the other tests' recording is not reported to it.
+        /// A Launcher for one test; on disposal its forms close and it leaves the recorder services it listens to, so the
+        /// other tests' recording is not reported to it.
         /// </summary>
         private sealed class LauncherScope : IDisposable
         {
-            private readonly FieldInfo _alarmEntryConfig = typeof(AlarmManager).GetField("<EntryConfig>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
-            private readonly object _previousEntryConfig;
-
             public LauncherScope()
             {
-                _previousEntryConfig = _alarmEntryConfig.GetValue(AlarmManager.Instance);
                 Launcher = StartLauncher();
             }
 
@@ -95,7 +91,6 @@ namespace ProjectARC.Tests
                         }
                     }
                 }
-                _alarmEntryConfig.SetValue(AlarmManager.Instance, _previousEntryConfig);
                 Launcher.Dispose();
             }
         }

@@ -151,7 +151,6 @@ namespace ProjectARC.Tests
                 config.EntryGroup.Groups[1].AlarmSoundFile = "alarm2.wav";
 
                 // as the Launcher joins it: alarm list, storage thread, one sound per group played while its alarms last
-                AlarmManager.Instance.EntryConfig = config;
                 DataStorageThreadManager.Instance.Initialize(() => config.EntryGroup);
                 SoundManager.Instance.Add("GroupNo.1", "alarm1.wav");
                 SoundManager.Instance.Add("GroupNo.2", "alarm2.wav");
@@ -346,6 +345,8 @@ namespace ProjectARC.Tests
                 config.EntryData.EntryDatas.Add(record);
                 config.EntryGroup.Groups[0].EntryDatas.Add(record);
             }
+            AlarmManager.Instance.EntryConfig = config;     // as the Launcher does, with no alarm of an earlier recording left
+            AlarmManager.Instance.ClearAlarmInfo();
             return config;
         }
 
