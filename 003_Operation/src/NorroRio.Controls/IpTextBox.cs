@@ -106,7 +106,8 @@ namespace NorroRio.Controls
             if (e.KeyChar == '.')
             {
                 e.Handled = true;
-                if (index < _octets.Length - 1 && octet.TextLength > 0)
+                // 数字で移ってきたばかり（全選択）のオクテットでは "." を読み捨てます。
+                if (index < _octets.Length - 1 && octet.TextLength > 0 && octet.SelectionLength < octet.TextLength)
                 {
                     _octets[index + 1].Focus();
                     _octets[index + 1].SelectAll();
