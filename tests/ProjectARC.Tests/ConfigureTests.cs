@@ -8,14 +8,13 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using NorroRio.Communication;
-using NorroRio.Communication.Protocol;
 using NorroRio.ComponentOne.Controls;
+using NorroRio.ProjectARC;
 using NorroRio.ProjectARC.Configure;
 using NorroRio.ProjectARC.Configure.ConfigDataSet;
 using NorroRio.ProjectARC.Controls.Progress;
 using NorroRio.ProjectARC.Controls.ThreeStateTreeView;
-using NorroRio.ProjectARC.Operation.Communication;
+using NorroRio.ProjectARC.Operation;
 using Xunit;
 
 namespace ProjectARC.Tests
@@ -28,18 +27,15 @@ namespace ProjectARC.Tests
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cdb");
             try
             {
-                var device = new ConfigureTestDevice();
-                var data = device.GetData();
-                var basic = Table(data, "Basic");
-                var program = Table(data, "Pattern1");
-                Assert.True(basic[1, 1].SetValue((short)-150) && basic[1, 2].SetValue((short)2) && basic[1, 3].SetValue("OVEN-1"));
-                Assert.True(basic[1, 4].SetValue((short)3) && program[2, 1].SetValue((short)800) && program[3, 2].SetValue((short)45));
+                var data = ((IConfigure)Device("PR1000-3R")).GetData();
+                var control = Table(data, "Control");
+                Assert.True(control[1, 1].SetValue(-15.0m) && control[1, 2].SetValue((short)1) && control[1, 3].SetValue((short)45) && control[1, 4].SetValue("OVEN-1"));
+                Assert.True(Table(data, "Input")[3, 1].SetValue((short)3) && Table(data, "Pattern1")[2, 1].SetValue(80.0m) && Table(data, "Pattern1")[3, 2].SetValue((short)45));
                 data.WriteParameter(path);
 
-                ConfigureTestDevice opened = null;
-                using (new ParameterSettingForm(path, code => opened = new ConfigureTestDevice(modelCode: code)))
+                using (var form = new ParameterSettingForm(path, Device))
                 {
-                    Assert.Equal(Values(data), Values(opened.LastData));
+                    Assert.Equal(Values(data), Values(FormDriver.Field<ConfigDataSet>(form, "_dataSet")));
                 }
             }
             finally
@@ -54,12 +50,14 @@ namespace ProjectARC.Tests
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cdb");
             try
             {
-                new ConfigureTestDevice("RC", "RC100").GetData().WriteParameter(path);
-                var data = new ConfigureTestDevice().GetData();
+                // the plug-in has the one series PR1000: the file of another series is a PR1000 file under another series code
+                ((IConfigure)Device("PR1000-3R")).GetData().WriteParameter(path);
+                File.WriteAllText(path, File.ReadAllText(path).Replace("<SeriesCode>PR1000<", "<SeriesCode>PR2000<"));
+                var data = ((IConfigure)Device("PR1000-3R")).GetData();
 
                 var error = Assert.Throws<Exception>(() => data.ReadParameter(path));
                 Assert.Equal(NorroRio.ProjectARC.Configure.Properties.Resources.ConfigDataSet_NotMatchSeries, error.Message);
-                Assert.Equal((short)100, Table(data, "Basic")[1, 1].GetValue());
+                Assert.Equal(25.0m, Table(data, "Control")[1, 1].GetValue());
             }
             finally
             {
@@ -72,20 +70,21 @@ namespace ProjectARC.Tests
         {
             using (var slave = new ModbusSlave())
             {
-                var device = new ConfigureTestDevice();
-                using (var form = new ParameterSettingForm(new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", slave.Port, 2000, 2), device, 1, () => 0, code => null))
+                var record = new DeviceConfigRecord("PR1000-3R", "炉1", new EthernetPortConfig(), new EthernetAddress("127.0.0.1", slave.Port), 0, 0, 2000, 2, 1000);
+                using (var form = new ParameterSettingForm(record.CreateCommunication(), (IConfigure)record.Device, record.Address.GetSlaveAddress(), () => 0, code => null))
                 {
                     var shown = AnswerDialogs(1, form.Show);
-                    var basic = Table(device.LastData, "Basic");
-                    Assert.Equal(new object[] { (short)0, (short)0, string.Empty, (short)0 }, basic.Cols[1].GetCells(1).Select(r => r.GetValue()));
+                    var control = Table(FormDriver.Field<ConfigDataSet>(form, "_dataSet"), "Control");
+                    Assert.Equal(new object[] { 25.0m, (short)0, (short)30, "PR1000" }, control.Cols[1].GetCells(1).Select(r => r.GetValue()));
 
-                    slave.Write(40202, 2);
-                    Assert.True(basic[1, 1].SetValue((short)1234) && basic[1, 3].SetValue("OVEN-1"));
+                    slave.Write(40152, 1);
+                    Assert.True(control[1, 1].SetValue(123.4m) && control[1, 4].SetValue("OVEN-1"));
                     shown.AddRange(AnswerDialogs(2, ((ToolStrip)form.Controls.Find("toolStrip", true)[0]).Items["exportToolButton"].PerformClick));
 
-                    Assert.Equal(new[] { (short)1234, (short)2, (short)0x4F56 }, new[] { 40201, 40202, 40203 }.Select(slave.Read));
-                    Assert.Equal(new object[] { (short)1234, (short)2, "OVEN-1", (short)0 }, basic.Cols[1].GetCells(1).Select(r => r.GetValue()));
-                    Assert.Equal(new[] { "読込が正常終了しました。", "デバイスへ書き込みますか？", "デバイスへの書込みが正常に終了しました。" }, shown);
+                    Assert.Equal(new[] { (short)1234, (short)1, (short)30, (short)0x4F56 }, new[] { 40151, 40152, 40153, 40154 }.Select(slave.Read));
+                    Assert.Equal(new object[] { 123.4m, (short)1, (short)30, "OVEN-1" }, control.Cols[1].GetCells(1).Select(r => r.GetValue()));
+                    // the PR1000 has a running parameter (運転モード): the write asks with the message for such devices
+                    Assert.Equal(new[] { "読込が正常終了しました。", NorroRio.ProjectARC.Configure.Properties.Resources.ParameterSettingForm_Run_WriteDeviceConfirmationMessage, "デバイスへの書込みが正常に終了しました。" }, shown);
                 }
             }
         }
@@ -97,40 +96,49 @@ namespace ProjectARC.Tests
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            var device = new ConfigureTestDevice();
-            using (var form = new ParameterSettingForm(new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", port, 500, 1), device, 1, () => 0, code => null))
+            var record = new DeviceConfigRecord("PR1000-3R", "炉1", new EthernetPortConfig(), new EthernetAddress("127.0.0.1", port), 0, 0, 500, 1, 1000);
+            using (var form = new ParameterSettingForm(record.CreateCommunication(), (IConfigure)record.Device, record.Address.GetSlaveAddress(), () => 0, code => null))
             {
                 var shown = AnswerDialogs(2, form.Show);
 
                 Assert.StartsWith("現在値の取得に失敗しました。", shown[0]);
                 Assert.Equal("読込が中断されました。", shown[1]);
-                Assert.Equal((short)100, Table(device.LastData, "Basic")[1, 1].GetValue());
+                Assert.Equal(25.0m, Table(FormDriver.Field<ConfigDataSet>(form, "_dataSet"), "Control")[1, 1].GetValue());
             }
         }
 
         [Fact]
         public void CopyPasteMovesValuesOnlyBetweenCellsOfTheSameType()
         {
-            var device = new ConfigureTestDevice();
-            using (var form = new ParameterSettingForm(device, code => null))
+            using (var form = new ParameterSettingForm(Device("PR1000-3R"), Device))
             {
                 form.Show();
                 var tree = (TreeView)form.Controls.Find("categorySelectTreeView", true)[0];
                 var grid = (FlexGridEx)form.Controls.Find("parameterEditFlexGridEx", true)[0];
                 var tools = ((ToolStrip)form.Controls.Find("toolStrip", true)[0]).Items;
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                var basic = Table(device.LastData, "Basic");
-                basic[1, 1].SetValue((short)1);
+                var control = Table(FormDriver.Field<ConfigDataSet>(form, "_dataSet"), "Control");
+                control[1, 2].SetValue((short)1);
 
-                grid.Select(1, 1, 2, 1);
+                // 運転モード and 比例周期 (short) pasted onto 比例周期 and タグ名 (string): the tag refuses its value
+                grid.Select(2, 1, 3, 1);
                 tools["copyToolButton"].PerformClick();
-                grid.Select(2, 1, true);
+                grid.Select(3, 1, true);
                 tools["pasteToolButton"].PerformClick();
 
-                Assert.Equal(new object[] { (short)1, (short)1, "TAG" }, basic.Cols[1].GetCells(1, 3).Select(r => r.GetValue()));
-                Assert.Equal((short)1, grid.GetData(2, 1));
-                Assert.Equal("1" + Environment.NewLine + "0" + Environment.NewLine, Clipboard.GetText());
+                Assert.Equal(new object[] { (short)1, (short)1, "PR1000" }, control.Cols[1].GetCells(2, 3).Select(r => r.GetValue()));
+                Assert.Equal((short)1, grid.GetData(3, 1));
+                Assert.Equal("1" + Environment.NewLine + "30" + Environment.NewLine, Clipboard.GetText());
             }
+        }
+
+        /// <summary>
+        /// The device of a model code as the program gets it (Launcher.GetDevice, DeviceConfigRecord.Device): from the
+        /// factories of the device-model plug-in DeviceManager loaded.
+        /// </summary>
+        private static IDevice Device(string model)
+        {
+            return DeviceManager.Factories.Select(r => r.Create(model)).First(r => r != null);
         }
 
         private static ConfigDataTable Table(ConfigDataSet data, string name)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
@@ -23,57 +22,49 @@ namespace ProjectARC.Tests
         [Fact]
         public void DeviceRegisteredInTheRegisterFormIsSavedInTheOperationConfigAndReadBack()
         {
-            var factory = new TestDeviceFactory();
-            DeviceManager.Factories.Add(factory);
-            try
+            var config = new OperationConfig();
+            using (var form = new DeviceRegisterForm(config.DeviceConfig, config.SerialConfig))
             {
-                var config = new OperationConfig();
-                using (var form = new DeviceRegisterForm(config.DeviceConfig, config.SerialConfig))
+                var grid = FormDriver.Field<FlexGridEx>(form, "deviceRecordFlexGridEx");
+                form.Shown += (sender, e) =>
                 {
-                    var grid = FormDriver.Field<FlexGridEx>(form, "deviceRecordFlexGridEx");
-                    form.Shown += (sender, e) =>
+                    // device 2 (device 1 stays empty): model code typed in, then its connection edited
+                    grid.Select(grid.Rows.Fixed + 1, 1, true);
+                    FormDriver.Drive(() => FormDriver.Field<ToolStripButton>(form, "directEntryToolButton").PerformClick(), typeof(DirectEntryDialog), dialog =>
                     {
-                        // device 2 (device 1 stays empty): model code typed in, then its connection edited
-                        grid.Select(grid.Rows.Fixed + 1, 1, true);
-                        FormDriver.Drive(() => FormDriver.Field<ToolStripButton>(form, "directEntryToolButton").PerformClick(), typeof(DirectEntryDialog), dialog =>
-                        {
-                            FormDriver.Field<TextBox>(dialog, "modelCodeTextBox").Text = "TR100";
-                            FormDriver.Field<Button>(dialog, "okButton").PerformClick();
-                        });
-                        FormDriver.Drive(() => FormDriver.Field<ToolStripButton>(form, "configEditToolButton").PerformClick(), typeof(DeviceRecordEditDialog), dialog =>
-                        {
-                            FormDriver.Field<TextBox>(dialog, "nameTextBox").Text = "炉1";
-                            FormDriver.Field<RadioButton>(dialog, "ethernetRadioButton").Checked = true;
-                            FormDriver.Field<IpTextBox>(dialog, "ipTextBox").Text = "127.0.0.1";
-                            FormDriver.Field<NumericTextBox>(dialog, "portNumberNumericTextBox").Text = "5020";
-                            FormDriver.Field<NumericTextBox>(dialog, "retryNumericTextBox").Text = "2";
-                            FormDriver.Field<Button>(dialog, "okButton").PerformClick();
-                        });
-                        FormDriver.Field<Button>(form, "okButton").PerformClick();
-                    };
-                    Assert.Equal(DialogResult.OK, form.ShowDialog());
-                }
-
-                string path = Path.Combine(FormDriver.TempDirectory("operation"), "OperationConfig.xml");
-                config.WriteFile(path);
-                var read = OperationConfig.ReadOperationConfigFile(path);
-
-                var records = read.DeviceConfig.DeviceRecords;
-                Assert.Equal(LicenseUtil.Info.Operation.DevicesLimit, records.Count);
-                Assert.Null(records[0]);
-                Assert.Equal("TR100", records[1].Model);
-                Assert.Equal("炉1", records[1].Device.DisplayName);
-                Assert.IsType<EthernetPortConfig>(records[1].PortConfig);
-                Assert.Equal("127.0.0.1:5020", records[1].Address.AddressName);
-                Assert.Equal(new[] { 2, TestDevice.Timeout }, new[] { records[1].RetryCount, records[1].Timeout });
-
-                DeviceRecordsManager.Instance.SetDeviceConfig(read.DeviceConfig);
-                Assert.Same(records[1], DeviceRecordsManager.Instance.DeviceConfigRecords.Single());
+                        FormDriver.Field<TextBox>(dialog, "modelCodeTextBox").Text = "PR1000-3R";
+                        FormDriver.Field<Button>(dialog, "okButton").PerformClick();
+                    });
+                    FormDriver.Drive(() => FormDriver.Field<ToolStripButton>(form, "configEditToolButton").PerformClick(), typeof(DeviceRecordEditDialog), dialog =>
+                    {
+                        FormDriver.Field<TextBox>(dialog, "nameTextBox").Text = "炉1";
+                        FormDriver.Field<RadioButton>(dialog, "ethernetRadioButton").Checked = true;
+                        FormDriver.Field<IpTextBox>(dialog, "ipTextBox").Text = "127.0.0.1";
+                        FormDriver.Field<NumericTextBox>(dialog, "portNumberNumericTextBox").Text = "5020";
+                        FormDriver.Field<NumericTextBox>(dialog, "retryNumericTextBox").Text = "2";
+                        FormDriver.Field<Button>(dialog, "okButton").PerformClick();
+                    });
+                    FormDriver.Field<Button>(form, "okButton").PerformClick();
+                };
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
             }
-            finally
-            {
-                DeviceManager.Factories.Remove(factory);
-            }
+
+            string path = Path.Combine(FormDriver.TempDirectory("operation"), "OperationConfig.xml");
+            config.WriteFile(path);
+            var read = OperationConfig.ReadOperationConfigFile(path);
+
+            var records = read.DeviceConfig.DeviceRecords;
+            Assert.Equal(LicenseUtil.Info.Operation.DevicesLimit, records.Count);
+            Assert.Null(records[0]);
+            Assert.Equal("PR1000-3R", records[1].Model);
+            Assert.Equal("炉1", records[1].Device.DisplayName);
+            Assert.IsType<EthernetPortConfig>(records[1].PortConfig);
+            Assert.Equal("127.0.0.1:5020", records[1].Address.AddressName);
+            Assert.Equal("PR1000", records[1].Device.DeviceName);
+            Assert.Equal(new[] { 2, records[1].Device.DefaultTimeout }, new[] { records[1].RetryCount, records[1].Timeout });
+
+            DeviceRecordsManager.Instance.SetDeviceConfig(read.DeviceConfig);
+            Assert.Same(records[1], DeviceRecordsManager.Instance.DeviceConfigRecords.Single());
         }
 
         [Fact]
@@ -292,62 +283,6 @@ namespace ProjectARC.Tests
                 _process.WaitForExit();
                 _process.Dispose();
             }
-        }
-
-        /// <summary>
-        /// The tests' own device model (a test double): model codes starting with "TR", serial or Ethernet.
-        /// </summary>
-        private sealed class TestDeviceFactory : IDeviceFactory
-        {
-            public IDevice Create(string modelCode)
-            {
-                return modelCode.StartsWith("TR") ? new TestDevice(modelCode) : null;
-            }
-
-            public bool ValidateCode(string modelCode, out string message)
-            {
-                message = modelCode.StartsWith("TR") ? string.Empty : "TR...";
-                return message.Length == 0;
-            }
-
-            public IWizard GetWizard(string deviceName)
-            {
-                throw new NotSupportedException();
-            }
-
-            public IDictionary<string, DeviceType> GetSupportedDevices()
-            {
-                return new Dictionary<string, DeviceType> { { "TR", DeviceType.Recorder } };
-            }
-
-            public IDictionary<string, DeviceType> GetConfigureDevices()
-            {
-                return new Dictionary<string, DeviceType>();
-            }
-        }
-
-        private sealed class TestDevice : IDevice
-        {
-            public const int Timeout = 1500;
-
-            public TestDevice(string modelCode)
-            {
-                ModelCode = modelCode;
-            }
-
-            public string DisplayName { get; set; }
-            public string ModelCode { get; private set; }
-            public string DeviceName { get { return "TR"; } }
-            public DeviceType DeviceType { get { return DeviceType.Recorder; } }
-            public bool CanParameterConfig { get { return false; } }
-            public int DefaultCommandInterval { get { return 10; } }
-            public int DefaultDeviceDelay { get { return 20; } }
-            public int DefaultRetryCount { get { return 3; } }
-            public int DefaultTimeout { get { return Timeout; } }
-            public int DefaultUpdateCycle { get { return 1000; } }
-            public bool HasFTPServer { get { return false; } }
-            public bool HasWebSite { get { return false; } }
-            public DeviceCommType SupportedCommunication { get { return DeviceCommType.Serial | DeviceCommType.Ethernet; } }
         }
     }
 }

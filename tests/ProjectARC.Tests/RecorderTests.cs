@@ -6,15 +6,12 @@ using BindingFlags = System.Reflection.BindingFlags;
 using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using NorroRio.Communication;
-using NorroRio.Communication.Protocol;
 using NorroRio.ComponentOne.Controls;
 using NorroRio.ProjectARC;
 using NorroRio.ProjectARC.Controls.TrendGraph;
 using NorroRio.ProjectARC.License;
 using NorroRio.ProjectARC.Memory;
 using NorroRio.ProjectARC.Operation;
-using NorroRio.ProjectARC.Operation.Communication;
 using NorroRio.ProjectARC.Recorder;
 using NorroRio.ProjectARC.Recorder.Recording;
 using WMPLib;
@@ -31,7 +28,7 @@ namespace ProjectARC.Tests
         public void DataAndGroupEntryAreSavedToTheEntryConfigAndReadBackWithinTheLicenceLimits()
         {
             var limits = LicenseUtil.Info.Recorder;
-            var recorder = new StandInRecorder();
+            var recorder = Recorder();
             var recorders = new IRecorder[] { recorder };
             var config = new EntryConfig();
             var path = Path.Combine(FormDriver.TempDirectory("recorder"), "EntryConfig.xml");
@@ -142,7 +139,8 @@ namespace ProjectARC.Tests
         {
             using (var slave = new ModbusSlave())
             {
-                var recorder = new StandInRecorder();
+                var record = new DeviceConfigRecord("PR1000-3R", "記録計1", new EthernetPortConfig(), new EthernetAddress("127.0.0.1", slave.Port), 0, 0, 1000, 2, 200);
+                var recorder = (IRecorder)record.Device;
                 var config = CreateConfig(recorder, new[] { 0, 2 }, 19m);
                 config.EntryData.EntryDatas[1].AlarmConfig1 = new AlarmConfig(new EntryDataAlarmMember(null, AlarmType.UpperLimitAlarm), 100m);
                 config.EntryGroup.Groups[1].EntryDatas.Add(config.EntryData.EntryDatas[1]);
@@ -171,10 +169,9 @@ namespace ProjectARC.Tests
                 PeriodicCommunication.Instance.Finished += onFinished;
                 try
                 {
-                    var comm = new Ethernet(new ModbusTCPProtocol(), "127.0.0.1", slave.Port, 1000, 2);
                     PeriodicCommunication.Instance.Initialize(config, new Dictionary<IRecorder, InitializeParams>
                     {
-                        { recorder, new InitializeParams(1, comm, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.FromMilliseconds(200)) },
+                        { recorder, new InitializeParams(record.Address.GetSlaveAddress(), record.CreateCommunication(), record.GetCommandInterval(), record.GetDeviceDelay(), record.GetUpdateCycle()) },
                     });
                     PeriodicCommunication.Instance.Start();
                     var players = FormDriver.Field<Dictionary<string, WindowsMediaPlayer>>(SoundManager.Instance, "_mediaPlayers");
@@ -207,7 +204,7 @@ namespace ProjectARC.Tests
         public void DataMemoryWritesDmfFilesSplitByDataCountThatMemoryFileReadsBack()
         {
             var directory = FormDriver.TempDirectory("recorder");
-            var config = CreateConfig(new StandInRecorder(), new[] { 0, 1 }, 25m);
+            var config = CreateConfig(Recorder(), new[] { 0, 1 }, 25m);
             var group = config.EntryGroup.Groups[0];
             group.DataMemoryConfigRecord = new DataMemoryConfigRecord(directory, "memory")
             {
@@ -253,7 +250,7 @@ namespace ProjectARC.Tests
         [Fact]
         public void TrendStorageKeepsTheLastSampleCountRecordsInItsFileAndDropsAMismatchedFile()
         {
-            var config = CreateConfig(new StandInRecorder(), new[] { 0, 1 }, 25m);
+            var config = CreateConfig(Recorder(), new[] { 0, 1 }, 25m);
             var group = config.EntryGroup.Groups[0];
             group.TorendConfig = new TrendConfigRecord(3, 1);
             File.Delete(DirectoryHierarchy.GetTrendStoragePath(group.GroupNumber));
@@ -293,7 +290,7 @@ namespace ProjectARC.Tests
         [Fact]
         public void TrendAndDataListFormsShowTheLatestValues()
         {
-            var config = CreateConfig(new StandInRecorder(), new[] { 0, 1 }, 25m);
+            var config = CreateConfig(Recorder(), new[] { 0, 1 }, 25m);
             var group = config.EntryGroup.Groups[0];
             group.TorendConfig = new TrendConfigRecord(60, 1);
             var storage = new TrendStorageManager(group);
@@ -331,9 +328,9 @@ namespace ProjectARC.Tests
 
 
         /// <summary>
-        /// An entry config whose group 1 holds the stand-in's parameters at the given indices, data 1 with an upper limit alarm.
+        /// An entry config whose group 1 holds the recorder's parameters at the given indices, data 1 with an upper limit alarm.
         /// </summary>
-        private static EntryConfig CreateConfig(StandInRecorder recorder, int[] parameters, decimal upperLimit)
+        private static EntryConfig CreateConfig(IRecorder recorder, int[] parameters, decimal upperLimit)
         {
             var config = new EntryConfig();
             for (int i = 0; i < parameters.Length; i++)
@@ -351,50 +348,12 @@ namespace ProjectARC.Tests
         }
 
         /// <summary>
-        /// A recorder over the instrument stand-in's registers (stubs/modbus-slave): the measured values 1-3 are the
-        /// holding registers 40101-40103 (x10), and register 40001 identifies the model (1000).
+        /// The PR1000-3R as the program gets it: the device of its registration (DeviceConfigRecord.Device, from the factory
+        /// of the device-model plug-in DeviceManager loaded) as the Launcher lists the recorders.
         /// </summary>
-        private sealed class StandInRecorder : IRecorder
+        private static IRecorder Recorder()
         {
-            public StandInRecorder()
-            {
-                SupportedParameters = Enumerable.Range(0, 3).Select(i => new ParameterInfo("PV" + (i + 1), 40101 + i, DeviceFunction.ReadHolding,
-                    typeof(double), (data, primaries) => (short)(data[0] << 8 | data[1]) / 10.0)).ToList();
-                DisplayName = "記録計1";
-            }
-
-            public string DisplayName { get; set; }
-            public string ModelCode { get { return "SIM-1000"; } }
-            public string DeviceName { get { return "SIM-1000"; } }
-            public DeviceType DeviceType { get { return DeviceType.Recorder; } }
-            public bool CanParameterConfig { get { return false; } }
-            public int DefaultCommandInterval { get { return 0; } }
-            public int DefaultDeviceDelay { get { return 0; } }
-            public int DefaultRetryCount { get { return 2; } }
-            public int DefaultTimeout { get { return 1000; } }
-            public int DefaultUpdateCycle { get { return 1000; } }
-            public bool HasFTPServer { get { return false; } }
-            public bool HasWebSite { get { return false; } }
-            public DeviceCommType SupportedCommunication { get { return DeviceCommType.Ethernet; } }
-            public IEnumerable<ParameterInfo> SupportedParameters { get; private set; }
-
-            public IScanable CreateScanable()
-            {
-                return new Scan();
-            }
-
-            private sealed class Scan : IScanable
-            {
-                public DeviceFunction Function { get { return DeviceFunction.ReadHolding; } }
-                public int ReadCount { get { return 1; } }
-                public CommandCode ScanCommand { get { return new CommandCode(40001, new byte[0]); } }
-
-                public bool ValidateScanReceive(byte[] receive, out string model)
-                {
-                    model = "SIM-1000";
-                    return (receive[3] << 8 | receive[4]) == 1000;
-                }
-            }
+            return (IRecorder)new DeviceConfigRecord("PR1000-3R", "記録計1", null, null, 0, 0, 0, 0, 0).Device;
         }
     }
 }
