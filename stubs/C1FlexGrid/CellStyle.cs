@@ -348,11 +348,6 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
-        internal IEnumerable<CellStyle> All
-        {
-            get { return _list; }
-        }
-
         private CellStyle AddStyle(string name, CellStyle basedOn)
         {
             var style = new CellStyle(_grid, name, basedOn);

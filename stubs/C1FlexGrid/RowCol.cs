@@ -19,7 +19,6 @@ namespace C1.Win.C1FlexGrid
         private bool _allowEditing = true;
         private bool _allowMerging;
         private CellStyle _style;
-        private string _caption;
         internal CellStyle _styleFixed;
 
         internal Row(C1FlexGrid grid)
@@ -59,14 +58,12 @@ namespace C1.Win.C1FlexGrid
             set { _height = value; _grid.LayoutChanged(); }
         }
 
-        /// <summary>Text of the row's cell in the first fixed column.</summary>
+        /// <summary>Text of the row's cell in the first fixed column (none without a fixed column).</summary>
         public string Caption
         {
-            get { return _grid.Cols.Fixed > 0 ? Convert.ToString(_grid.GetData(_index, 0)) : _caption; }
             set
             {
                 if (_grid.Cols.Fixed > 0) _grid.SetData(_index, 0, value);
-                else _caption = value;
             }
         }
 
