@@ -8,22 +8,60 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
 {
-    /// <summary>A grid row; its cells hold data, user data, a style and an image.</summary>
-    public class Row
+    /// <summary>What rows and columns share: visibility, editing, merging and styles.</summary>
+    public class RowCol
     {
-        private readonly C1FlexGrid _grid;
+        internal readonly C1FlexGrid _grid;
         internal int _index;
-        internal readonly Dictionary<Column, CellData> _cells = new Dictionary<Column, CellData>();
-        private int _height = -1;
         private bool _visible = true;
-        private bool _allowEditing = true;
         private bool _allowMerging;
-        private CellStyle _style;
+        internal CellStyle _style;
         internal CellStyle _styleFixed;
 
-        internal Row(C1FlexGrid grid)
+        internal RowCol(C1FlexGrid grid)
         {
             _grid = grid;
+        }
+
+        public bool Visible
+        {
+            get { return _visible; }
+            set { _visible = value; _grid.LayoutChanged(); }
+        }
+
+        public bool AllowEditing { get; set; } = true;
+
+        /// <summary>Whether equal adjacent cells of this row or column merge (AllowMerging Free/FixedOnly).</summary>
+        public bool AllowMerging
+        {
+            get { return _allowMerging; }
+            set { _allowMerging = value; _grid.Invalidate(); }
+        }
+
+        /// <summary>Alignment of the fixed cells.</summary>
+        public TextAlignEnum TextAlignFixed
+        {
+            get { return _styleFixed != null ? _styleFixed.TextAlign : _grid.Styles.Fixed.TextAlign; }
+            set { (_styleFixed ?? (_styleFixed = _grid.NewStyle())).TextAlign = value; }
+        }
+
+        /// <summary>Style of the scrollable cells (made on first use).</summary>
+        public CellStyle Style
+        {
+            get { return _style ?? (_style = _grid.NewStyle()); }
+            set { _style = value; _grid.Invalidate(); }
+        }
+    }
+
+    /// <summary>A grid row; its cells hold data, user data, a style and an image.</summary>
+    public class Row : RowCol
+    {
+        internal readonly Dictionary<Column, CellData> _cells = new Dictionary<Column, CellData>();
+        private int _height = -1;
+
+        internal Row(C1FlexGrid grid)
+            : base(grid)
+        {
         }
 
         public C1FlexGrid Grid
@@ -45,12 +83,6 @@ namespace C1.Win.C1FlexGrid
 
         public object UserData { get; set; }
 
-        public bool Visible
-        {
-            get { return _visible; }
-            set { _visible = value; _grid.LayoutChanged(); }
-        }
-
         /// <summary>Height in pixels (Rows.DefaultSize until set).</summary>
         public int Height
         {
@@ -67,38 +99,6 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
-        public bool AllowEditing
-        {
-            get { return _allowEditing; }
-            set { _allowEditing = value; }
-        }
-
-        /// <summary>Whether equal adjacent cells of this row merge (AllowMerging Free/FixedOnly).</summary>
-        public bool AllowMerging
-        {
-            get { return _allowMerging; }
-            set { _allowMerging = value; _grid.Invalidate(); }
-        }
-
-        /// <summary>Alignment of the row's fixed cells.</summary>
-        public TextAlignEnum TextAlignFixed
-        {
-            get { return _styleFixed != null ? _styleFixed.TextAlign : _grid.Styles.Fixed.TextAlign; }
-            set { (_styleFixed ?? (_styleFixed = _grid.NewStyle())).TextAlign = value; }
-        }
-
-        /// <summary>Style of the row's scrollable cells (made on first use).</summary>
-        public CellStyle Style
-        {
-            get { return _style ?? (_style = _grid.NewStyle()); }
-            set { _style = value; _grid.Invalidate(); }
-        }
-
-        internal CellStyle StyleOrNull
-        {
-            get { return _style; }
-        }
-
         /// <summary>Top in pixels from the top of the grid, not counting scrolling.</summary>
         public int Top
         {
@@ -112,23 +112,16 @@ namespace C1.Win.C1FlexGrid
     }
 
     /// <summary>A grid column.</summary>
-    public class Column
+    public class Column : RowCol
     {
-        private readonly C1FlexGrid _grid;
-        internal int _index;
         private int _width = -1;
-        private bool _visible = true;
-        private bool _allowEditing = true;
-        private bool _allowMerging;
-        private CellStyle _style;
         private string _caption;
         private string _comboList;
         private IDictionary _imageMap;
-        internal CellStyle _styleFixed;
 
         internal Column(C1FlexGrid grid)
+            : base(grid)
         {
-            _grid = grid;
         }
 
         /// <summary>The data of the cell in this column and the given row.</summary>
@@ -157,46 +150,15 @@ namespace C1.Win.C1FlexGrid
             set { _width = value; _grid.LayoutChanged(); }
         }
 
-        public bool Visible
-        {
-            get { return _visible; }
-            set { _visible = value; _grid.LayoutChanged(); }
-        }
-
         public bool IsVisible
         {
-            get { return _visible && Width > 0; }
-        }
-
-        public bool AllowEditing
-        {
-            get { return _allowEditing; }
-            set { _allowEditing = value; }
-        }
-
-        /// <summary>Whether equal adjacent cells of this column merge (AllowMerging Free/FixedOnly).</summary>
-        public bool AllowMerging
-        {
-            get { return _allowMerging; }
-            set { _allowMerging = value; _grid.Invalidate(); }
-        }
-
-        /// <summary>Style of the column's scrollable cells (made on first use).</summary>
-        public CellStyle Style
-        {
-            get { return _style ?? (_style = _grid.NewStyle()); }
-            set { _style = value; _grid.Invalidate(); }
+            get { return Visible && Width > 0; }
         }
 
         /// <summary>The style the column is displayed with (its Style).</summary>
         public CellStyle StyleDisplay
         {
             get { return Style; }
-        }
-
-        internal CellStyle StyleOrNull
-        {
-            get { return _style; }
         }
 
         public Type DataType
@@ -229,13 +191,6 @@ namespace C1.Win.C1FlexGrid
             set { Style.TextAlign = value; }
         }
 
-        /// <summary>Alignment of the column's fixed cells.</summary>
-        public TextAlignEnum TextAlignFixed
-        {
-            get { return _styleFixed != null ? _styleFixed.TextAlign : _grid.Styles.Fixed.TextAlign; }
-            set { (_styleFixed ?? (_styleFixed = _grid.NewStyle())).TextAlign = value; }
-        }
-
         /// <summary>"..." puts an ellipsis button in the cursor cell that raises CellButtonClick.</summary>
         public string ComboList
         {
@@ -262,20 +217,21 @@ namespace C1.Win.C1FlexGrid
         }
     }
 
-    /// <summary>The rows of a grid.</summary>
-    public class RowCollection : IEnumerable
+    /// <summary>What the row and column collections share: the items, their count and the fixed ones.</summary>
+    public class RowColCollection<T> where T : RowCol
     {
-        private readonly C1FlexGrid _grid;
-        internal readonly List<Row> _list = new List<Row>();
+        internal readonly C1FlexGrid _grid;
+        internal readonly List<T> _list = new List<T>();
+        private readonly Func<T> _create;
         private int _fixed;
-        private int _defaultSize = 18;
 
-        internal RowCollection(C1FlexGrid grid)
+        internal RowColCollection(C1FlexGrid grid, Func<T> create)
         {
             _grid = grid;
+            _create = create;
         }
 
-        public Row this[int index]
+        public T this[int index]
         {
             get { return _list[index]; }
         }
@@ -292,14 +248,16 @@ namespace C1.Win.C1FlexGrid
                 }
                 while (_list.Count < value)
                 {
-                    _list.Add(new Row(_grid) { _index = _list.Count });
+                    var item = _create();
+                    item._index = _list.Count;
+                    _list.Add(item);
                 }
                 _fixed = Math.Min(_fixed, value);
                 _grid.StructureChanged();
             }
         }
 
-        /// <summary>Number of fixed (header) rows at the top.</summary>
+        /// <summary>Number of fixed (header) rows at the top, or columns at the left.</summary>
         public int Fixed
         {
             get { return _fixed; }
@@ -309,6 +267,17 @@ namespace C1.Win.C1FlexGrid
                 _fixed = value;
                 _grid.StructureChanged();
             }
+        }
+    }
+
+    /// <summary>The rows of a grid.</summary>
+    public class RowCollection : RowColCollection<Row>, IEnumerable
+    {
+        private int _defaultSize = 18;
+
+        internal RowCollection(C1FlexGrid grid)
+            : base(grid, () => new Row(grid))
+        {
         }
 
         /// <summary>Height of rows whose Height is not set.</summary>
@@ -340,58 +309,19 @@ namespace C1.Win.C1FlexGrid
     }
 
     /// <summary>The columns of a grid.</summary>
-    public class ColumnCollection
+    public class ColumnCollection : RowColCollection<Column>
     {
-        private readonly C1FlexGrid _grid;
-        internal readonly List<Column> _list = new List<Column>();
-        private int _fixed;
         private int _frozen;
 
         internal ColumnCollection(C1FlexGrid grid)
+            : base(grid, () => new Column(grid))
         {
-            _grid = grid;
-        }
-
-        public Column this[int index]
-        {
-            get { return _list[index]; }
         }
 
         /// <summary>The column of that Name, or null.</summary>
         public Column this[string name]
         {
             get { return _list.FirstOrDefault(c => c.Name == name); }
-        }
-
-        public int Count
-        {
-            get { return _list.Count; }
-            set
-            {
-                if (value < 0) throw new ArgumentOutOfRangeException("value");
-                if (value < _list.Count)
-                {
-                    _list.RemoveRange(value, _list.Count - value);
-                }
-                while (_list.Count < value)
-                {
-                    _list.Add(new Column(_grid) { _index = _list.Count });
-                }
-                _fixed = Math.Min(_fixed, value);
-                _grid.StructureChanged();
-            }
-        }
-
-        /// <summary>Number of fixed (header) columns at the left.</summary>
-        public int Fixed
-        {
-            get { return _fixed; }
-            set
-            {
-                if (value > Count) Count = value;
-                _fixed = value;
-                _grid.StructureChanged();
-            }
         }
 
         /// <summary>Number of scrollable columns after the fixed ones that don't scroll sideways.</summary>
