@@ -197,10 +197,10 @@ namespace C1.Win.C1FlexGrid
             return ok;
         }
 
-        /// <summary>The value set on this style or the styles it is based on.</summary>
-        internal T? Resolve<T>(Func<CellStyle, T?> element) where T : struct
+        /// <summary>The value set on this style or the styles it is based on (those before stop).</summary>
+        internal T? Resolve<T>(Func<CellStyle, T?> element, CellStyle stop = null) where T : struct
         {
-            for (var style = this; style != null; style = style._basedOn)
+            for (var style = this; style != null && style != stop; style = style._basedOn)
             {
                 var value = element(style);
                 if (value.HasValue) return value;
@@ -208,40 +208,14 @@ namespace C1.Win.C1FlexGrid
             return null;
         }
 
-        internal T ResolveRef<T>(Func<CellStyle, T> element) where T : class
+        internal T ResolveRef<T>(Func<CellStyle, T> element, CellStyle stop = null) where T : class
         {
-            for (var style = this; style != null; style = style._basedOn)
+            for (var style = this; style != null && style != stop; style = style._basedOn)
             {
                 var value = element(style);
                 if (value != null) return value;
             }
             return null;
-        }
-
-        /// <summary>As Resolve, but stops at Normal, which every cell falls back to anyway.</summary>
-        internal T? Defined<T>(Func<CellStyle, T?> element) where T : struct
-        {
-            for (var style = this; style != null && !style.IsNormal; style = style._basedOn)
-            {
-                var value = element(style);
-                if (value.HasValue) return value;
-            }
-            return null;
-        }
-
-        internal T DefinedRef<T>(Func<CellStyle, T> element) where T : class
-        {
-            for (var style = this; style != null && !style.IsNormal; style = style._basedOn)
-            {
-                var value = element(style);
-                if (value != null) return value;
-            }
-            return null;
-        }
-
-        private bool IsNormal
-        {
-            get { return _grid != null && ReferenceEquals(this, _grid.Styles.Normal); }
         }
 
         internal void Changed()
