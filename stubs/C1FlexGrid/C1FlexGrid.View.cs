@@ -1004,7 +1004,7 @@ namespace C1.Win.C1FlexGrid
                     editor = _textBox ?? (_textBox = new TextBox { BorderStyle = BorderStyle.None });
                     editor.Font = style.Font;
                 }
-                editor.Text = firstText ?? EditText(value, style);
+                editor.Text = firstText ?? FormatValue(value, style, false);
             }
             _editor = editor;
             _editRow = _rows[row];
@@ -1137,17 +1137,6 @@ namespace C1.Win.C1FlexGrid
                 value = old;
                 return false;
             }
-        }
-
-        /// <summary>The text an editor starts with: the DataMap text, or the value without Format.</summary>
-        private static string EditText(object value, CellStyle style)
-        {
-            if (value == null) return string.Empty;
-            var map = style.DataMap;
-            if (map != null && map.Contains(value)) return Convert.ToString(map[value], CultureInfo.CurrentCulture);
-            var formattable = value as IFormattable;
-            if (formattable != null) return formattable.ToString(null, CultureInfo.CurrentCulture);
-            return TypeDescriptor.GetConverter(value).ConvertToString(null, CultureInfo.CurrentCulture, value) ?? string.Empty;
         }
 
         /// <summary>Converts edited text to the cell's type (DataMap key, DataType, or the type of the old value).</summary>
