@@ -158,23 +158,16 @@ namespace C1.Win.C1FlexGrid
             return text.ToString();
         }
 
-        /// <summary>Sets the elements given as "Element:Value;..."; false if one can't be read.</summary>
+        /// <summary>Sets the elements given as "Element:Value;..."; false if one can't be read (those after it are left).</summary>
         public bool ParseString(string text)
         {
             bool ok = true;
-            foreach (var item in (text ?? string.Empty).Split(';'))
+            try
             {
-                int colon = item.IndexOf(':');
-                if (colon < 0)
+                foreach (var element in C1FlexGrid.Elements(text ?? string.Empty))
                 {
-                    ok &= item.Trim().Length == 0;
-                    continue;
-                }
-                string key = item.Substring(0, colon).Trim();
-                string value = item.Substring(colon + 1).Trim();
-                try
-                {
-                    switch (key)
+                    string value = element.Value;
+                    switch (element.Key)
                     {
                         case "BackColor": _backColor = ParseColor(value); break;
                         case "ForeColor": _foreColor = ParseColor(value); break;
@@ -188,10 +181,10 @@ namespace C1.Win.C1FlexGrid
                         default: ok = false; break;
                     }
                 }
-                catch (Exception)
-                {
-                    ok = false;
-                }
+            }
+            catch (Exception)
+            {
+                ok = false;
             }
             Changed();
             return ok;
