@@ -139,11 +139,6 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
             Cursor,
 
             /// <summary>
-            /// メッセージ（<see cref="HitInfo.Object"/>は<see cref="MessageInfo"/>）
-            /// </summary>
-            Message,
-
-            /// <summary>
             /// 目盛り（<see cref="AxisScale"/>と同じ）
             /// </summary>
             None = AxisScale,

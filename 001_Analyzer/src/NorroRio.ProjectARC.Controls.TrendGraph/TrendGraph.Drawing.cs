@@ -485,7 +485,6 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
         /// </summary>
         private void DrawMessages(Graphics graphics, GraphLayout layout)
         {
-            _messageBounds.Clear();
             foreach (MessageInfo message in this.Messages.Where(r => r.Visible))
             {
                 float time = layout.TimeToPosition(message.Time);
@@ -537,7 +536,6 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
                         graphics.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width, bounds.Height);
                     }
                 }
-                _messageBounds[message] = bounds;
             }
         }
 

@@ -42,8 +42,6 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
         private float _dragOrigin;
         private TimeSpan _dragDisplay;
         private DateTime _dragViewStart;
-
-        private readonly Dictionary<MessageInfo, RectangleF> _messageBounds = new Dictionary<MessageInfo, RectangleF>();
         #endregion
 
         #region 初期化
@@ -191,14 +189,6 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
                         && Math.Abs(layout.TimeToPosition(cursor.Time.Value) - position) <= Math.Max(CursorHitMargin, cursor.Width / 2.0f + 2.0f))
                     {
                         result.Add(new HitInfo(HitInfo.HitElements.Cursor, cursor));
-                    }
-                }
-                foreach (MessageInfo message in this.Messages.Reverse())
-                {
-                    RectangleF bounds;
-                    if (_messageBounds.TryGetValue(message, out bounds) && bounds.Contains(point))
-                    {
-                        result.Add(new HitInfo(HitInfo.HitElements.Message, message));
                     }
                 }
                 result.Add(new HitInfo(HitInfo.HitElements.PlotArea, this.PlotArea));
