@@ -12,8 +12,6 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
     {
         private bool _showPreterite;
         private TimeSpan _preteriteSpan = TimeSpan.FromDays(1.0);
-        private SmoothingMode _smoothingMode = SmoothingMode.AntiAlias;
-        private PixelOffsetMode _pixelOffsetMode = PixelOffsetMode.Half;
 
         internal SeriesCollection(TrendGraph graph)
         {
@@ -54,21 +52,19 @@ namespace NorroRio.ProjectARC.Controls.TrendGraph
         }
 
         /// <summary>
-        /// 系列を描画するときのスムージングモードを取得または設定します。
+        /// 系列を描画するときのスムージングモードを取得します。
         /// </summary>
         public SmoothingMode SmoothingMode
         {
-            get { return _smoothingMode; }
-            set { if (_smoothingMode != value) { _smoothingMode = value; this.Graph.OnModelChanged(); } }
+            get { return SmoothingMode.AntiAlias; }
         }
 
         /// <summary>
-        /// 系列を描画するときのピクセルオフセットモードを取得または設定します。
+        /// 系列を描画するときのピクセルオフセットモードを取得します。
         /// </summary>
         public PixelOffsetMode PixelOffsetMode
         {
-            get { return _pixelOffsetMode; }
-            set { if (_pixelOffsetMode != value) { _pixelOffsetMode = value; this.Graph.OnModelChanged(); } }
+            get { return PixelOffsetMode.Half; }
         }
 
         internal void OnItemPropertyChanged(Series series, string propertyName)
