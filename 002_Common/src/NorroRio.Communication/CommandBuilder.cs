@@ -1,6 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
+using NorroRio.Extensions;
 
 namespace NorroRio.Communication
 {
@@ -23,40 +23,11 @@ namespace NorroRio.Communication
         /// <returns>送信順のコマンド。</returns>
         public static IEnumerable<byte[]> CreateCommand(byte slave, DeviceFunction function, IEnumerable<CommandCode> codes)
         {
-            var commands = new List<byte[]>();
-            foreach (var run in SplitRuns(codes.ToList()))
-            {
-                for (int index = 0; index < run.Count; index += DataDivideSpan)
-                {
-                    var chunk = run.GetRange(index, Math.Min(DataDivideSpan, run.Count - index));
-                    commands.AddRange(CreateFrames(slave, function, chunk));
-                }
-            }
-
-            return commands;
-        }
-
-        /// <summary>
-        /// 参照番号が 1 ずつ続く間ごとに分けます（順序は変えません）。
-        /// </summary>
-        private static IEnumerable<List<CommandCode>> SplitRuns(List<CommandCode> codes)
-        {
-            var run = new List<CommandCode>();
-            foreach (var code in codes)
-            {
-                if (run.Count > 0 && code.ReferenceNo != run[run.Count - 1].ReferenceNo + 1)
-                {
-                    yield return run;
-                    run = new List<CommandCode>();
-                }
-
-                run.Add(code);
-            }
-
-            if (run.Count > 0)
-            {
-                yield return run;
-            }
+            return codes.Differences(r => r.ReferenceNo)
+                        .Split(r => r.Item2 != 1)
+                        .SelectMany(run => run.Select(r => r.Item1).Split((r, index) => (index + 1) % DataDivideSpan == 0))
+                        .SelectMany(chunk => CreateFrames(slave, function, chunk.ToList()))
+                        .ToList();
         }
 
         /// <summary>
