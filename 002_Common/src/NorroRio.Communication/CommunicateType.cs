@@ -75,14 +75,6 @@ namespace NorroRio.Communication
         }
 
         /// <summary>
-        /// 設定ファイルに書く名前を取得します。
-        /// </summary>
-        public static string GetName(this TransmissionMode mode)
-        {
-            return mode == TransmissionMode.ASCII ? "ASCII" : "RTU";
-        }
-
-        /// <summary>
         /// 画面に表示する名前を取得します。
         /// </summary>
         public static string GetDisplayName(this TransmissionMode mode)
