@@ -27,9 +27,6 @@ namespace NorroRio.Communication
     [System.Flags]
     public enum DeviceCommType
     {
-        /// <summary>なし。</summary>
-        None = 0,
-
         /// <summary>シリアル。</summary>
         Serial = 1,
 
