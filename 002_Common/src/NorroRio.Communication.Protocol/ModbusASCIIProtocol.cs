@@ -54,7 +54,7 @@ namespace NorroRio.Communication.Protocol
         /// </summary>
         /// <param name="data">対象のバイト列。</param>
         /// <returns>LRC。</returns>
-        public static byte Lrc(IEnumerable<byte> data)
+        private static byte Lrc(IEnumerable<byte> data)
         {
             return (byte)-data.Aggregate(0, (sum, b) => sum + b);
         }

@@ -85,7 +85,7 @@ namespace NorroRio.Communication.Protocol
         /// </summary>
         /// <param name="data">対象のバイト列。</param>
         /// <returns>CRC を付けたバイト列。</returns>
-        public static byte[] AppendCrc(byte[] data)
+        internal static byte[] AppendCrc(byte[] data)
         {
             ushort crc = 0xFFFF;
             foreach (byte b in data)
