@@ -10,13 +10,13 @@ import struct
 import sys
 import time
 
-from pymodbus.datastore import ModbusSequentialDataBlock, ModbusServerContext, ModbusSlaveContext
+from pymodbus.datastore import ModbusServerContext, ModbusSlaveContext
 from pymodbus.server import StartAsyncTcpServer
 
 # Register map: the registers the device-model stand-in (stubs/DeviceModel, a PR1000-3R) reads and writes.
 # Addresses are Modbus protocol addresses (reference no. = address + base of the DeviceFunction used:
 # coil 1, discrete input 10001, input register 30001, holding register 40001; see DeviceFunction.cs).
-#   area: "hr" holding register, "ir" input register, "co" coil, "di" discrete input
+#   area: "hr" holding register, "ir" input register
 #   kind: "fixed" initial value (writes replace it); a string: its ASCII bytes, two a word
 #         "wave"  signed word = base + amplitude * sin(2 pi t / period), value x10
 #         "float" 32-bit float, high word first, over address and address + 1: base + amplitude * sin(2 pi t / period)
@@ -56,7 +56,7 @@ REGISTER_MAP = [
     ("ir",   0, "MV (float, %)",                 "float", (50.0, 30.0, 45)),
 ]
 
-FUNCTION_OF_AREA = {"co": 1, "di": 2, "hr": 3, "ir": 4}
+FUNCTION_OF_AREA = {"hr": 3, "ir": 4}
 
 
 def words_of(kind, parameters, now):
@@ -94,8 +94,7 @@ async def move(slave):
 
 
 async def main(port):
-    blocks = {area: ModbusSequentialDataBlock(0, [0] * 65536) for area in FUNCTION_OF_AREA}
-    slave = ModbusSlaveContext(zero_mode=True, **blocks)
+    slave = ModbusSlaveContext(zero_mode=True)
     for area, address, _name, kind, parameters in REGISTER_MAP:
         if kind == "fixed":
             slave.setValues(FUNCTION_OF_AREA[area], address, words_of(kind, parameters, 0))
