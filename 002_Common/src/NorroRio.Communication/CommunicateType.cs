@@ -27,9 +27,6 @@ namespace NorroRio.Communication
     [System.Flags]
     public enum DeviceCommType
     {
-        /// <summary>なし。</summary>
-        None = 0,
-
         /// <summary>シリアル。</summary>
         Serial = 1,
 
@@ -72,14 +69,6 @@ namespace NorroRio.Communication
                 default:
                     return "Ethernet";
             }
-        }
-
-        /// <summary>
-        /// 設定ファイルに書く名前を取得します。
-        /// </summary>
-        public static string GetName(this TransmissionMode mode)
-        {
-            return mode == TransmissionMode.ASCII ? "ASCII" : "RTU";
         }
 
         /// <summary>
