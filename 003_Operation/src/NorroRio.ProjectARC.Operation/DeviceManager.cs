@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using NorroRio.Communication;
+using NorroRio.ProjectARC.Analyzer;
 
 namespace NorroRio.ProjectARC.Operation
 {
@@ -11,11 +12,12 @@ namespace NorroRio.ProjectARC.Operation
     /// プログラムのフォルダーにある機器モデルのプラグイン（このプログラムを参照するアセンブリ）から、
     /// ファクトリー、スキャン対象、解析を集めます。各インターフェースを実装する公開クラスを引数なしで 1 つずつ作成します。
     /// </summary>
-    public static partial class DeviceManager
+    public static class DeviceManager
     {
         private static readonly Lazy<Type[]> _pluginTypes = new Lazy<Type[]>(LoadPluginTypes);
         private static readonly Lazy<IList<IDeviceFactory>> _factories = new Lazy<IList<IDeviceFactory>>(() => CreateInstances<IDeviceFactory>().ToList());
         private static readonly Lazy<IEnumerable<IScanable>> _scanObjects = new Lazy<IEnumerable<IScanable>>(() => CreateInstances<IScanable>().ToList());
+        private static readonly Lazy<IEnumerable<IAnalyzer>> _analyzer = new Lazy<IEnumerable<IAnalyzer>>(() => CreateInstances<IAnalyzer>().ToList());
 
         /// <summary>
         /// 機器のファクトリーを取得します。
@@ -31,6 +33,14 @@ namespace NorroRio.ProjectARC.Operation
         public static IEnumerable<IScanable> ScanObjects
         {
             get { return _scanObjects.Value; }
+        }
+
+        /// <summary>
+        /// プラグインが提供するファイルの解析を取得します。
+        /// </summary>
+        public static IEnumerable<IAnalyzer> Analyzer
+        {
+            get { return _analyzer.Value; }
         }
 
         private static IEnumerable<T> CreateInstances<T>()
