@@ -29,11 +29,11 @@ namespace ProjectARC.Tests
         public void TriStateCheckBoxesPropagateToChildrenAndParents()
         {
             var tree = new ClickableTreeView { Dock = DockStyle.Fill, CheckBoxes = true };
-            var device = new ThreeTreeNode("Device");
-            var input = new ThreeTreeNode("Input");
-            var input1 = new ThreeTreeNode("Input 1") { Item = "table 1" };
-            var input2 = new ThreeTreeNode("Input 2") { Item = "table 2" };
-            var output = new ThreeTreeNode("Output") { Item = "table 3" };
+            var device = new ThreeTreeNode { Text = "Device" };
+            var input = new ThreeTreeNode { Text = "Input" };
+            var input1 = new ThreeTreeNode { Text = "Input 1", Item = "table 1" };
+            var input2 = new ThreeTreeNode { Text = "Input 2", Item = "table 2" };
+            var output = new ThreeTreeNode { Text = "Output", Item = "table 3" };
             input.Nodes.AddRange(new TreeNode[] { input1, input2 });
             device.Nodes.AddRange(new TreeNode[] { input, output });
             tree.Nodes.Add(device);

@@ -8,7 +8,7 @@ namespace NorroRio.ProjectARC.Controls.ProgramGraph
 {
     /// <summary>
     /// プログラム（パターン）のステップを折れ線で表したグラフ画像を作成します。
-    /// 装置側で <see cref="StartValue"/> と <see cref="Steps"/> を設定し、
+    /// 装置側で <see cref="Steps"/> を設定し、
     /// <see cref="OnGraphUpdate"/> を呼ぶと <see cref="Graph"/> を描き直して <see cref="GraphUpdate"/> を発生させます。
     /// </summary>
     public class ProgramGraph
@@ -41,11 +41,6 @@ namespace NorroRio.ProjectARC.Controls.ProgramGraph
         /// 値の目盛の小数部の桁数を取得または設定します。
         /// </summary>
         public int DecimalPlace { get; set; }
-
-        /// <summary>
-        /// プログラム開始時の値を取得または設定します。
-        /// </summary>
-        public decimal StartValue { get; set; }
 
         /// <summary>
         /// ステップの一覧を取得します。END のステップ以降は描画しません。
@@ -119,7 +114,7 @@ namespace NorroRio.ProjectARC.Controls.ProgramGraph
         #region 描画
 
         /// <summary>
-        /// 開始値から各ステップの値までを結ぶ折れ線と目盛を描画します。
+        /// 0 から各ステップの値までを結ぶ折れ線と目盛を描画します。
         /// 横軸は経過時間（時間がすべて 0 の場合はステップ番号）、縦軸は値です。
         /// </summary>
         private Image Draw(Size size)
@@ -136,7 +131,7 @@ namespace NorroRio.ProjectARC.Controls.ProgramGraph
             {
                 times.Add(times.Last() + (timeAxis ? Math.Max(0m, step.Time) : 1m));
             }
-            var values = new List<decimal> { StartValue };
+            var values = new List<decimal> { 0m };
             values.AddRange(steps.Select(step => step.Value));
 
             decimal minimum = values.Min();

@@ -10,21 +10,6 @@ namespace NorroRio.ProjectARC.Controls.ThreeStateTreeView
         private CheckState _checked;
 
         /// <summary>
-        /// <see cref="ThreeTreeNode"/> の新しいインスタンスを初期化します。
-        /// </summary>
-        public ThreeTreeNode()
-        {
-        }
-
-        /// <summary>
-        /// 表示文字列を指定して <see cref="ThreeTreeNode"/> の新しいインスタンスを初期化します。
-        /// </summary>
-        /// <param name="text">表示文字列</param>
-        public ThreeTreeNode(string text) : base(text)
-        {
-        }
-
-        /// <summary>
         /// ノードに関連付ける項目を取得または設定します。
         /// </summary>
         public object Item { get; set; }

@@ -9,31 +9,19 @@ namespace NorroRio.ProjectARC.Operation
     /// </summary>
     public class OperationFunction
     {
+        private readonly string _name;
+        private readonly string _majorID;
+        private readonly string _minorID;
         private readonly Action<string[]> _handler;
-
-        /// <summary>
-        /// 機能の名前を取得します。
-        /// </summary>
-        public string Name { get; private set; }
-
-        /// <summary>
-        /// MajorID を取得します。
-        /// </summary>
-        public string MajorID { get; private set; }
-
-        /// <summary>
-        /// MinorID を取得します。
-        /// </summary>
-        public string MinorID { get; private set; }
 
         /// <summary>
         /// <see cref="OperationFunction"/>の新しいインスタンスを初期化します。
         /// </summary>
         public OperationFunction(string name, string majorID, string minorID, Action<string[]> handler)
         {
-            this.Name = name;
-            this.MajorID = majorID;
-            this.MinorID = minorID;
+            _name = name;
+            _majorID = majorID;
+            _minorID = minorID;
             _handler = handler;
         }
 
@@ -51,7 +39,7 @@ namespace NorroRio.ProjectARC.Operation
         /// </summary>
         public string ToExpression(params string[] commands)
         {
-            string expression = string.Format("{0}.{1}", this.MajorID, this.MinorID);
+            string expression = string.Format("{0}.{1}", _majorID, _minorID);
             if (commands != null && commands.Length > 0)
             {
                 expression += "@" + string.Concat(commands.Select(command => string.Format("[{0}]", command)));
@@ -68,10 +56,10 @@ namespace NorroRio.ProjectARC.Operation
             var item = launcherItem as ToolStripItem;
             if (launcherItem.Commands.Length > 0 && item != null && !string.IsNullOrEmpty(item.Text))
             {
-                return string.Format("{0} - {1}", this.Name, item.Text);
+                return string.Format("{0} - {1}", _name, item.Text);
             }
 
-            return this.Name;
+            return _name;
         }
     }
 }
