@@ -33,7 +33,7 @@ namespace NorroRio.ProjectARC.Operation
             InitializeComponent();
 
             _config = config;
-            startTimePicker.Value = config.StartTimeValue < startTimePicker.MinDate ? DateTime.Today : config.StartTimeValue;
+            startTimePicker.Value = config.StartTimeValue;
             keywordTextBox.Text = config.Keyword;
         }
 
