@@ -8,12 +8,7 @@ namespace NorroRio.ProjectARC.Recorder
     public class TrendStorageUpdateEventArgs : EventArgs
     {
         /// <summary>
-        /// 更新日時を取得します。
-        /// </summary>
-        public DateTime Time { get; private set; }
-
-        /// <summary>
-        /// 追加されたレコードを取得します。記録しなかったときは null です。
+        /// 追加されたレコードを取得します。記録しなかったときはデータを持たないその日時のレコードです。
         /// </summary>
         public TrendStorageRecord Record { get; private set; }
 
@@ -22,7 +17,6 @@ namespace NorroRio.ProjectARC.Recorder
         /// </summary>
         public TrendStorageUpdateEventArgs(TrendStorageRecord record)
         {
-            Time = record.Time;
             Record = record;
         }
 
@@ -30,8 +24,8 @@ namespace NorroRio.ProjectARC.Recorder
         /// レコードを追加しなかったときのインスタンスを作成します。
         /// </summary>
         public TrendStorageUpdateEventArgs(DateTime time)
+            : this(new TrendStorageRecord(time, new TrendStorageEntry[0]))
         {
-            Time = time;
         }
     }
 }
