@@ -61,7 +61,6 @@ namespace NorroRio.ExcelInterop
     public enum XlLegendPositionWrap
     {
         xlLegendPositionBottom = -4107,
-        xlLegendPositionCorner = 2,
         xlLegendPositionCustom = -4161,
         xlLegendPositionLeft = -4131,
         xlLegendPositionRight = -4152,
@@ -117,7 +116,6 @@ namespace NorroRio.ExcelInterop
     public enum MsoLineDashStyleWrap
     {
         msoLineSolid = 1,
-        msoLineSquareDot = 2,
         msoLineRoundDot = 3,
         msoLineDash = 4,
         msoLineDashDot = 5,

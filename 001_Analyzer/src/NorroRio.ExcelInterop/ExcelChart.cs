@@ -191,8 +191,6 @@ namespace NorroRio.ExcelInterop
                     return LegendPosition.Left;
                 case XlLegendPositionWrap.xlLegendPositionTop:
                     return LegendPosition.Top;
-                case XlLegendPositionWrap.xlLegendPositionCorner:
-                    return LegendPosition.TopRight;
                 default:
                     return LegendPosition.Right;
             }
@@ -300,8 +298,6 @@ namespace NorroRio.ExcelInterop
             {
                 case MsoLineDashStyleWrap.msoLineRoundDot:
                     return ST_PresetLineDashVal.sysDot;
-                case MsoLineDashStyleWrap.msoLineSquareDot:
-                    return ST_PresetLineDashVal.sysDash;
                 case MsoLineDashStyleWrap.msoLineDash:
                     return ST_PresetLineDashVal.dash;
                 case MsoLineDashStyleWrap.msoLineDashDot:
@@ -343,8 +339,8 @@ namespace NorroRio.ExcelInterop
     internal class ExcelAxis : IExcelAxis
     {
         public XlScaleTypeWrap ScaleType { get; set; } = XlScaleTypeWrap.xlScaleLinear;
-        public double MinimumScale { get; set; } = double.NaN;
-        public double MaximumScale { get; set; } = double.NaN;
+        public double MinimumScale { get; set; }
+        public double MaximumScale { get; set; }
         public IExcelFont Font { get; } = new ExcelFont();
         public Color LineColor { get; set; }
         public Color MajorRuluColor { get; set; }
@@ -363,14 +359,8 @@ namespace NorroRio.ExcelInterop
             {
                 axis.LogBase = 10;
             }
-            if (!double.IsNaN(MinimumScale))
-            {
-                axis.Minimum = MinimumScale;
-            }
-            if (!double.IsNaN(MaximumScale))
-            {
-                axis.Maximum = MaximumScale;
-            }
+            axis.Minimum = MinimumScale;
+            axis.Maximum = MaximumScale;
             valAx.spPr = ExcelChart.CreateLine(LineColor, 0);
             var rule = ExcelChart.CreateLine(MajorRuluColor, 0);
             if (rule != null)
