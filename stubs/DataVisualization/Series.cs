@@ -7,7 +7,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>Chart types the stand-in draws.</summary>
     public enum SeriesChartType
     {
-        Line = 3,
         Column = 10,
         StackedColumn = 11,
     }
@@ -27,7 +26,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Name = name;
             ChartType = SeriesChartType.Column;
             BorderWidth = 1;
-            BackSecondaryColor = Color.White;
             Points = new DataPointCollection(this);
         }
 
@@ -44,9 +42,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public bool IsValueShownAsLabel { get; set; }
 
         public ChartHatchStyle BackHatchStyle { get; set; }
-
-        /// <summary>Second colour of the hatch.</summary>
-        public Color BackSecondaryColor { get; set; }
 
         public DataPointCollection Points { get; private set; }
 
