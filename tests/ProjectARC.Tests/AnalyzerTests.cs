@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NorroRio.Controls;
@@ -59,16 +58,6 @@ namespace ProjectARC.Tests
         {
             var path = WriteDmf("sample.dmf", "グループ1", numbers, 0, 96, (n, minute) => n * 10 + minute / 30 % 24);
             return FileAnalyzer.Read(new[] { path }, new IAnalyzer[0]).Single();
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
 
         [Fact]
@@ -133,9 +122,9 @@ namespace ProjectARC.Tests
                 var csv = Path.Combine(_dir, "list.csv");
                 var xlsx = Path.Combine(_dir, "list.xlsx");
                 var xls = Path.Combine(_dir, "list.xls");
-                Call(dialog, "ExportCsv", csv);
-                Call(dialog, "ExportExcel", xlsx);
-                Call(dialog, "ExportExcel", xls);
+                FormDriver.Call(dialog, "ExportCsv", csv);
+                FormDriver.Call(dialog, "ExportExcel", xlsx);
+                FormDriver.Call(dialog, "ExportExcel", xls);
 
                 var lines = File.ReadAllLines(csv);
                 Assert.Equal(97, lines.Length);
@@ -179,31 +168,31 @@ namespace ProjectARC.Tests
             {
                 trendView.Show();
                 listView.Show(trendView);
-                Call(listView, "ExtractionToolButton_Click", null, EventArgs.Empty);
+                FormDriver.Call(listView, "ExtractionToolButton_Click", null, EventArgs.Empty);
                 var extraction = listView.OwnedForms.OfType<ExtractionDialog>().Single();
-                var grid = Find<FlexGridEx>(listView, "listFlexGridEx");
+                var grid = FormDriver.Find<FlexGridEx>(listView, "listFlexGridEx");
 
                 // 4/1 のうちデータ7 (70 + 0..23) が 90 以上のレコード: 10:00-11:30 と 22:00-23:30
-                Find<ComboBox>(extraction, "areaComboBox").SelectedValue = ExtractionAreaType.Designate;
-                Find<ComboBox>(extraction, "dataKindComboBox").SelectedValue = DataKind.NumberData;
-                Find<ComboBox>(extraction, "conditionKindComboBox").SelectedValue = NumberDataKind.DesignateValue;
-                Find<ComboBox>(extraction, "designateConditonComboBox").SelectedValue = MethodType.Large;
-                Find<NumericTextBox>(extraction, "designatedNumericTextBox").SetValue(90m);
-                var dataGrid = Find<FlexGridEx>(extraction, "dataSelectFlexGridEx");
+                FormDriver.Find<ComboBox>(extraction, "areaComboBox").SelectedValue = ExtractionAreaType.Designate;
+                FormDriver.Find<ComboBox>(extraction, "dataKindComboBox").SelectedValue = DataKind.NumberData;
+                FormDriver.Find<ComboBox>(extraction, "conditionKindComboBox").SelectedValue = NumberDataKind.DesignateValue;
+                FormDriver.Find<ComboBox>(extraction, "designateConditonComboBox").SelectedValue = MethodType.Large;
+                FormDriver.Find<NumericTextBox>(extraction, "designatedNumericTextBox").SetValue(90m);
+                var dataGrid = FormDriver.Find<FlexGridEx>(extraction, "dataSelectFlexGridEx");
                 dataGrid.Select(1, 0, true);
-                Find<DateTimePicker>(extraction, "endTimeDateTimePicker").Value = Day.AddHours(24);
-                Find<Button>(extraction, "extractionButton").PerformClick();
+                FormDriver.Find<DateTimePicker>(extraction, "endTimeDateTimePicker").Value = Day.AddHours(24);
+                FormDriver.Find<Button>(extraction, "extractionButton").PerformClick();
 
                 var rows = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).ToList();
                 Assert.Equal(new[] { "90.0", "91.0", "92.0", "93.0", "90.0", "91.0", "92.0", "93.0" }, rows.Select(r => grid.GetDataDisplay(r, 2)));
                 Assert.Equal(Day.AddHours(10), grid.GetData(rows[0], 0));
 
                 // メッセージが「警」を含む
-                Find<ComboBox>(extraction, "areaComboBox").SelectedValue = ExtractionAreaType.All;
-                Find<ComboBox>(extraction, "dataKindComboBox").SelectedValue = DataKind.Message;
-                Find<ComboBox>(extraction, "conditionKindComboBox").SelectedValue = StringCompareType.Contain;
-                Find<TextBox>(extraction, "designatedMessageTextBox").Text = "温";
-                Find<Button>(extraction, "extractionButton").PerformClick();
+                FormDriver.Find<ComboBox>(extraction, "areaComboBox").SelectedValue = ExtractionAreaType.All;
+                FormDriver.Find<ComboBox>(extraction, "dataKindComboBox").SelectedValue = DataKind.Message;
+                FormDriver.Find<ComboBox>(extraction, "conditionKindComboBox").SelectedValue = StringCompareType.Contain;
+                FormDriver.Find<TextBox>(extraction, "designatedMessageTextBox").Text = "温";
+                FormDriver.Find<Button>(extraction, "extractionButton").PerformClick();
 
                 Assert.Equal(new[] { "昇温開始", "降温" }, Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Select(r => grid.GetDataDisplay(r, 1)));
                 extraction.Close();
@@ -272,7 +261,7 @@ namespace ProjectARC.Tests
                 using (var document = new NorroRio.ExcelInterop.ExcelPrintDocument(excel.Workbook, true))
                 {
                     var pages = new System.Collections.Generic.List<System.Drawing.Bitmap>();
-                    Call(document, "OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
+                    FormDriver.Call(document, "OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
                     System.Drawing.Printing.PrintPageEventArgs args;
                     do
                     {
@@ -282,7 +271,7 @@ namespace ProjectARC.Tests
                         {
                             graphics.Clear(System.Drawing.Color.White);
                             args = new System.Drawing.Printing.PrintPageEventArgs(graphics, new System.Drawing.Rectangle(100, 100, 650, 900), new System.Drawing.Rectangle(0, 0, 850, 1100), null);
-                            Call(document, "OnPrintPage", args);
+                            FormDriver.Call(document, "OnPrintPage", args);
                         }
                     }
                     while (args.HasMorePages);

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using NorroRio.ComponentOne.Controls;
 using NorroRio.ProjectARC;
@@ -53,14 +52,9 @@ namespace ProjectARC.Tests
             return FileAnalyzer.Read(new[] { path }, new IAnalyzer[0]).Single();
         }
 
-        private static T Find<T>(Control parent, string name) where T : class
-        {
-            return parent.Controls.Find(name, true).Single() as T;
-        }
-
         private static void Click(Form form, string button)
         {
-            ((ToolStripButton)Find<ToolStrip>(form, "toolStrip1").Items[button]).PerformClick();
+            FormDriver.Find<ToolStrip>(form, "toolStrip1").Items[button].PerformClick();
         }
 
 
@@ -69,7 +63,7 @@ namespace ProjectARC.Tests
         {
             using (var form = new TrendViewForm(ReadSample()))
             {
-                var graph = Find<TrendGraph>(form, "trendGraph");
+                var graph = FormDriver.Find<TrendGraph>(form, "trendGraph");
 
                 Assert.Equal(new[] { "データ3", "データ7" }, graph.Series.Select(r => r.Legend.Text));
                 Assert.Equal(new[] { 3, 7 }, graph.Series.Select(r => r.Legend.Number));
@@ -87,12 +81,12 @@ namespace ProjectARC.Tests
             var info = ReadSample();
             using (var form = new TrendViewForm(info))
             {
-                var graph = Find<TrendGraph>(form, "trendGraph");
-                var legend = Find<AnalysisData>(form, "legendControl");
+                var graph = FormDriver.Find<TrendGraph>(form, "trendGraph");
+                var legend = FormDriver.Find<AnalysisData>(form, "legendControl");
                 Action<TrendCursor, int> move = (cursor, minute) =>
                 {
                     cursor.Time = Day.AddMinutes(minute);
-                    typeof(TrendCursor).GetMethod("OnMoved", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cursor, null);
+                    cursor.OnMoved();
                 };
 
                 move(graph.Cursors.CursorA, 20);
@@ -119,17 +113,17 @@ namespace ProjectARC.Tests
                 form.Show();
                 FormDriver.Drive(() => Click(form, "seriesConfigToolButton"), typeof(TrendSeriesConfigDialog), dialog =>
                 {
-                    Find<FlexGridEx>(dialog, "seriesEditorFlexGrid").SetData(3, 8, Color.Orange);
-                    Find<Button>(dialog, "okButton").PerformClick();
+                    FormDriver.Find<FlexGridEx>(dialog, "seriesEditorFlexGrid").SetData(3, 8, Color.Orange);
+                    FormDriver.Find<Button>(dialog, "okButton").PerformClick();
                 });
-                Assert.Equal(Color.Orange.ToArgb(), Find<TrendGraph>(form, "trendGraph").Series[1].Color.ToArgb());
+                Assert.Equal(Color.Orange.ToArgb(), FormDriver.Find<TrendGraph>(form, "trendGraph").Series[1].Color.ToArgb());
 
                 Click(form, "saveToolButton");
             }
 
             using (var reopened = new TrendViewForm(FileAnalyzer.Read(new[] { path }, new IAnalyzer[0]).Single()))
             {
-                var series = Find<TrendGraph>(reopened, "trendGraph").Series;
+                var series = FormDriver.Find<TrendGraph>(reopened, "trendGraph").Series;
                 Assert.Equal(Color.Orange.ToArgb(), series[1].Color.ToArgb());
                 Assert.NotEqual(Color.Orange.ToArgb(), series[0].Color.ToArgb());
             }

@@ -79,7 +79,7 @@ namespace ProjectARC.Tests
 
                     slave.Write(40152, 1);
                     Assert.True(control[1, 1].SetValue(123.4m) && control[1, 4].SetValue("OVEN-1"));
-                    shown.AddRange(AnswerDialogs(2, ((ToolStrip)form.Controls.Find("toolStrip", true)[0]).Items["exportToolButton"].PerformClick));
+                    shown.AddRange(AnswerDialogs(2, FormDriver.Find<ToolStrip>(form, "toolStrip").Items["exportToolButton"].PerformClick));
 
                     Assert.Equal(new[] { (short)1234, (short)1, (short)30, (short)0x4F56 }, new[] { 40151, 40152, 40153, 40154 }.Select(slave.Read));
                     Assert.Equal(new object[] { 123.4m, (short)1, (short)30, "OVEN-1" }, control.Cols[1].GetCells(1).Select(r => r.GetValue()));
@@ -113,9 +113,9 @@ namespace ProjectARC.Tests
             using (var form = new ParameterSettingForm(Device("PR1000-3R"), Device))
             {
                 form.Show();
-                var tree = (TreeView)form.Controls.Find("categorySelectTreeView", true)[0];
-                var grid = (FlexGridEx)form.Controls.Find("parameterEditFlexGridEx", true)[0];
-                var tools = ((ToolStrip)form.Controls.Find("toolStrip", true)[0]).Items;
+                var tree = FormDriver.Find<TreeView>(form, "categorySelectTreeView");
+                var grid = FormDriver.Find<FlexGridEx>(form, "parameterEditFlexGridEx");
+                var tools = FormDriver.Find<ToolStrip>(form, "toolStrip").Items;
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 var control = Table(FormDriver.Field<ConfigDataSet>(form, "_dataSet"), "Control");
                 control[1, 2].SetValue((short)1);
@@ -172,7 +172,7 @@ namespace ProjectARC.Tests
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(r => r.Modal && !(r is ProgressBarForm)).ToList())
                     {
                         var text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        shown.Add(text != null ? (string)text.GetValue(dialog) : dialog.Controls.Find("detailTextBox", true)[0].Text);
+                        shown.Add(text != null ? (string)text.GetValue(dialog) : FormDriver.Find<Control>(dialog, "detailTextBox").Text);
                         dialog.DialogResult = DialogResult.Yes;
                     }
                 };

@@ -48,8 +48,8 @@ namespace ProjectARC.Tests
                         // one page shows at a time: 入力点数 1, then 出力 I
                         var editor = dialog.Controls.OfType<GroupBox>().Single(r => r.Visible);
                         ((RadioButton)editor.Controls[choice]).Checked = true;
-                        pages.Add(editor.Text + " " + dialog.Controls.Find("modelCodeTextBox", true)[0].Text);
-                        ((Button)dialog.Controls.Find("nextButton", true)[0]).PerformClick();
+                        pages.Add(editor.Text + " " + FormDriver.Find<Control>(dialog, "modelCodeTextBox").Text);
+                        FormDriver.Find<Button>(dialog, "nextButton").PerformClick();
                     }
                 };
                 Assert.Equal(DialogResult.OK, dialog.ShowDialog());

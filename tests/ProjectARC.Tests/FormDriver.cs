@@ -46,6 +46,22 @@ namespace ProjectARC.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
+        /// <summary>
+        /// The one control of the given name among the parent's controls, at any depth.
+        /// </summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Calls a non-public instance method, as the form's own event or the framework would.
+        /// </summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
         public static string TempDirectory(string prefix)
         {
             var directory = Path.Combine(Path.GetTempPath(), prefix + "-" + Guid.NewGuid().ToString("N"));

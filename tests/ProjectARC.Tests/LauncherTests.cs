@@ -49,15 +49,14 @@ namespace ProjectARC.Tests
 
             using (var scope = new LauncherScope())
             {
-                var executeArgs = typeof(Launcher).GetMethod("ExecuteArgs", BindingFlags.Instance | BindingFlags.NonPublic);
-                executeArgs.Invoke(scope.Launcher, new object[] { new[] { "Operation.Summary" } });
+                FormDriver.Call(scope.Launcher, "ExecuteArgs", (object)new[] { "Operation.Summary" });
                 Assert.Single(Application.OpenForms.OfType<SummaryForm>());
 
                 // a file argument opens through Analyzer.OpenFile
-                executeArgs.Invoke(scope.Launcher, new object[] { new[] { path } });
+                FormDriver.Call(scope.Launcher, "ExecuteArgs", (object)new[] { path });
                 var trend = Application.OpenForms.OfType<NorroRio.ProjectARC.Analyzer.TrendViewForm>().Single();
-                Assert.Equal(new[] { 20.0, 21.0, 22.0 }, trend.Controls.Find("trendGraph", true).OfType<NorroRio.ProjectARC.Controls.TrendGraph.TrendGraph>()
-                    .Single().Series.Cast<NorroRio.ProjectARC.Controls.TrendGraph.Series>().Single().PlotData.Select(r => r.Data));
+                Assert.Equal(new[] { 20.0, 21.0, 22.0 }, FormDriver.Find<NorroRio.ProjectARC.Controls.TrendGraph.TrendGraph>(trend, "trendGraph")
+                    .Series.Cast<NorroRio.ProjectARC.Controls.TrendGraph.Series>().Single().PlotData.Select(r => r.Data));
             }
         }
 
