@@ -17,12 +17,7 @@ namespace ProjectARC.Tests
     public class AnalyzerTests : IDisposable
     {
         private static readonly DateTime Day = new DateTime(2024, 4, 1);
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "AnalyzerTests" + Guid.NewGuid().ToString("N"));
-
-        public AnalyzerTests()
-        {
-            Directory.CreateDirectory(_dir);
-        }
+        private readonly string _dir = FormDriver.TempDirectory("AnalyzerTests");
 
         public void Dispose()
         {

@@ -16,12 +16,7 @@ namespace ProjectARC.Tests
     public class AnalyzerViewTests : IDisposable
     {
         private static readonly DateTime Day = new DateTime(2024, 4, 1);
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "AnalyzerViewTests" + Guid.NewGuid().ToString("N"));
-
-        public AnalyzerViewTests()
-        {
-            Directory.CreateDirectory(_dir);
-        }
+        private readonly string _dir = FormDriver.TempDirectory("AnalyzerViewTests");
 
         public void Dispose()
         {

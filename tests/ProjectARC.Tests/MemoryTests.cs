@@ -10,12 +10,7 @@ namespace ProjectARC.Tests
 {
     public class MemoryTests : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "MemoryTests" + Guid.NewGuid().ToString("N"));
-
-        public MemoryTests()
-        {
-            Directory.CreateDirectory(_dir);
-        }
+        private readonly string _dir = FormDriver.TempDirectory("MemoryTests");
 
         public void Dispose()
         {
