@@ -29,22 +29,12 @@ namespace ProjectARC.Tests
         {
             var header = new MemoryHeader(new GroupHeader(1, group),
                 new DataHeader(numbers.Select(n => new DataHeaderRecord(n, "データ" + n, "℃", DataFormat.Float))));
-            var memoryFile = new MemoryFile(TimeSpan.FromMinutes(30), header);
             var path = Path.Combine(_dir, name);
-            var buff = memoryFile.SerielizeHeader();
-            using (var fs = File.Create(path))
-            {
-                fs.Write(buff, 0, buff.Length);
-            }
-            using (var stream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
-            {
-                for (int i = 0; i < count; i++)
-                {
-                    var minute = firstMinute + 30 * i;
-                    memoryFile.WriteRecord(stream, new MemoryRecord(Day.AddMinutes(minute), numbers.Select(n =>
-                        new MemoryData(n, value(n, minute), DataStatus.Normal, minute % 120 == 0 ? MemoryDataAlarm.Alarm1 : MemoryDataAlarm.None, "上限", null, null, null)).ToArray()));
-                }
-            }
+            MemoryTests.AppendLikeDataMemoryWorker(path, new MemoryFile(TimeSpan.FromMinutes(30), header), Enumerable.Range(0, count)
+                .Select(i => firstMinute + 30 * i)
+                .Select(minute => new MemoryRecord(Day.AddMinutes(minute), numbers.Select(n =>
+                    new MemoryData(n, value(n, minute), DataStatus.Normal, minute % 120 == 0 ? MemoryDataAlarm.Alarm1 : MemoryDataAlarm.None, "上限", null, null, null)).ToArray()))
+                .ToArray());
             return path;
         }
 

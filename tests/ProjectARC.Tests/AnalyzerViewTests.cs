@@ -29,21 +29,14 @@ namespace ProjectARC.Tests
         {
             var header = new MemoryHeader(new GroupHeader(1, "炉1"),
                 new DataHeader(new[] { 3, 7 }.Select(n => new DataHeaderRecord(n, "データ" + n, "℃", DataFormat.Float))));
-            var memoryFile = new MemoryFile(TimeSpan.FromMinutes(10), header);
             var path = Path.Combine(_dir, "sample.dmf");
-            var buff = memoryFile.SerielizeHeader();
-            File.WriteAllBytes(path, buff);
-            using (var stream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
-            {
-                for (int i = 0; i < 12; i++)
+            MemoryTests.AppendLikeDataMemoryWorker(path, new MemoryFile(TimeSpan.FromMinutes(10), header), Enumerable.Range(0, 12)
+                .Select(i => new MemoryRecord(Day.AddMinutes(10 * i), new[]
                 {
-                    memoryFile.WriteRecord(stream, new MemoryRecord(Day.AddMinutes(10 * i), new[]
-                    {
-                        new MemoryData(3, 30 + i, DataStatus.Normal, i == 5 ? MemoryDataAlarm.Alarm1 : MemoryDataAlarm.None, "上限", null, null, null),
-                        new MemoryData(7, 70 - i, i == 6 ? DataStatus.DecisionMaking : DataStatus.Normal, MemoryDataAlarm.None, null, null, null, null),
-                    }));
-                }
-            }
+                    new MemoryData(3, 30 + i, DataStatus.Normal, i == 5 ? MemoryDataAlarm.Alarm1 : MemoryDataAlarm.None, "上限", null, null, null),
+                    new MemoryData(7, 70 - i, i == 6 ? DataStatus.DecisionMaking : DataStatus.Normal, MemoryDataAlarm.None, null, null, null, null),
+                }))
+                .ToArray());
             return FileAnalyzer.Read(new[] { path }, new IAnalyzer[0]).Single();
         }
 

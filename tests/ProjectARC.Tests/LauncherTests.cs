@@ -115,16 +115,8 @@ namespace ProjectARC.Tests
         {
             var memoryFile = new MemoryFile(TimeSpan.FromSeconds(1), new MemoryHeader(new GroupHeader(1, "グループ1"),
                 new DataHeader(new[] { new DataHeaderRecord(1, "PV1", "℃", DataFormat.NonDecimal) })));
-            using (var stream = File.Create(path))
-            {
-                byte[] header = memoryFile.SerielizeHeader();
-                stream.Write(header, 0, header.Length);
-                for (int i = 0; i < 3; i++)
-                {
-                    memoryFile.WriteRecord(stream, new MemoryRecord(new DateTime(2024, 4, 1).AddSeconds(i),
-                        new[] { new MemoryData(1, 20 + i, DataStatus.Normal, MemoryDataAlarm.None) }));
-                }
-            }
+            MemoryTests.AppendLikeDataMemoryWorker(path, memoryFile, Enumerable.Range(0, 3).Select(i => new MemoryRecord(new DateTime(2024, 4, 1).AddSeconds(i),
+                new[] { new MemoryData(1, 20 + i, DataStatus.Normal, MemoryDataAlarm.None) })).ToArray());
         }
     }
 }

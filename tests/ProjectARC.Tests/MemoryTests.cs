@@ -37,7 +37,7 @@ namespace ProjectARC.Tests
         }
 
         // DataMemoryWorker.OpenStream/WriteRecord と同じ手順: ヘッダ作成 (または照合)、FileMode.Open で開いて追記
-        private static void AppendLikeDataMemoryWorker(string path, MemoryFile memoryFile, params MemoryRecord[] records)
+        internal static void AppendLikeDataMemoryWorker(string path, MemoryFile memoryFile, params MemoryRecord[] records)
         {
             var fileInfo = new FileInfo(path);
             if (!fileInfo.Exists || fileInfo.Length == 0L)
