@@ -49,15 +49,14 @@ namespace ProjectARC.Tests
 
             using (var scope = new LauncherScope())
             {
-                var executeArgs = typeof(Launcher).GetMethod("ExecuteArgs", BindingFlags.Instance | BindingFlags.NonPublic);
-                executeArgs.Invoke(scope.Launcher, new object[] { new[] { "Operation.Summary" } });
+                FormDriver.Call(scope.Launcher, "ExecuteArgs", (object)new[] { "Operation.Summary" });
                 Assert.Single(Application.OpenForms.OfType<SummaryForm>());
 
                 // a file argument opens through Analyzer.OpenFile
-                executeArgs.Invoke(scope.Launcher, new object[] { new[] { path } });
+                FormDriver.Call(scope.Launcher, "ExecuteArgs", (object)new[] { path });
                 var trend = Application.OpenForms.OfType<NorroRio.ProjectARC.Analyzer.TrendViewForm>().Single();
-                Assert.Equal(new[] { 20.0, 21.0, 22.0 }, trend.Controls.Find("trendGraph", true).OfType<NorroRio.ProjectARC.Controls.TrendGraph.TrendGraph>()
-                    .Single().Series.Cast<NorroRio.ProjectARC.Controls.TrendGraph.Series>().Single().PlotData.Select(r => r.Data));
+                Assert.Equal(new[] { 20.0, 21.0, 22.0 }, FormDriver.Find<NorroRio.ProjectARC.Controls.TrendGraph.TrendGraph>(trend, "trendGraph")
+                    .Series.Cast<NorroRio.ProjectARC.Controls.TrendGraph.Series>().Single().PlotData.Select(r => r.Data));
             }
         }
 
@@ -116,16 +115,8 @@ namespace ProjectARC.Tests
         {
             var memoryFile = new MemoryFile(TimeSpan.FromSeconds(1), new MemoryHeader(new GroupHeader(1, "グループ1"),
                 new DataHeader(new[] { new DataHeaderRecord(1, "PV1", "℃", DataFormat.NonDecimal) })));
-            using (var stream = File.Create(path))
-            {
-                byte[] header = memoryFile.SerielizeHeader();
-                stream.Write(header, 0, header.Length);
-                for (int i = 0; i < 3; i++)
-                {
-                    memoryFile.WriteRecord(stream, new MemoryRecord(new DateTime(2024, 4, 1).AddSeconds(i),
-                        new[] { new MemoryData(1, 20 + i, DataStatus.Normal, MemoryDataAlarm.None) }));
-                }
-            }
+            MemoryTests.AppendLikeDataMemoryWorker(path, memoryFile, Enumerable.Range(0, 3).Select(i => new MemoryRecord(new DateTime(2024, 4, 1).AddSeconds(i),
+                new[] { new MemoryData(1, 20 + i, DataStatus.Normal, MemoryDataAlarm.None) })).ToArray());
         }
     }
 }

@@ -10,12 +10,7 @@ namespace ProjectARC.Tests
 {
     public class MemoryTests : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "MemoryTests" + Guid.NewGuid().ToString("N"));
-
-        public MemoryTests()
-        {
-            Directory.CreateDirectory(_dir);
-        }
+        private readonly string _dir = FormDriver.TempDirectory("MemoryTests");
 
         public void Dispose()
         {
@@ -42,7 +37,7 @@ namespace ProjectARC.Tests
         }
 
         // DataMemoryWorker.OpenStream/WriteRecord と同じ手順: ヘッダ作成 (または照合)、FileMode.Open で開いて追記
-        private static void AppendLikeDataMemoryWorker(string path, MemoryFile memoryFile, params MemoryRecord[] records)
+        internal static void AppendLikeDataMemoryWorker(string path, MemoryFile memoryFile, params MemoryRecord[] records)
         {
             var fileInfo = new FileInfo(path);
             if (!fileInfo.Exists || fileInfo.Length == 0L)
