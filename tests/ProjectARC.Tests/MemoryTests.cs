@@ -49,7 +49,7 @@ namespace ProjectARC.Tests
             else
             {
                 using (var stream = fileInfo.OpenRead())
-                    Assert.True(MatchesLikeDataMemoryWorker(MemoryFile.DeserializeHeader(stream), memoryFile));
+                    Assert.Equal(memoryFile.Interval, MemoryFile.DeserializeHeader(stream).Interval);
             }
 
             using (var stream = fileInfo.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
@@ -57,15 +57,6 @@ namespace ProjectARC.Tests
                 foreach (var record in records)
                     memoryFile.WriteRecord(stream, record);
             }
-        }
-
-        // DataMemoryWorker.ValidateHeader の比較 (間隔と、各データの番号・名前・単位・表示形式)
-        private static bool MatchesLikeDataMemoryWorker(MemoryFile read, MemoryFile config)
-        {
-            return read.Interval == config.Interval
-                && read.Header.Data.Records.Length == config.Header.Data.Records.Length
-                && read.Header.Data.Records.Zip(config.Header.Data.Records, (h, r) =>
-                    h.Number == r.Number && h.Name == r.Name && h.Unit == r.Unit && h.Format == r.Format).All(b => b);
         }
 
         [Fact]
@@ -124,21 +115,8 @@ namespace ProjectARC.Tests
         }
 
         [Fact]
-        public void FileOfAnotherHeaderIsRefused()
+        public void FileThatIsNotADataMemoryFileIsRefused()
         {
-            var path = Path.Combine(_dir, "data.dmf");
-            AppendLikeDataMemoryWorker(path, CreateMemoryFile(null, DataFormat.Float), CreateRecord(0, 1, DataStatus.Normal));
-
-            MemoryFile header;
-            using (var stream = File.OpenRead(path))
-                header = MemoryFile.DeserializeHeader(stream);
-
-            // 同じ設定 (単位なしも含めて) は続けて記録でき、単位・表示形式・間隔が違えば拒否される
-            Assert.True(MatchesLikeDataMemoryWorker(header, CreateMemoryFile(null, DataFormat.Float)));
-            Assert.False(MatchesLikeDataMemoryWorker(header, CreateMemoryFile(string.Empty, DataFormat.Float)));
-            Assert.False(MatchesLikeDataMemoryWorker(header, CreateMemoryFile(null, DataFormat.NonDecimal)));
-            Assert.False(MatchesLikeDataMemoryWorker(header, new MemoryFile(TimeSpan.FromSeconds(1), header.Header)));
-
             // データメモリファイルでないファイル
             var other = Path.Combine(_dir, "other.dmf");
             File.WriteAllText(other, "time,value\r\n");

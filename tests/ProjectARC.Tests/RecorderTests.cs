@@ -245,6 +245,37 @@ namespace ProjectARC.Tests
             Assert.Equal(TimeSpan.FromSeconds(1), files[1].Interval);
             Assert.Equal("グループ1", files[1].Header.Group.Name);
             Assert.Equal(new[] { "温度1", "PV2" }, files[1].Header.Data.Records.Select(r => r.Name));
+
+            // unsplit, a start goes on in the same file; once its header no longer matches the group it is refused and left as it was
+            group.DataMemoryConfigRecord.FileSplitType = FileSplitType.None;
+            Assert.Null(RecordOnce(group));
+            var path = Path.Combine(directory, "memory.dmf");
+            var before = File.ReadAllBytes(path);
+            config.EntryData.EntryDatas[0].DisplayUnit = "K";
+            Assert.IsType<InvalidMemoryHeaderException>(RecordOnce(group));
+            Assert.Equal(before, File.ReadAllBytes(path));
+        }
+
+        /// <summary>
+        /// Starts the group's data memory, records one sample and stops it; returns the worker's error, if any.
+        /// </summary>
+        private static Exception RecordOnce(EntryGroupConfigRecord group)
+        {
+            using (var worker = new DataMemoryWorker(group))
+            {
+                FormDriver.Drive(() => worker.Start(null, group), typeof(Form), box => box.DialogResult = DialogResult.Yes);
+                DataMap.Instance.SetDatas(new Dictionary<int, DataEntry> { { 0, new DataEntry(21, DataStatus.Normal, AlarmStatus.Empty, AlarmStatus.Empty, AlarmStatus.Empty, AlarmStatus.Empty) } });
+                var next = worker.NextUpdate;
+                while (worker.NextUpdate == next)
+                {
+                    Thread.Sleep(20);
+                    worker.Update();
+                }
+                var error = worker.LastError;
+                FormDriver.Drive(() => worker.Stop(null), typeof(Form), box => box.DialogResult = DialogResult.Yes);
+                DataMap.Instance.Clear();
+                return error;
+            }
         }
 
         [Fact]
