@@ -23,9 +23,11 @@ namespace ProjectARC.Tests
         public void DeviceRegisteredInTheRegisterFormIsSavedInTheOperationConfigAndReadBack()
         {
             var config = new OperationConfig();
+            config.SerialConfig.SerialPorts.AddRange(new[] { new SerialPortConfig("COM1"), new SerialPortConfig("COM2") });
             using (var form = new DeviceRegisterForm(config.DeviceConfig, config.SerialConfig))
             {
                 var grid = FormDriver.Field<FlexGridEx>(form, "deviceRecordFlexGridEx");
+                Action<Action<Form>> edit = act => FormDriver.Drive(() => FormDriver.Field<ToolStripButton>(form, "configEditToolButton").PerformClick(), typeof(DeviceRecordEditDialog), act);
                 form.Shown += (sender, e) =>
                 {
                     // device 2 (device 1 stays empty): model code typed in, then its connection edited
@@ -35,8 +37,17 @@ namespace ProjectARC.Tests
                         FormDriver.Field<TextBox>(dialog, "modelCodeTextBox").Text = "PR1000-3R";
                         FormDriver.Field<Button>(dialog, "okButton").PerformClick();
                     });
-                    FormDriver.Drive(() => FormDriver.Field<ToolStripButton>(form, "configEditToolButton").PerformClick(), typeof(DeviceRecordEditDialog), dialog =>
+                    // the edit dialog opens with the row's serial port chosen, and keeps the other one chosen there
+                    edit(dialog =>
                     {
+                        var ports = FormDriver.Field<ComboBox>(dialog, "serialPortComboBox");
+                        Assert.Equal("COM1", ports.SelectedValue);
+                        ports.SelectedValue = "COM2";
+                        FormDriver.Field<Button>(dialog, "okButton").PerformClick();
+                    });
+                    edit(dialog =>
+                    {
+                        Assert.Equal("COM2", FormDriver.Field<ComboBox>(dialog, "serialPortComboBox").SelectedValue);
                         FormDriver.Field<TextBox>(dialog, "nameTextBox").Text = "炉1";
                         FormDriver.Field<RadioButton>(dialog, "ethernetRadioButton").Checked = true;
                         FormDriver.Field<IpTextBox>(dialog, "ipTextBox").Text = "127.0.0.1";

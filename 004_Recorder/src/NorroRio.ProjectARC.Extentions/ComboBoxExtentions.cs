@@ -34,7 +34,7 @@ namespace NorroRio.ProjectARC.Extentions
         /// </summary>
         public static void SetValueDataSource(this ComboBox comboBox, IEnumerable<string> items)
         {
-            comboBox.DataSource = items.ToList();
+            comboBox.SetDataSource(items.Select(item => Tuple.Create(item, item)));
         }
     }
 }
