@@ -60,6 +60,24 @@ namespace ProjectARC.Tests
             }
         }
 
+        [Fact]
+        public void ShortcutOfALauncherItemIsSavedOnTheDesktopWithTheProgramAndTheItemsFunctionAndCommands()
+        {
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            Directory.CreateDirectory(desktop);
+            using (var scope = new LauncherScope())
+            {
+                // right-click on the registered device's item, then ショートカットの作成 → デスクトップ
+                var device = FormDriver.Field<ToolStripDropDownButton>(scope.Launcher, "settingToolButton").DropDownItems[0];
+                FormDriver.Call(scope.Launcher, "LauncherItem_MouseUp", device, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                FormDriver.Field<ToolStripMenuItem>(scope.Launcher, "createShortcutDesktopMenuItem").PerformClick();
+                FormDriver.Field<ContextMenuStrip>(scope.Launcher, "launcherItemContextMenu").Close();
+            }
+
+            Assert.Equal(new[] { "[Shortcut]", "TargetPath=" + Application.ExecutablePath, "Arguments=Configure.SetParam@[Device0]",
+                "WorkingDirectory=" + Environment.CurrentDirectory }, File.ReadAllLines(Path.Combine(desktop, "パラメータ設定 - 炉1.lnk")));
+        }
+
         /// <summary>
         /// A Launcher for one test; on disposal its forms close and it leaves the recorder services it listens to, so the
         /// other tests' recording is not reported to it.

@@ -1704,7 +1704,7 @@ namespace NorroRio.ProjectARC.Operation
 
         private void CreateShortcut(string path, params string[] args)
         {
-            Type type = Type.GetTypeFromProgID("WScript.Shell");
+            Type type = typeof(IWshRuntimeLibrary.WshShell);
             if (type != null)
             {
                 dynamic shellObject = Activator.CreateInstance(type);
@@ -1723,7 +1723,7 @@ namespace NorroRio.ProjectARC.Operation
                         }
                         finally
                         {
-                            Marshal.ReleaseComObject(shortcut);
+                            if (Marshal.IsComObject(shortcut)) { Marshal.ReleaseComObject(shortcut); }
                         }
                     }
                     catch (Exception ex)
@@ -1734,7 +1734,7 @@ namespace NorroRio.ProjectARC.Operation
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(shellObject);
+                    if (Marshal.IsComObject(shellObject)) { Marshal.ReleaseComObject(shellObject); }
                 }
             }
         }
