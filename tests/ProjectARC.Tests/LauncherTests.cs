@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using NorroRio.ProjectARC;
 using NorroRio.ProjectARC.Memory;
@@ -60,63 +61,87 @@ namespace ProjectARC.Tests
             }
         }
 
-        /// <summary>
-        /// A Launcher for one test; on disposal its forms close and it leaves the recorder services it listens to, so the
-        /// other tests' recording is not reported to it.
-        /// </summary>
-        private sealed class LauncherScope : IDisposable
-        {
-            public LauncherScope()
-            {
-                Launcher = StartLauncher();
-            }
-
-            public Launcher Launcher { get; private set; }
-
-            public void Dispose()
-            {
-                foreach (var form in Application.OpenForms.Cast<Form>().Where(r => r != Launcher).ToList())
-                {
-                    form.Close();
-                }
-                foreach (object source in new object[] { PeriodicCommunication.Instance, AlarmManager.Instance })
-                {
-                    foreach (var field in source.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(r => typeof(Delegate).IsAssignableFrom(r.FieldType)))
-                    {
-                        var handler = (Delegate)field.GetValue(source);
-                        if (handler != null)
-                        {
-                            field.SetValue(source, handler.GetInvocationList().Where(r => r.Target != Launcher).Aggregate((Delegate)null, Delegate.Combine));
-                        }
-                    }
-                }
-                Launcher.Dispose();
-            }
-        }
-
-        private static Launcher StartLauncher()
-        {
-            var operationConfig = new OperationConfig();
-            operationConfig.DeviceConfig.DeviceRecords.Add(new DeviceConfigRecord("PR1000-3R", "炉1", new EthernetPortConfig(),
-                new EthernetAddress("127.0.0.1", 5020), 0, 0, 1000, 2, 200));
-            operationConfig.WriteFile(DirectoryHierarchy.GetOperationConfigFilePath());
-            File.Delete(DirectoryHierarchy.GetEntryConfigFilePath());
-            var favoriteConfig = new FavoriteConfig();
-            favoriteConfig.Records.Add(new FavoriteConfigRecord { SourceItem = "summaryToolButton", Commands = new string[0] });
-            favoriteConfig.Save();
-
-            // as Program.Main: the saved configs read back, then the Launcher
-            var operation = OperationConfig.ReadOperationConfigFile(DirectoryHierarchy.GetOperationConfigFilePath());
-            var entry = EntryConfig.ReadEntryConfigFile(DirectoryHierarchy.GetEntryConfigFilePath(), operation.DeviceConfig.GetIRecorders());
-            return new Launcher(operation, entry, FavoriteConfig.ReadFavoriteConfigFile());
-        }
-
         private static void WriteMemoryFile(string path)
         {
             var memoryFile = new MemoryFile(TimeSpan.FromSeconds(1), new MemoryHeader(new GroupHeader(1, "グループ1"),
                 new DataHeader(new[] { new DataHeaderRecord(1, "PV1", "℃", DataFormat.NonDecimal) })));
             MemoryTests.AppendLikeDataMemoryWorker(path, memoryFile, Enumerable.Range(0, 3).Select(i => new MemoryRecord(new DateTime(2024, 4, 1).AddSeconds(i),
                 new[] { new MemoryData(1, 20 + i, DataStatus.Normal, MemoryDataAlarm.None) })).ToArray());
+        }
+    }
+
+    /// <summary>
+    /// A Launcher for one test, as Program.Main builds it from the saved configs: its device 炉1 (PR1000-3R) on 127.0.0.1
+    /// at the port, and the entry config made for that device, if any. On disposal its recording stops, its forms close
+    /// and it leaves the recorder services it listens to, so the other tests' recording is not reported to it.
+    /// </summary>
+    internal sealed class LauncherScope : IDisposable
+    {
+        private readonly ManualResetEventSlim _finished = new ManualResetEventSlim();
+
+        public LauncherScope(int port = 5020, Func<IRecorder, EntryConfig> entry = null)
+        {
+            var record = new DeviceConfigRecord("PR1000-3R", "炉1", new EthernetPortConfig(), new EthernetAddress("127.0.0.1", port), 0, 0, 1000, 2, 200);
+            var operationConfig = new OperationConfig();
+            operationConfig.DeviceConfig.DeviceRecords.Add(record);
+            operationConfig.WriteFile(DirectoryHierarchy.GetOperationConfigFilePath());
+            File.Delete(DirectoryHierarchy.GetEntryConfigFilePath());
+            if (entry != null)
+            {
+                entry((IRecorder)record.Device).WriteEntryConfigFile(DirectoryHierarchy.GetEntryConfigFilePath(), operationConfig.DeviceConfig.GetIRecorders());
+            }
+            var favoriteConfig = new FavoriteConfig();
+            favoriteConfig.Records.Add(new FavoriteConfigRecord { SourceItem = "summaryToolButton", Commands = new string[0] });
+            favoriteConfig.Save();
+
+            // as Program.Main: the saved configs read back, then the Launcher
+            var operation = OperationConfig.ReadOperationConfigFile(DirectoryHierarchy.GetOperationConfigFilePath());
+            var entryConfig = EntryConfig.ReadEntryConfigFile(DirectoryHierarchy.GetEntryConfigFilePath(), operation.DeviceConfig.GetIRecorders());
+            Launcher = new Launcher(operation, entryConfig, FavoriteConfig.ReadFavoriteConfigFile());
+        }
+
+        public Launcher Launcher { get; private set; }
+
+        /// <summary>
+        /// Starts the recording through the Launcher's Recording function, its question answered with Yes.
+        /// </summary>
+        public void Record()
+        {
+            PeriodicCommunication.Instance.Finished += OnFinished;
+            FormDriver.Drive(() => FormDriver.Call(Launcher, "ExecuteArgs", (object)new[] { "Recorder.Recording" }), typeof(Form), box => box.DialogResult = DialogResult.Yes);
+            Assert.True(PeriodicCommunication.Instance.IsRunning);
+        }
+
+        private void OnFinished(object sender, EventArgs e)
+        {
+            _finished.Set();
+        }
+
+        public void Dispose()
+        {
+            if (PeriodicCommunication.Instance.IsRunning)
+            {
+                // the Launcher ends the recording on its own thread, as under Application.Run
+                PeriodicCommunication.Instance.Stop();
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return _finished.IsSet; }, 10000));
+            }
+            PeriodicCommunication.Instance.Finished -= OnFinished;
+            foreach (var form in Application.OpenForms.Cast<Form>().Where(r => r != Launcher).ToList())
+            {
+                form.Close();
+            }
+            foreach (object source in new object[] { PeriodicCommunication.Instance, AlarmManager.Instance })
+            {
+                foreach (var field in source.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(r => typeof(Delegate).IsAssignableFrom(r.FieldType)))
+                {
+                    var handler = (Delegate)field.GetValue(source);
+                    if (handler != null)
+                    {
+                        field.SetValue(source, handler.GetInvocationList().Where(r => r.Target != Launcher).Aggregate((Delegate)null, Delegate.Combine));
+                    }
+                }
+            }
+            Launcher.Dispose();
         }
     }
 }

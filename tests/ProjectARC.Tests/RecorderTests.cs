@@ -138,65 +138,31 @@ namespace ProjectARC.Tests
         public void RecordingFillsTheDataMapAndRaisesTheUpperLimitAlarmWithItsGroupSound()
         {
             using (var slave = new ModbusSlave())
+            using (var scope = new LauncherScope(slave.Port, recorder =>
             {
-                var record = new DeviceConfigRecord("PR1000-3R", "記録計1", new EthernetPortConfig(), new EthernetAddress("127.0.0.1", slave.Port), 0, 0, 1000, 2, 200);
-                var recorder = (IRecorder)record.Device;
                 var config = CreateConfig(recorder, new[] { 0, 2 }, 19m);
                 config.EntryData.EntryDatas[1].AlarmConfig1 = new AlarmConfig(new EntryDataAlarmMember(null, AlarmType.UpperLimitAlarm), 100m);
                 config.EntryGroup.Groups[1].EntryDatas.Add(config.EntryData.EntryDatas[1]);
                 config.EntryGroup.Groups[0].EntryDatas.RemoveAt(1);
                 config.EntryGroup.Groups[0].AlarmSoundFile = "alarm1.wav";
                 config.EntryGroup.Groups[1].AlarmSoundFile = "alarm2.wav";
+                return config;
+            }))
+            {
+                // the Launcher's recording: one sound per group, which the Launcher plays while the group's alarms last
+                scope.Record();
+                var players = FormDriver.Field<Dictionary<string, WindowsMediaPlayer>>(SoundManager.Instance, "_mediaPlayers");
+                Assert.True(SpinWait.SpinUntil(() => players["GroupNo.1"].playState == WMPPlayState.wmppsPlaying && DataMap.Instance.GetData(1).IsNormal, 10000));
 
-                // as the Launcher joins it: alarm list, storage thread, one sound per group played while its alarms last
-                DataStorageThreadManager.Instance.Initialize(() => config.EntryGroup);
-                SoundManager.Instance.Add("GroupNo.1", "alarm1.wav");
-                SoundManager.Instance.Add("GroupNo.2", "alarm2.wav");
-                EventHandler<EventArgs> sound = (sender, e) =>
-                {
-                    var alarms = AlarmManager.Instance.AlarmInfoList.Where(r => r.IsAccrual || !r.IsConfirmed);
-                    foreach (var group in config.EntryGroup.Groups.Where(r => r.EntryDatas.Any()))
-                    {
-                        if (group.EntryDatas.Any(r => alarms.Any(r2 => r.DataIndex == r2.EntryDataIndex)))
-                            SoundManager.Instance.Play("GroupNo." + group.GroupNumber);
-                        else
-                            SoundManager.Instance.Stop("GroupNo." + group.GroupNumber);
-                    }
-                };
-                AlarmManager.Instance.Update += sound;
-                var finished = new ManualResetEventSlim();
-                EventHandler onFinished = (sender, e) => finished.Set();
-                PeriodicCommunication.Instance.Finished += onFinished;
-                try
-                {
-                    PeriodicCommunication.Instance.Initialize(config, new Dictionary<IRecorder, InitializeParams>
-                    {
-                        { recorder, new InitializeParams(record.Address.GetSlaveAddress(), record.CreateCommunication(), record.GetCommandInterval(), record.GetDeviceDelay(), record.GetUpdateCycle()) },
-                    });
-                    PeriodicCommunication.Instance.Start();
-                    var players = FormDriver.Field<Dictionary<string, WindowsMediaPlayer>>(SoundManager.Instance, "_mediaPlayers");
-                    Assert.True(SpinWait.SpinUntil(() => players["GroupNo.1"].playState == WMPPlayState.wmppsPlaying && DataMap.Instance.GetData(1).IsNormal, 10000));
-
-                    var pv1 = DataMap.Instance.GetData(0);
-                    Assert.InRange(pv1.Data, 20.0, 30.0);
-                    Assert.True(pv1.Alarm1.Status);
-                    Assert.InRange(DataMap.Instance.GetData(1).Data, -20.0, 20.0);
-                    Assert.False(DataMap.Instance.GetData(1).Alarm1.Status);
-                    var alarm = AlarmManager.Instance.AlarmInfoList.Single();
-                    Assert.Equal(new object[] { 0, 1, "H", "グループ1" }, new object[] { alarm.EntryDataIndex, alarm.AlarmNumber, alarm.AlarmLevelName, alarm.GroupsName });
-                    Assert.NotEqual(WMPPlayState.wmppsPlaying, players["GroupNo.2"].playState);
-                    Assert.True(players["GroupNo.1"].settings.getMode("loop"));
-                }
-                finally
-                {
-                    PeriodicCommunication.Instance.Stop();
-                    Assert.True(finished.Wait(10000));
-                    PeriodicCommunication.Instance.Finished -= onFinished;
-                    AlarmManager.Instance.Update -= sound;
-                    AlarmManager.Instance.ClearAlarmInfo();
-                    SoundManager.Instance.Close();
-                    DataMap.Instance.Clear();
-                }
+                var pv1 = DataMap.Instance.GetData(0);
+                Assert.InRange(pv1.Data, 20.0, 30.0);
+                Assert.True(pv1.Alarm1.Status);
+                Assert.InRange(DataMap.Instance.GetData(1).Data, -20.0, 20.0);
+                Assert.False(DataMap.Instance.GetData(1).Alarm1.Status);
+                var alarm = AlarmManager.Instance.AlarmInfoList.Single();
+                Assert.Equal(new object[] { 0, 1, "H", "グループ1" }, new object[] { alarm.EntryDataIndex, alarm.AlarmNumber, alarm.AlarmLevelName, alarm.GroupsName });
+                Assert.NotEqual(WMPPlayState.wmppsPlaying, players["GroupNo.2"].playState);
+                Assert.True(players["GroupNo.1"].settings.getMode("loop"));
             }
         }
 
