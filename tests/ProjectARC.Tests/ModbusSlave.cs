@@ -73,11 +73,16 @@ namespace ProjectARC.Tests
             }
         }
 
+        /// <summary>
+        /// Stops the stand-in, as a test may before its end to see the instrument gone.
+        /// </summary>
         public void Dispose()
         {
-            _process.Kill();
-            _process.WaitForExit();
-            _process.Dispose();
+            if (!_process.HasExited)
+            {
+                _process.Kill();
+                _process.WaitForExit();
+            }
         }
     }
 }

@@ -13,6 +13,8 @@ using NorroRio.Controls;
 using NorroRio.ProjectARC;
 using NorroRio.ProjectARC.License;
 using NorroRio.ProjectARC.Operation;
+using NorroRio.ProjectARC.Recorder;
+using NorroRio.ProjectARC.Recorder.Recording;
 using Xunit;
 
 namespace ProjectARC.Tests
@@ -213,6 +215,29 @@ namespace ProjectARC.Tests
                 }
             }
             Assert.Equal("LOCAL", File.ReadAllText(Path.Combine(save, "trend01.dat")));
+        }
+
+        [Fact]
+        public void DeviceStatusWindowShowsTheRecordedDeviceCommunicatingThenFailedWhenTheInstrumentStops()
+        {
+            Assert.False(LicenseUtil.Info.Operation.EnabledDeviceStatus);
+
+            using (var slave = new ModbusSlave())
+            using (var scope = new LauncherScope(slave.Port, recorder => RecorderTests.CreateConfig(recorder, new[] { 0 }, 25m)))
+            {
+                // as Launcher.ShowDeviceStatusDialog opens it in the licensed edition
+                var form = new DeviceStatusManagerForm();
+                form.Show();
+                var rows = FormDriver.Field<ListView>(form, "deviceStatusListView").Items;
+                Func<string> status = () => rows[0].SubItems[1].Text;
+                Assert.Equal(new[] { "炉1", "読み込み中...", "127.0.0.1:" + slave.Port }, new[] { 0, 1, 3 }.Select(c => rows[0].SubItems[c].Text));
+
+                scope.Record();
+                Assert.Equal("成功", status());
+                Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(0).IsNormal, 10000));
+                slave.Dispose();
+                Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return status() == "失敗"; }, 10000));
+            }
         }
 
         [Fact]

@@ -327,7 +327,7 @@ namespace ProjectARC.Tests
         /// <summary>
         /// An entry config whose group 1 holds the recorder's parameters at the given indices, data 1 with an upper limit alarm.
         /// </summary>
-        private static EntryConfig CreateConfig(IRecorder recorder, int[] parameters, decimal upperLimit)
+        internal static EntryConfig CreateConfig(IRecorder recorder, int[] parameters, decimal upperLimit)
         {
             var config = new EntryConfig();
             for (int i = 0; i < parameters.Length; i++)
