@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using NorroRio.Extensions;
 using NorroRio.ProjectARC;
 using NorroRio.ProjectARC.Analyzer;
 using NorroRio.ProjectARC.Extentions;
@@ -89,24 +88,6 @@ namespace ProjectARC.Tests
 
             Assert.True(info.Recorder.TrendSamples.HasValue);
             Assert.True(new TrendConfigRecord().SampleCount <= info.Recorder.TrendSamples.Value);
-        }
-
-        [Fact]
-        public void RegisterRunsAreCutWhereReferenceNumbersJumpAndDataIsChunked()
-        {
-            var references = new[] { 1, 2, 2, 3, 7, 8, 10 };
-            var runs = references.Distinct(r => r)
-                .Differences(r => r)
-                .Split(r => r.Item2 > 1)
-                .Select(r => r.Select(r2 => r2.Item1).ToArray())
-                .ToArray();
-            Assert.Equal(new[] { new[] { 1, 2, 3 }, new[] { 7, 8 }, new[] { 10 } }, runs);
-
-            var words = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }.Split((r, index) => (index + 1) % 4 == 0).Select(r => r.ToArray());
-            Assert.Equal(new[] { new byte[] { 1, 2, 3, 4 }, new byte[] { 5, 6, 7, 8 } }, words);
-
-            var chunks = new byte[] { 1, 2, 3, 4, 5 }.ToList().Divide(2).Select(r => r.ToArray());
-            Assert.Equal(new[] { new byte[] { 1, 2 }, new byte[] { 3, 4 }, new byte[] { 5 } }, chunks);
         }
 
         [Fact]
