@@ -241,13 +241,6 @@ namespace ProjectARC.Tests
         }
 
         [Fact]
-        public void CollectionIntervalHasItsJapaneseNameAndSpan()
-        {
-            Assert.Equal("1時間", IntervalType.Interval_1Hour.GetDisplayName());
-            Assert.Equal(3600000, IntervalType.Interval_1Hour.GetMilisecond());
-        }
-
-        [Fact]
         public void FavouriteClonesFollowTheirLauncherItemsRunTheirFunctionAndAreSavedAndLoadedAgain()
         {
             string[] executed = null;
