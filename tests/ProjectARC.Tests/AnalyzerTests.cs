@@ -24,13 +24,13 @@ namespace ProjectARC.Tests
             Directory.Delete(_dir, true);
         }
 
-        // DataMemoryWorker と同じ手順: ヘッダを書いたファイルを FileMode.Open で開き、レコードを追記する
+        // 記録番号 numbers のデータを firstMinute から 30 分ごとに count レコード、120 分ごとに警報1
         private string WriteDmf(string name, string group, int[] numbers, int firstMinute, int count, Func<int, int, double> value)
         {
             var header = new MemoryHeader(new GroupHeader(1, group),
                 new DataHeader(numbers.Select(n => new DataHeaderRecord(n, "データ" + n, "℃", DataFormat.Float))));
             var path = Path.Combine(_dir, name);
-            MemoryTests.AppendLikeDataMemoryWorker(path, new MemoryFile(TimeSpan.FromMinutes(30), header), Enumerable.Range(0, count)
+            MemoryTests.WriteFile(path, new MemoryFile(TimeSpan.FromMinutes(30), header), Enumerable.Range(0, count)
                 .Select(i => firstMinute + 30 * i)
                 .Select(minute => new MemoryRecord(Day.AddMinutes(minute), numbers.Select(n =>
                     new MemoryData(n, value(n, minute), DataStatus.Normal, minute % 120 == 0 ? MemoryDataAlarm.Alarm1 : MemoryDataAlarm.None, "上限", null, null, null)).ToArray()))
@@ -48,12 +48,14 @@ namespace ProjectARC.Tests
         [Fact]
         public void FileAnalyzerMergesTheDmfFilesOfOneGroup()
         {
-            // 同じグループの 2 ファイル (時刻が 1 レコード重なる) と、別グループの 1 ファイル
+            // 同じグループの 2 ファイル (時刻が 1 レコード重なる) と、別グループの 1 ファイル (判定中の NaN、警報1と4、空)
             var first = WriteDmf("a.dmf", "炉1", new[] { 3, 7 }, 0, 3, (n, minute) => n + minute);
             var second = WriteDmf("b.dmf", "炉1", new[] { 3, 7 }, 60, 3, (n, minute) => n + minute);
-            var other = WriteDmf("c.dmf", "炉2", new[] { 5 }, 0, 2, (n, minute) => -minute);
+            var other = Path.Combine(_dir, "c.dmf");
+            MemoryTests.WriteFile(other, MemoryTests.CreateMemoryFile(), MemoryTests.CreateRecord(0, double.NaN, DataStatus.DecisionMaking), MemoryTests.CreateRecord(5, 4, DataStatus.Normal));
 
             var infos = FileAnalyzer.Read(new[] { second, other, first }, new IAnalyzer[0]);
+            Assert.Equal(8m, new FileAnalyzer().GetMemoryRecordCount(new[] { first, second, other }));
 
             Assert.Equal(2, infos.Length);
             var merged = infos.Single(r => r.AnalyzeFileConfig.FileName == "炉1");
@@ -63,7 +65,13 @@ namespace ProjectARC.Tests
             Assert.Equal(new[] { 3, 7 }, merged.AnalyzeFileConfig.Datas.Select(r => r.FieldsNumber));
             Assert.Equal(new[] { "データ3", "データ7" }, merged.TrendConfig.Series.Records.Select(r => r.DataName));
             Assert.Equal(1800m, merged.ListViewConfig.Interval);
-            Assert.Equal(2, infos.Single(r => r.AnalyzeFileConfig.FileName == "炉2").MemoryFileData.Records.Count);
+            var read = infos.Single(r => r.AnalyzeFileConfig.FileName == "グループ1").MemoryFileData;
+            Assert.Equal(new[] { "℃", null }, read.Header.Data.Records.Select(r => r.Unit));
+            var data = read.Records[0].Datas;
+            Assert.True(double.IsNaN(data[0].Data));
+            Assert.Equal(new object[] { DataStatus.DecisionMaking, MemoryDataAlarm.One | MemoryDataAlarm.Four, "警" }, new object[] { data[0].Status, data[0].Alarm, data[0].Alarm4Name });
+            Assert.Equal(new object[] { DataStatus.Empty, MemoryDataAlarm.None }, new object[] { data[1].Status, data[1].Alarm });
+            Assert.Equal(new[] { 4.0, -4.0 }, read.Records[1].Datas.Select(r => r.Data));
         }
 
         [Fact]

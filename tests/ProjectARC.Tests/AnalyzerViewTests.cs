@@ -23,14 +23,14 @@ namespace ProjectARC.Tests
             Directory.Delete(_dir, true);
         }
 
-        // 記録番号 3 と 7 の 10 分ごとの 12 レコードを、DataMemoryWorker と同じ手順 (ヘッダ、FileMode.Open で追記) で書く。
+        // 記録番号 3 と 7 の 10 分ごとの 12 レコード。
         // データ3 = 30 + i、データ7 = 70 - i、i = 5 は警報1、i = 6 のデータ7 は判定中
         private ZipAnalyzeInfo ReadSample()
         {
             var header = new MemoryHeader(new GroupHeader(1, "炉1"),
                 new DataHeader(new[] { 3, 7 }.Select(n => new DataHeaderRecord(n, "データ" + n, "℃", DataFormat.Float))));
             var path = Path.Combine(_dir, "sample.dmf");
-            MemoryTests.AppendLikeDataMemoryWorker(path, new MemoryFile(TimeSpan.FromMinutes(10), header), Enumerable.Range(0, 12)
+            MemoryTests.WriteFile(path, new MemoryFile(TimeSpan.FromMinutes(10), header), Enumerable.Range(0, 12)
                 .Select(i => new MemoryRecord(Day.AddMinutes(10 * i), new[]
                 {
                     new MemoryData(3, 30 + i, DataStatus.Normal, i == 5 ? MemoryDataAlarm.Alarm1 : MemoryDataAlarm.None, "上限", null, null, null),

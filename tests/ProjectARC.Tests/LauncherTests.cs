@@ -65,7 +65,7 @@ namespace ProjectARC.Tests
         {
             var memoryFile = new MemoryFile(TimeSpan.FromSeconds(1), new MemoryHeader(new GroupHeader(1, "グループ1"),
                 new DataHeader(new[] { new DataHeaderRecord(1, "PV1", "℃", DataFormat.NonDecimal) })));
-            MemoryTests.AppendLikeDataMemoryWorker(path, memoryFile, Enumerable.Range(0, 3).Select(i => new MemoryRecord(new DateTime(2024, 4, 1).AddSeconds(i),
+            MemoryTests.WriteFile(path, memoryFile, Enumerable.Range(0, 3).Select(i => new MemoryRecord(new DateTime(2024, 4, 1).AddSeconds(i),
                 new[] { new MemoryData(1, 20 + i, DataStatus.Normal, MemoryDataAlarm.None) })).ToArray());
         }
     }

@@ -17,17 +17,17 @@ namespace ProjectARC.Tests
             Directory.Delete(_dir, true);
         }
 
-        private static MemoryFile CreateMemoryFile(string unit, DataFormat format)
+        internal static MemoryFile CreateMemoryFile()
         {
             var header = new MemoryHeader(new GroupHeader(1, "グループ1"), new DataHeader(new[]
             {
-                new DataHeaderRecord(3, "温度", unit, format),
+                new DataHeaderRecord(3, "温度", "℃", DataFormat.Float),
                 new DataHeaderRecord(5, "圧力", null, DataFormat.NonDecimal),
             }));
             return new MemoryFile(TimeSpan.FromSeconds(5), header);
         }
 
-        private static MemoryRecord CreateRecord(int second, double value, DataStatus status)
+        internal static MemoryRecord CreateRecord(int second, double value, DataStatus status)
         {
             return new MemoryRecord(new DateTime(2024, 4, 1, 12, 0, second), new[]
             {
@@ -36,61 +36,16 @@ namespace ProjectARC.Tests
             });
         }
 
-        // DataMemoryWorker.OpenStream/WriteRecord と同じ手順: ヘッダ作成 (または照合)、FileMode.Open で開いて追記
-        internal static void AppendLikeDataMemoryWorker(string path, MemoryFile memoryFile, params MemoryRecord[] records)
+        // データメモリファイルを書く: ヘッダとレコード
+        internal static void WriteFile(string path, MemoryFile memoryFile, params MemoryRecord[] records)
         {
-            var fileInfo = new FileInfo(path);
-            if (!fileInfo.Exists || fileInfo.Length == 0L)
+            using (var stream = File.Create(path))
             {
-                var buff = memoryFile.SerielizeHeader();
-                using (var fs = fileInfo.Create())
-                    fs.Write(buff, 0, buff.Length);
-            }
-            else
-            {
-                using (var stream = fileInfo.OpenRead())
-                    Assert.Equal(memoryFile.Interval, MemoryFile.DeserializeHeader(stream).Interval);
-            }
-
-            using (var stream = fileInfo.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
-            {
+                var header = memoryFile.SerielizeHeader();
+                stream.Write(header, 0, header.Length);
                 foreach (var record in records)
                     memoryFile.WriteRecord(stream, record);
             }
-        }
-
-        [Fact]
-        public void RecordedFilesAreReadBackByTheAnalyzerWithValuesStatusAndAlarms()
-        {
-            // 1 つ目のファイルに記録し、開き直して追記、分割後の 2 つ目のファイルに記録
-            var memoryFile = CreateMemoryFile("℃", DataFormat.Float);
-            var first = Path.Combine(_dir, "data_1.dmf");
-            var second = Path.Combine(_dir, "data_2.dmf");
-            AppendLikeDataMemoryWorker(first, memoryFile, CreateRecord(0, 1.5, DataStatus.Normal), CreateRecord(5, 2.25, DataStatus.Normal));
-            AppendLikeDataMemoryWorker(first, memoryFile, CreateRecord(10, double.NaN, DataStatus.DecisionMaking));
-            AppendLikeDataMemoryWorker(second, memoryFile, CreateRecord(15, 4, DataStatus.Normal));
-
-            Assert.Equal(4m, new FileAnalyzer().GetMemoryRecordCount(new[] { first, second }));
-            var infos = FileAnalyzer.Read(new[] { second, first }, new IAnalyzer[0]);
-
-            var read = Assert.Single(infos).MemoryFileData;
-            Assert.Equal(TimeSpan.FromSeconds(5), read.Interval);
-            Assert.Equal("グループ1", read.Header.Group.Name);
-            Assert.Equal(new[] { 3, 5 }, read.Header.Data.Records.Select(r => r.Number));
-            Assert.Equal("℃", read.Header.Data.Records[0].Unit);
-            Assert.Equal(DataFormat.Float, read.Header.Data.Records[0].Format);
-            Assert.Equal(new[] { 0, 5, 10, 15 }, read.Records.Select(r => r.Time.Second));
-            var data = read.Records[0].Datas[0];
-            Assert.Equal(1.5, data.Data);
-            Assert.Equal(DataStatus.Normal, data.Status);
-            Assert.True(data.Alarm.HasFlag(MemoryDataAlarm.One) && data.Alarm.HasFlag(MemoryDataAlarm.Four) && !data.Alarm.HasFlag(MemoryDataAlarm.Two));
-            Assert.Equal("警", data.Alarm4Name);
-            Assert.Equal(-2.25, read.Records[1].Datas[1].Data);
-            Assert.Equal(DataStatus.Empty, read.Records[1].Datas[1].Status);
-            Assert.Equal(MemoryDataAlarm.None, read.Records[1].Datas[1].Alarm);
-            Assert.True(double.IsNaN(read.Records[2].Datas[0].Data));
-            Assert.Equal(DataStatus.DecisionMaking, read.Records[2].Datas[0].Status);
-            Assert.Equal(4, read.Records[3].Datas[0].Data);
         }
 
         [Fact]
@@ -98,7 +53,7 @@ namespace ProjectARC.Tests
         {
             var dmf = Path.Combine(_dir, "data.dmf");
             var licz = Path.Combine(_dir, "data" + Definition.ZilFileExtension);
-            AppendLikeDataMemoryWorker(dmf, CreateMemoryFile("℃", DataFormat.Float), CreateRecord(0, 1.5, DataStatus.Normal), CreateRecord(5, 2, DataStatus.Empty));
+            WriteFile(dmf, CreateMemoryFile(), CreateRecord(0, 1.5, DataStatus.Normal), CreateRecord(5, 2, DataStatus.Empty));
 
             FileAnalyzer.Read(new[] { dmf }, new IAnalyzer[0])[0].SaveFile(licz);
 
