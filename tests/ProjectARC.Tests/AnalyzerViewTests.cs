@@ -76,18 +76,21 @@ namespace ProjectARC.Tests
                     cursor.Time = Day.AddMinutes(minute);
                     cursor.OnMoved();
                 };
+                Func<int, int[], string[]> cells = (row, columns) => columns.Select(c => legend.GetDataDisplay(row, c)).ToArray();
 
-                move(graph.Cursors.CursorA, 20);
-                move(graph.Cursors.CursorB, 80);
+                move(graph.Cursors.CursorA, 80);
+                move(graph.Cursors.CursorB, 50);
 
-                // 行 2 = データ3、行 3 = データ7 (判定中の 60 分は統計に入らない)
-                Assert.Equal("32.0", legend.GetDataDisplay(2, 3));
-                Assert.Equal("38.0", legend.GetDataDisplay(2, 4));
-                Assert.Equal("38.0", legend.GetDataDisplay(2, 15));
-                Assert.Equal("32.0", legend.GetDataDisplay(2, 16));
-                Assert.Equal("35.0", legend.GetDataDisplay(2, 17));
-                Assert.Equal("62.0", legend.GetDataDisplay(3, 16));
-                Assert.Equal(form.CursorATime, Day.AddMinutes(20));
+                // A after B: B..A with both ends. 行 2 = データ3 (B の 50 分に警報1)、行 3 = データ7 (判定中の 60 分は統計に入らない)
+                Assert.Equal(new[] { "38.0", "35.0", "3.0", "", "1", "38.0", "35.0", "36.5" }, cells(2, new[] { 3, 4, 5, 8, 9, 15, 16, 17 }));
+                Assert.Equal(new[] { "65.0", "62.0", "63.333333" }, cells(3, new[] { 15, 16, 17 }));
+                Assert.Equal(form.CursorATime, Day.AddMinutes(80));
+
+                // past the last record (a gap) a cursor has no value; a hidden cursor selects nothing
+                move(graph.Cursors.CursorB, 135);
+                Assert.Equal(new[] { "", "41.0" }, cells(2, new[] { 4, 15 }));
+                graph.Cursors.CursorB.Time = null;
+                Assert.Equal("---", legend.GetDataDisplay(2, 15));
             }
         }
 

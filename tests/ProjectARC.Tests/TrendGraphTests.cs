@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using NorroRio.ProjectARC;
 using NorroRio.ProjectARC.Analyzer;
 using NorroRio.ProjectARC.Analyzer.Config;
-using NorroRio.ProjectARC.Analyzer.Controls;
 using NorroRio.ProjectARC.Controls.TrendGraph;
 using NorroRio.ProjectARC.WindowsForms;
 using Xunit;
@@ -32,52 +31,6 @@ namespace ProjectARC.Tests
                 graph.Series.Add(new Series { Name = "S" + i, AutoDivide = true, EqualInterval = TimeSpan.FromSeconds(1) });
             }
             return graph;
-        }
-
-        [Fact]
-        public void AnalysisLegendShowsTheValuesAtTheCursorsAndStatisticsOfTheDataBetweenThem()
-        {
-            var graph = CreateGraph(2);
-            Series first = graph.Series[0];
-            Series second = graph.Series[1];
-            foreach (Series series in graph.Series)
-            {
-                series.Legend.Format = DataFormat.Float;
-            }
-            for (int i = 0; i < 10; i++)
-            {
-                first.PlotData.Add(new PlotData(T0.AddSeconds(i), i, false, i == 8, false, i == 8));
-                if (i < 4 || i > 6)
-                {
-                    second.PlotData.Add(new PlotData(T0.AddSeconds(i), 100 + i, false, false, false, false));
-                }
-            }
-            var legend = new AnalysisData { TrendGraph = graph };
-            TrendCursor a = graph.Cursors.CursorA;
-            TrendCursor b = graph.Cursors.CursorB;
-            var events = new List<string>();
-            a.Shown += (s, e) => events.Add("shown");
-            a.Hidden += (s, e) => events.Add("hidden");
-            a.TimeChanged += (s, e) => events.Add("time");
-            Assert.All(graph.Cursors.GetPlotDatas(), r => Assert.Empty(r.Value));
-
-            // A after B: the pair selects B..A with both ends; the gap of the second series lies inside
-            a.Time = T0.AddSeconds(8);
-            b.Time = T0.AddSeconds(2.5);
-            Func<int, int, object> cell = (row, col) => legend[row, col];
-            Assert.Equal(new object[] { "8.0", "2.0", "6.0", "2,4", "8.0", "3.0", "5.5" },
-                new[] { 3, 4, 5, 8, 15, 16, 17 }.Select(c => cell(2, c)));
-            Assert.Equal(new object[] { "108.0", "102.0", "108.0", "103.0", "106.0" },
-                new[] { 3, 4, 15, 16, 17 }.Select(c => cell(3, c)));
-            Assert.Equal(new double[] { 103, 107, 108 }, graph.Cursors.GetPlotDatas()[second].Select(r => r.Data));
-
-            // inside a gap a cursor has no value; hidden cursors select nothing
-            b.Time = T0.AddSeconds(5);
-            Assert.Null(b.GetPlotData()[second]);
-            Assert.Equal(new[] { first, second }, b.GetPlotData().Keys);
-            a.Time = null;
-            Assert.Equal(new[] { "time", "shown", "time", "hidden" }, events);
-            Assert.All(graph.Cursors.GetPlotDatas(), r => Assert.Empty(r.Value));
         }
 
         [Fact]
