@@ -62,60 +62,42 @@ namespace ProjectARC.Tests
         public void RecordingThePluginsModelFillsTheDataMapWithMovingValuesDeviceAlarmsAndStatus()
         {
             using (var slave = new ModbusSlave())
+            using (var scope = new LauncherScope(slave.Port, recorder =>
             {
-                // the device as the program registers it: model code through the plug-in's factory, address 127.0.0.1
-                var record = new DeviceConfigRecord("PR1000-3R", "炉1", new EthernetPortConfig(), new EthernetAddress("127.0.0.1", slave.Port), 0, 0, 1000, 2, 200);
-                var recorder = (IRecorder)record.Device;
                 var config = new EntryConfig();
                 var pv1 = recorder.SupportedParameters.Single(r => r.Name == "PV1");
                 var deviceAlarm = new AlarmConfig(new EntryDataAlarmMember(pv1.SupportedAlarms.Single(), AlarmType.DeviceAlarm), 0m);
-                foreach (var record1 in new[]
+                foreach (var record in new[]
                 {
                     new EntryDataConfigRecord(1, "PV1", recorder, "PV1", "℃", DataFormat.Float, deviceAlarm, new AlarmConfig(), new AlarmConfig(), new AlarmConfig()),
                     new EntryDataConfigRecord(2, "PV2", recorder, "PV2", "℃", DataFormat.Float, new AlarmConfig(), new AlarmConfig(), new AlarmConfig(), new AlarmConfig()),
                     new EntryDataConfigRecord(3, "MV", recorder, "MV", "%", DataFormat.Float, new AlarmConfig(), new AlarmConfig(), new AlarmConfig(), new AlarmConfig()),
                 })
                 {
-                    config.EntryData.EntryDatas.Add(record1);
-                    config.EntryGroup.Groups[0].EntryDatas.Add(record1);
+                    config.EntryData.EntryDatas.Add(record);
+                    config.EntryGroup.Groups[0].EntryDatas.Add(record);
                 }
-                AlarmManager.Instance.EntryConfig = config;     // as the Launcher does
-
+                return config;
+            }))
+            {
                 // alarm 1 (upper, set value 999.9) does not occur yet
                 slave.Write(40141, 9999);
-                var finished = new ManualResetEventSlim();
-                EventHandler onFinished = (sender, e) => finished.Set();
-                PeriodicCommunication.Instance.Finished += onFinished;
-                try
-                {
-                    PeriodicCommunication.Instance.Initialize(config, new Dictionary<IRecorder, InitializeParams>
-                    {
-                        { recorder, new InitializeParams(record.Address.GetSlaveAddress(), record.CreateCommunication(), record.GetCommandInterval(), record.GetDeviceDelay(), record.GetUpdateCycle()) },
-                    });
-                    PeriodicCommunication.Instance.Start();
-                    Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(2).IsNormal, 10000));
+                scope.Record();
+                Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(2).IsNormal, 10000));
 
-                    var first = DataMap.Instance.GetData(0);
-                    Assert.InRange(first.Data, 20.0, 30.0);
-                    Assert.False(first.Alarm1.Status);
-                    Assert.InRange(DataMap.Instance.GetData(1).Data, 40.0, 60.0);
-                    Assert.InRange(DataMap.Instance.GetData(2).Data, 20.0, 80.0);
-                    Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(0).Data != first.Data, 10000));
+                var first = DataMap.Instance.GetData(0);
+                Assert.InRange(first.Data, 20.0, 30.0);
+                Assert.False(first.Alarm1.Status);
+                Assert.InRange(DataMap.Instance.GetData(1).Data, 40.0, 60.0);
+                Assert.InRange(DataMap.Instance.GetData(2).Data, 20.0, 80.0);
+                Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(0).Data != first.Data, 10000));
 
-                    // the instrument raises alarm 1 (upper) once its set value is below PV1; PV2's status word reports a fault
-                    slave.Write(40141, -1000);
-                    slave.Write(40112, 3);
-                    Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(0).Alarm1.Status && DataMap.Instance.GetData(1).Status == DataStatus.Empty, 10000));
-                    Assert.Equal("H", DataMap.Instance.GetData(0).Alarm1.Info.ShortName);
-                    Assert.True(DataMap.Instance.GetData(0).IsNormal);
-                }
-                finally
-                {
-                    PeriodicCommunication.Instance.Stop();
-                    Assert.True(finished.Wait(10000));
-                    PeriodicCommunication.Instance.Finished -= onFinished;
-                    DataMap.Instance.Clear();
-                }
+                // the instrument raises alarm 1 (upper) once its set value is below PV1; PV2's status word reports a fault
+                slave.Write(40141, -1000);
+                slave.Write(40112, 3);
+                Assert.True(SpinWait.SpinUntil(() => DataMap.Instance.GetData(0).Alarm1.Status && DataMap.Instance.GetData(1).Status == DataStatus.Empty, 10000));
+                Assert.Equal("H", DataMap.Instance.GetData(0).Alarm1.Info.ShortName);
+                Assert.True(DataMap.Instance.GetData(0).IsNormal);
             }
         }
 
