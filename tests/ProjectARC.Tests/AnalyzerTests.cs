@@ -88,6 +88,7 @@ namespace ProjectARC.Tests
             message.Text = "昇温開始";
             message.Time = Day.AddHours(2);
             info.TrendAttachedInfo.MessageList.Add(message);
+            info.TrendAttachedInfo.MessageList.Add(MessageType.Percent.Create());
             var path = Path.Combine(_dir, "saved" + Definition.ZilFileExtension);
 
             info.SaveFile(path);
@@ -101,7 +102,8 @@ namespace ProjectARC.Tests
             Assert.Equal(System.Drawing.Color.Orange.ToArgb(), read.TrendConfig.Series.Records[0].LineColor.ToArgb());
             Assert.Equal(250m, read.TrendConfig.Axis.Axis1.Maximum);
             Assert.Contains(Day, read.ReportConfig.DayReportConfigRecord.TargetDays);
-            Assert.Equal(new[] { "昇温開始" }, read.TrendAttachedInfo.MessageList.Select(r => r.Text));
+            // 空のメッセージも読み直せる
+            Assert.Equal(new[] { "昇温開始", "" }, read.TrendAttachedInfo.MessageList.Select(r => r.Text));
             Assert.Equal(Day.AddHours(2), read.TrendAttachedInfo.MessageList[0].Time);
         }
 

@@ -95,6 +95,49 @@ namespace ProjectARC.Tests
         }
 
         [Fact]
+        public void MessagesEnteredInTheMessageDialogShowOnTheTrendWhileItIsOpen()
+        {
+            var info = ReadSample();
+            using (var form = new TrendViewForm(info))
+            {
+                form.Show();
+                var graph = FormDriver.Find<TrendGraph>(form, "trendGraph");
+                FormDriver.Drive(() => Click(form, "messageInputToolButton"), typeof(TrendMessageDialog), dialog =>
+                {
+                    var grid = FormDriver.Find<FlexGridEx>(dialog, "entryMessageFlexGridEx");
+                    Action<string, string, int> update = (text, data, minute) =>
+                    {
+                        FormDriver.Find<TextBox>(dialog, "messageTextBox").Text = text;
+                        FormDriver.Find<ComboBox>(dialog, "targetDataComboBox").SelectedItem = data;
+                        FormDriver.Find<DateTimePicker>(dialog, "dateTimePicker1").Value = Day.AddMinutes(minute);
+                        FormDriver.Find<Button>(dialog, "updateButton").PerformClick();
+                    };
+
+                    // 時刻位置はカーソルAの時刻から、"*" の行で更新すると追加
+                    Assert.Equal(form.CursorATime, FormDriver.Find<DateTimePicker>(dialog, "dateTimePicker1").Value);
+                    update("昇温", "データ3", 20);
+                    update("", "データ7", 40);
+                    Assert.Equal(new[] { "昇温", "" }, graph.Messages.Select(r => r.Text));
+                    Assert.Equal("2024/04/01 00:40:00", grid.GetDataDisplay(3, 1));
+
+                    // 選んだメッセージを更新し、→ と ↑ で枠を動かす
+                    grid.Select(3, 1, false);
+                    FormDriver.Call(dialog, "EntryMessageFlexGridEx_Click", grid, EventArgs.Empty);
+                    Assert.Equal("データ7", FormDriver.Find<ComboBox>(dialog, "targetDataComboBox").SelectedItem);
+                    update("保持", "データ3", 50);
+                    FormDriver.Find<Button>(dialog, "button5").PerformClick();
+                    FormDriver.Find<Button>(dialog, "button3").PerformClick();
+                    dialog.Close();
+                });
+
+                var message = (SeriesMessageInfo)graph.Messages.Last();
+                Assert.Equal(2, info.TrendAttachedInfo.MessageList.Count);
+                Assert.Equal(new object[] { "保持", "データ3", Day.AddMinutes(50), 5f, 5f },
+                    new object[] { message.Text, message.SeriesName, message.Time, message.Position.OffsetTime, message.Position.OffsetScale });
+            }
+        }
+
+        [Fact]
         public void SeriesColourFromTheSeriesDialogReachesTheGraphAndTheSavedFile()
         {
             var path = Path.Combine(_dir, "saved" + Definition.ZilFileExtension);

@@ -837,8 +837,11 @@ namespace NorroRio.ProjectARC.Analyzer
 
         private void MessageInputToolButton_Click(object sender, EventArgs e)
         {
-            using (TrendMessageDialog dialog = new TrendMessageDialog())
+            // 入力したメッセージは、ダイアログを開いたままトレンドグラフに表示する
+            using (TrendMessageDialog dialog = new TrendMessageDialog(_zipAnalyzeInfo.TrendAttachedInfo.MessageList,
+                this.trendGraph.Series.Select(r => r.Name), this.CursorATime ?? this.trendGraph.AxisTime.StartTime))
             {
+                dialog.MessageChanged += delegate { this.ApplyShowConfig(); };
                 dialog.ShowDialog(this);
             }
         }

@@ -328,7 +328,7 @@ namespace NorroRio.ProjectARC.Analyzer.Config
                 writer.WriteEndElement();
                 writer.WriteStartElement("Text");
                 writer.WriteValue(msg.Text);
-                writer.WriteEndElement();
+                writer.WriteFullEndElement();
                 writer.WriteStartElement("Time");
                 writer.WriteValue(msg.Time);
                 writer.WriteEndElement();

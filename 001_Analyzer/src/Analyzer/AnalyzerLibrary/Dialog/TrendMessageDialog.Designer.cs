@@ -95,6 +95,7 @@ namespace NorroRio.ProjectARC.Analyzer
             resources.ApplyResources(this.updateButton, "updateButton");
             this.updateButton.Name = "updateButton";
             this.updateButton.UseVisualStyleBackColor = true;
+            this.updateButton.Click += new System.EventHandler(this.UpdateButton_Click);
             // 
             // entryMessageFlexGridEx
             // 
@@ -106,6 +107,7 @@ namespace NorroRio.ProjectARC.Analyzer
             this.entryMessageFlexGridEx.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.entryMessageFlexGridEx.ScrollOptions = C1.Win.C1FlexGrid.ScrollFlags.DelayedScroll;
             this.entryMessageFlexGridEx.ShowSortPosition = C1.Win.C1FlexGrid.ShowSortPositionEnum.None;
+            this.entryMessageFlexGridEx.Click += new System.EventHandler(this.EntryMessageFlexGridEx_Click);
             // 
             // moveGroupBox
             // 
@@ -123,6 +125,7 @@ namespace NorroRio.ProjectARC.Analyzer
             this.button5.Image = global::NorroRio.ProjectARC.Analyzer.Properties.Resources.Right;
             this.button5.Name = "button5";
             this.button5.UseVisualStyleBackColor = true;
+            this.button5.Click += new System.EventHandler(this.MoveButton_Click);
             // 
             // button4
             // 
@@ -130,6 +133,7 @@ namespace NorroRio.ProjectARC.Analyzer
             this.button4.Image = global::NorroRio.ProjectARC.Analyzer.Properties.Resources.Left;
             this.button4.Name = "button4";
             this.button4.UseVisualStyleBackColor = true;
+            this.button4.Click += new System.EventHandler(this.MoveButton_Click);
             // 
             // button3
             // 
@@ -137,12 +141,14 @@ namespace NorroRio.ProjectARC.Analyzer
             this.button3.Image = global::NorroRio.ProjectARC.Analyzer.Properties.Resources.Up;
             this.button3.Name = "button3";
             this.button3.UseVisualStyleBackColor = true;
+            this.button3.Click += new System.EventHandler(this.MoveButton_Click);
             // 
             // button2
             // 
             resources.ApplyResources(this.button2, "button2");
             this.button2.Name = "button2";
             this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new System.EventHandler(this.MoveButton_Click);
             // 
             // expansionButton
             // 
