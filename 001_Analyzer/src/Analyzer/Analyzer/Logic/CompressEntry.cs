@@ -181,7 +181,7 @@ namespace NorroRio.ProjectARC.Analyzer
                 dataStream.Close();
                 dataStream.Dispose();
 
-                _compress = compress;
+                this.Item = compress;
                 return;
             }
 
