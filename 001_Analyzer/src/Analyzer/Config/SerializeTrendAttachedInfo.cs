@@ -408,7 +408,7 @@ namespace NorroRio.ProjectARC.Analyzer.Config
                                 writer.WriteEndElement();
                                 writer.WriteStartElement("ScaleName");
                                 writer.WriteValue(scaleMessageInfo.ScaleName);
-                                writer.WriteEndElement();
+                                writer.WriteFullEndElement();
                             }
                         }
                         break;
@@ -420,7 +420,7 @@ namespace NorroRio.ProjectARC.Analyzer.Config
                             {
                                 writer.WriteStartElement("SeriesName");
                                 writer.WriteValue(seriesMessageInfo.SeriesName);
-                                writer.WriteEndElement();
+                                writer.WriteFullEndElement();
                             }
                         }
                         break;
@@ -435,7 +435,7 @@ namespace NorroRio.ProjectARC.Analyzer.Config
                 writer.WriteEndElement();
                 writer.WriteStartElement("Text");
                 writer.WriteValue(msg.Text);
-                writer.WriteEndElement();
+                writer.WriteFullEndElement();
                 writer.WriteStartElement("Time");
                 writer.WriteValue(msg.Time);
                 writer.WriteEndElement();
@@ -509,7 +509,7 @@ namespace NorroRio.ProjectARC.Analyzer.Config
                                 writer.WriteEndElement();
                                 writer.WriteStartElement("ScaleName");
                                 writer.WriteValue(scaleMessageInfo.ScaleName);
-                                writer.WriteEndElement();
+                                writer.WriteFullEndElement();
                             }
                         }
                         break;
@@ -521,7 +521,7 @@ namespace NorroRio.ProjectARC.Analyzer.Config
                             {
                                 writer.WriteStartElement("SeriesName");
                                 writer.WriteValue(seriesMessageInfo.SeriesName);
-                                writer.WriteEndElement();
+                                writer.WriteFullEndElement();
                             }
                         }
                         break;
