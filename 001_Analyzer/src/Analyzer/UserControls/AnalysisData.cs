@@ -992,7 +992,7 @@ namespace NorroRio.ProjectARC.Analyzer.Controls
                     }
                     double average = sum / count;
                     double encentVariance = (sumSquared / count) - average * average;
-                    double sd = Math.Sqrt(encentVariance);
+                    double sd = Math.Sqrt(Math.Max(0.0, encentVariance));
 
                     return new CalcResult(minimum, maximum, average, sd, median);
                 }
