@@ -128,6 +128,6 @@ namespace NorroRio.ExcelInterop
     public enum MsoChartElementTypeWrap
     {
         /// <summary>主項目軸を表示する</summary>
-        msoElementPrimaryCategoryAxisShow = 353,
+        msoElementPrimaryCategoryAxisShow = 349,
     }
 }
