@@ -123,7 +123,14 @@ namespace NorroRio.ExcelInterop
                     foreach (var sourceCell in sourceRow.Cells)
                     {
                         var targetCell = targetRow.CreateCell(sourceCell.ColumnIndex);
-                        ExcelWorksheet.SetCellValue(targetCell, ExcelWorksheet.GetCellValue(sourceCell));
+                        if (sourceCell.CellType == CellType.String)
+                        {
+                            targetCell.SetCellValue(sourceCell.StringCellValue);
+                        }
+                        else
+                        {
+                            ExcelWorksheet.SetCellValue(targetCell, ExcelWorksheet.GetCellValue(sourceCell));
+                        }
                         var format = sourceCell.CellStyle.GetDataFormatString();
                         if (!styles.TryGetValue(format, out ICellStyle style))
                         {
