@@ -239,6 +239,11 @@ namespace NorroRio.ProjectARC.Analyzer.Controls
         /// </summary>
         public void UpdatePointData()
         {
+            if (TrendGraph == null)
+            {
+                return;
+            }
+
             var seriesList = new[] { 
                 new { Cursor = TrendGraph.Cursors.CursorA, Series = this.Series[CursorASeriesName] },
                 new { Cursor = TrendGraph.Cursors.CursorB, Series = this.Series[CursorBSeriesName] }
