@@ -188,7 +188,7 @@ namespace NorroRio.ProjectARC.Analyzer
                     var mem = memEntry.Item as ExMemoryFile;
                     if (mem != null)
                     {
-                        recordCount = mem.Memory.Records[0].Datas.Length * mem.Memory.Records.Count;
+                        recordCount = mem.Memory.Records.Count > 0 ? mem.Memory.Records[0].Datas.Length * mem.Memory.Records.Count : 0;
 
                         var trend2Entry = com.Targets.Find(r => r.Item != null && typeof(Config.SerializeTrendAttachedInfo) == r.Item.GetType());
                         var trend2 = trend2Entry.Item as Config.SerializeTrendAttachedInfo;
