@@ -361,6 +361,7 @@ namespace NorroRio.ProjectARC.Analyzer
 		/// <param name="headerName">ヘッダー名</param>
 		private void UpdateMessageData(int rowIndex, IEnumerable<MessageInfo> messageInfos, string headerName)
 		{
+			_gridViewRecords.Clear();
 			Column column = listFlexGridEx.Cols.Add();
 			column.Name = MessageColName;
 			column.Caption = headerName;
@@ -1030,6 +1031,9 @@ namespace NorroRio.ProjectARC.Analyzer
 					throw new Exception();
 			}
 			_extractionDataKind = extractionDialog.ExtractionParameter.DataKind;
+			_currentRecords = _currentRecords.ToList();
+			_currentMessageInfos = _currentMessageInfos.ToList();
+			_currentMarkerTextInfos = _currentMarkerTextInfos.ToList();
 		}
 
 		/// <summary>
@@ -1248,7 +1252,7 @@ namespace NorroRio.ProjectARC.Analyzer
 				}
 				double average = sum / count;
 				double variance = sum2 / count - average * average;
-				value = Math.Sqrt(variance);
+				value = Math.Sqrt(Math.Max(0.0, variance));
 			}
 			else
 			{
