@@ -207,10 +207,10 @@ namespace NorroRio.ProjectARC.Analyzer {
                 Boolean flag5 = Int32.TryParse(secondString, out Int32 second);
                 if (flag && flag2 && flag3 && flag4 && flag5) {
                     Int32 num = info.MemoryFile.Header.Data.Records.IndexOf(r => r.Number == dataNo);
-                    if (num > -1) {
+                    if (num > -1 && day >= 1 && day <= DateTime.DaysInMonth(info.Time.Year, info.Time.Month)) {
                         DateTime time = new DateTime(info.Time.Year, info.Time.Month, day, hour, minute, second);
                         MemoryRecord memoryRecord = info.MemoryFile.Records.FirstOrDefault(r => new DateTime(r.Time.Year, r.Time.Month, r.Time.Day, r.Time.Hour, r.Time.Minute, r.Time.Second) == time);
-                        if (memoryRecord != null) {
+                        if (memoryRecord != null && memoryRecord.Datas[num].Status == DataStatus.Success) {
                             return memoryRecord.Datas[num].Data;
                         }
                     }
