@@ -97,6 +97,8 @@ namespace NorroRio.ProjectARC.Configure.ConfigDataSet {
 								cell.SetValue(value);
 							}
 							reader.ReadEndElement();
+						} else {
+							reader.Skip();
 						}
 					}
 				}
