@@ -592,8 +592,9 @@ namespace NorroRio.ProjectARC.Configure.ConfigDataSet {
 		public void ReadXml(XmlReader reader) {
 			while (reader.Read()) {
 				if (reader.NodeType == XmlNodeType.Element && reader.LocalName == TableName) {
+					bool isEmpty = reader.IsEmptyElement;
 					reader.ReadStartElement(TableName);
-					if (!reader.IsEmptyElement) {
+					if (!isEmpty) {
 						CellsReader(reader);
 						reader.ReadEndElement();
 					}
@@ -645,6 +646,8 @@ namespace NorroRio.ProjectARC.Configure.ConfigDataSet {
 								var castedvalue = this.Cast(values.Select(s => conv.ConvertFromString(s)), cell.DataType.GetElementType());
 								cell.SetFileValue((dynamic)castedvalue);
 							}
+						} else {
+							reader.ReadContentAsString();
 						}
 						reader.ReadEndElement();
 					}
