@@ -741,9 +741,9 @@ namespace NorroRio.ProjectARC.Configure
                     _currentTable.Update -= new Action(UpdateTable);
                 }
                 _currentTable = node.Item as ConfigDataTable;
-                _currentTable.Update += new Action(UpdateTable);
                 if (_currentTable != null)
                 {
+                    _currentTable.Update += new Action(UpdateTable);
                     parameterEditFlexGridEx.SuspendLayout();
                     Cursor = Cursors.WaitCursor;
                     // 表示情報のセット
@@ -991,12 +991,14 @@ namespace NorroRio.ProjectARC.Configure
                             // バッファリング
                             ConfigDataSet.CopyDataCell copyData = _currentTable[col, row].GetCopyCell();
                             ConfigDataSet.IConfigDataCell baseData = _currentTable[col, row];
+                            bool isPassword = false;
                             if (baseData.DataType == typeof(string))
                             {
                                 TextCellEditor te = baseData.CreateEditor() as TextCellEditor;
                                 if (te != null && te.PasswordChar != '\0')
                                 {
                                     copyData.Value = string.Empty;
+                                    isPassword = true;
                                 }
                             }
                             copyBuffer[bufferCol, bufferRow] = copyData;
@@ -1006,7 +1008,7 @@ namespace NorroRio.ProjectARC.Configure
                             {
                                 rowValueText += "\t";
                             }
-                            rowValueText += _currentTable[col, row].GetValue();
+                            rowValueText += isPassword ? string.Empty : _currentTable[col, row].GetValue();
 
                             // カットしたとき空白にする
                             if (isCut)
