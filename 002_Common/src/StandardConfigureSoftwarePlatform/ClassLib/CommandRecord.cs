@@ -46,7 +46,7 @@ namespace NorroRio.ProjectARC.Configure
             : this(cell, (short)0)
         { }
         public CommandRecord(IConfigDataCell cell, short refNo)
-            : this(cell, 0, CellType.NormalCell, null)
+            : this(cell, refNo, CellType.NormalCell, null)
         { }
 
         
