@@ -98,6 +98,7 @@ namespace NorroRio.ProjectARC.Operation
       AutoCollectionConfig config = autoCollectionConfig as AutoCollectionConfig;
       if (config != null)
       {
+        Monitor.Enter(collectionLock);
         try
         {
           string ftpTarget = string.IsNullOrEmpty(config.FTPRootDirectory) ? string.Format("ftp://{0}/", config.FTPAddress) : string.Format("ftp://{0}/{1}/", config.FTPAddress, config.FTPRootDirectory);
@@ -108,6 +109,10 @@ namespace NorroRio.ProjectARC.Operation
         {
           string message = string.Format(Definition.AccrualMessageFormat, ex.Message.Replace(Environment.NewLine, " "));
           SummaryManager.Instance.AddRecord(EventType.警告_Warning, Classification.情報_Information, string.Empty, message);
+        }
+        finally
+        {
+          Monitor.Exit(collectionLock);
         }
       }
     }
@@ -144,7 +149,7 @@ namespace NorroRio.ProjectARC.Operation
             Directory.CreateDirectory(nextDirectoty);
           }
         }
-        else if(autoCollectionConfig.AcquisitionCondition != AcquisitionCondition.Increase || ValidateTargetFile(detail, autoCollectionConfig.SaveDirectory, target))
+        else if(autoCollectionConfig.AcquisitionCondition != AcquisitionCondition.Increase || ValidateTargetFile(detail, saveDirectory, target))
         {
           DownloadTargetFile(autoCollectionConfig, targetUri, saveDirectory, target);
         }
@@ -380,6 +385,11 @@ namespace NorroRio.ProjectARC.Operation
     /// データ収集で使用するタイマーのインスタンス。
     /// </summary>
     private Timer timer;
+
+    /// <summary>
+    /// データ収集を 1 つずつ実行するためのロック。
+    /// </summary>
+    private readonly object collectionLock = new object();
 
     #endregion
   }
