@@ -118,7 +118,7 @@ namespace NorroRio.Controls
                 e.Handled = e.KeyChar > '9';
                 if (!e.Handled && index < _octets.Length - 1 && octet.SelectionLength == 0 && octet.TextLength == octet.MaxLength - 1)
                 {
-                    octet.AppendText(e.KeyChar.ToString());
+                    octet.SelectedText = e.KeyChar.ToString();
                     e.Handled = true;
                     _octets[index + 1].Focus();
                     _octets[index + 1].SelectAll();
