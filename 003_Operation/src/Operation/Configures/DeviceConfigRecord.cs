@@ -25,7 +25,7 @@ namespace NorroRio.ProjectARC.Operation
             set
             {
                 _model = value;
-                if (Device != null)
+                if (!string.IsNullOrEmpty(_model))
                 {
                     string message = string.Empty;
                     foreach (IDeviceFactory factory in DeviceManager.Factories)
