@@ -421,11 +421,14 @@ namespace NorroRio.ProjectARC.Operation
             if (userData != null && userData is DeviceConfigRecord)
             {
                 var userDeviceRecord = userData as DeviceConfigRecord;
-                var deviceRecord = new DeviceConfigRecord(userDeviceRecord.Model, userDeviceRecord.Device.DisplayName, userDeviceRecord.PortConfig
+                var deviceRecord = new DeviceConfigRecord(userDeviceRecord.Model, userDeviceRecord.Device != null ? userDeviceRecord.Device.DisplayName : string.Empty, userDeviceRecord.PortConfig
                     , userDeviceRecord.Address, userDeviceRecord.CommandInterval, userDeviceRecord.DeviceDelay, userDeviceRecord.Timeout, userDeviceRecord.RetryCount
                     , userDeviceRecord.UpdateCycle);
                 deviceRecord.Model = modelCode;             // 機器型番のみ更新.
-                deviceRecord.Device.DisplayName = userDeviceRecord.Device.DisplayName;
+                if (deviceRecord.Device != null && userDeviceRecord.Device != null)
+                {
+                    deviceRecord.Device.DisplayName = userDeviceRecord.Device.DisplayName;
+                }
                 UpdateRecordView(deviceRecord, rowIndex);
             }
             else
@@ -486,7 +489,7 @@ namespace NorroRio.ProjectARC.Operation
                     if (!_isCut && deviceConfigRecord != null)
                     {
                         //コピー時は、一時保管している同じインスタンスを参照しないように新規作成する.
-                        var deviceRecord = new DeviceConfigRecord(deviceConfigRecord.Model, deviceConfigRecord.Device.DisplayName, deviceConfigRecord.PortConfig
+                        var deviceRecord = new DeviceConfigRecord(deviceConfigRecord.Model, deviceConfigRecord.Device != null ? deviceConfigRecord.Device.DisplayName : string.Empty, deviceConfigRecord.PortConfig
                             , deviceConfigRecord.Address, deviceConfigRecord.CommandInterval, deviceConfigRecord.DeviceDelay, deviceConfigRecord.Timeout, deviceConfigRecord.RetryCount
                             , deviceConfigRecord.UpdateCycle);
                         UpdateRecordView(deviceRecord, index + i);
