@@ -270,7 +270,7 @@ namespace NorroRio.ProjectARC.Operation
         private void DoScan(Func<ICommunication> createCommunication, Func<byte> getCurrentSlave, Func<IAddress> getCurrentAddress, Func<bool> doNext, Action incrementAddress)
         {
             ThrowIfRunning();
-            _context = SynchronizationContext.Current;
+            _context = SynchronizationContext.Current ?? new SynchronizationContext();
             _cts = new CancellationTokenSource();
 
             _task = Task<IEnumerable<ScanResult>>.Factory.StartNew(() =>
@@ -364,7 +364,7 @@ namespace NorroRio.ProjectARC.Operation
         private void DoUSBScan(Func<ICommunication> createCommunication, Func<byte> getCurrentSlave, Func<IAddress> getCurrentAddress, Func<bool> doNext, Action incrementAddress)
         {
             ThrowIfRunning();
-            _context = SynchronizationContext.Current;
+            _context = SynchronizationContext.Current ?? new SynchronizationContext();
             _cts = new CancellationTokenSource();
 
             _task = Task<IEnumerable<ScanResult>>.Factory.StartNew(() =>
