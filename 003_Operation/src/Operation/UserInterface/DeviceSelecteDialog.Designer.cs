@@ -418,7 +418,7 @@ namespace NorroRio.ProjectARC.Operation
 		{
 			var deviceList = this.GetDeviceList(true);
 			var deviceName = this.GetSelectDeviceName();
-			return deviceList.FirstOrDefault(item => item.Key.Contains(deviceName)).Value;
+			return deviceList.FirstOrDefault(item => item.Key == deviceName).Value;
 		}
 
 		#endregion
