@@ -67,6 +67,11 @@ namespace NorroRio.ProjectARC.Operation
 
             if (this._wizardIndex >= 0 && editors.Count() > this._wizardIndex)
             {
+                foreach (var editor in editors)
+                {
+                    editor.Visible = false;
+                }
+
                 var control = editors.ElementAt(this._wizardIndex);
                 control.Visible = true;
 
@@ -163,6 +168,7 @@ namespace NorroRio.ProjectARC.Operation
         private void DeviceWizardManagerDialog_Load(object sender, EventArgs e)
         {
             this._wizardIndex = this.IsNext ? 0 : this._deviceWizard.GetEditors().Count() - 1;
+            this.UpdateWizard();
         }
 
         #region " Dispose "
