@@ -206,7 +206,7 @@ namespace NorroRio.ProjectARC.Recorder
                 var member4 = GetEntryDataAlarmMember(alarmType4, alarmName4, result.RecordData);
                 result.AlarmConfig4 = new AlarmConfig(member4, alarmValue4);
 
-                if (result.DeviceRecordConfig != null)
+                if (result.DeviceRecordConfig != null && result.RecordData != null)
                 {
                     this.EntryData.EntryDatas.Add(result);
                 }
