@@ -292,7 +292,10 @@ namespace NorroRio.ProjectARC.Recorder
 
                 try
                 {
-                    _task.Wait(timeout);
+                    if (!_task.Wait(timeout))
+                    {
+                        _task.Wait();
+                    }
                 }
                 catch
                 {
