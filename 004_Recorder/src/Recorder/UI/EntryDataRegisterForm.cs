@@ -333,6 +333,7 @@ namespace NorroRio.ProjectARC.Recorder
                 {
                     this.dataListFlexGridEx.SetUserData(rowIndex, DeviceNumberColumn, null);
                     this.dataListFlexGridEx.SetUserData(rowIndex, DataNameColumn, null);
+                    this.dataListFlexGridEx.SetUserData(rowIndex, DataNumberColumn, null);
                     this.dataListFlexGridEx.SetCellStyle(rowIndex, AlarmValue1Column, dataListFlexGridEx.Styles.Normal);
                     this.dataListFlexGridEx.SetCellStyle(rowIndex, AlarmValue2Column, dataListFlexGridEx.Styles.Normal);
                     this.dataListFlexGridEx.SetCellStyle(rowIndex, AlarmValue3Column, dataListFlexGridEx.Styles.Normal);
