@@ -150,7 +150,9 @@ namespace NorroRio.ProjectARC.Recorder.Recording
                 ParamInfos = paramInfos.ToArray();
 
                 // 受信データ長 = 送信デバイス(1byte) + ファンクション(1byte) + 受信バイト長(1byte) + データ * 受信バイト長(n) + CRC(2byte)
-                ReceiveLength = 3 + ParamInfos.Distinct(r => r.ReferenceNo).Count() * 2 + 2;
+                var function = Enum.GetValues(typeof(DeviceFunction)).Cast<DeviceFunction>().FirstOrDefault(r => r.GetFunctionCode() == command[1]);
+                var dataSize = (function == DeviceFunction.ReadInputAssembly || function == DeviceFunction.ReadRegister) ? 4 : 2;
+                ReceiveLength = 3 + ParamInfos.Distinct(r => r.ReferenceNo).Count() * dataSize + 2;
             }
 
             public IDictionary<IParameterInfo, byte[]> DivideReceives(byte[] receives)
@@ -195,7 +197,7 @@ namespace NorroRio.ProjectARC.Recorder.Recording
                 var masks = new int[] { 1, 2, 4, 8, 16, 32, 64, 128 };
                 var referenceDatas = Enumerable.Empty<Tuple<int, byte[]>>();
 
-                for (int i = 0; i < length; i++)
+                for (int i = 0; i < length * masks.Length; i++)
                 {
                     var dataByte = dataBytes[i / masks.Length];
                     var mask = masks[i % masks.Length];
@@ -279,7 +281,7 @@ namespace NorroRio.ProjectARC.Recorder.Recording
                     for (int commandsIndex = 0; commandsIndex < commands.Count(); commandsIndex++)
                     {
                         var referenceNo = parameters.Min(r => r.ReferenceNo) + commandsIndex * CommandBuilder.DataDivideSpan;
-                        yield return new CommInformation(device, initializeParam.CommObject, commands.ElementAt(commandsIndex), parameters, referenceNo);
+                        yield return new CommInformation(device, initializeParam.CommObject, commands.ElementAt(commandsIndex), parameters.Where(r => r.ReferenceNo >= referenceNo && r.ReferenceNo < referenceNo + CommandBuilder.DataDivideSpan), referenceNo);
                     }
                 }
             }
