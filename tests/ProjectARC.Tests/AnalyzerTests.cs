@@ -190,6 +190,8 @@ namespace ProjectARC.Tests
                 FormDriver.Find<Button>(extraction, "extractionButton").PerformClick();
 
                 Assert.Equal(new[] { "昇温開始", "降温" }, Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Select(r => grid.GetDataDisplay(r, 1)));
+                // メッセージの一覧ではトレンドのカーソルが数値データの行を選ばない
+                listView.UpdateTimePosition(Day.AddHours(22));
                 extraction.Close();
             }
         }
@@ -237,6 +239,7 @@ namespace ProjectARC.Tests
                 Assert.Equal(21.5, cell(4, 3).NumericCellValue);            // 2 日の平均
                 Assert.Equal(10.0, cell(4, 4).NumericCellValue);            // 2 日 0:00
                 Assert.Equal("#Blank!", cell(5, 1).StringCellValue);         // 3 日はデータなし
+                Assert.Equal("#Blank!", cell(33, 4).StringCellValue);        // 4 月に 31 日はない
                 Assert.Equal(21.5, cell(34, 3).NumericCellValue);           // 月間平均
             }
         }

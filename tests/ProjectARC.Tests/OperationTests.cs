@@ -204,6 +204,7 @@ namespace ProjectARC.Tests
 
                     // a later collection takes the new file and leaves the one not changed since it was saved
                     File.WriteAllText(Path.Combine(save, "trend01.dat"), "LOCAL");
+                    File.WriteAllText(Path.Combine(save, "sub", "trend02.dat"), "LOCAL");
                     File.WriteAllText(Path.Combine(root, "trend03.dat"), "CCC");
                     manager.Start(config);
                     WaitForFile(Path.Combine(save, "trend03.dat"), "CCC");
@@ -215,6 +216,7 @@ namespace ProjectARC.Tests
                 }
             }
             Assert.Equal("LOCAL", File.ReadAllText(Path.Combine(save, "trend01.dat")));
+            Assert.Equal("LOCAL", File.ReadAllText(Path.Combine(save, "sub", "trend02.dat")));
         }
 
         [Fact]
