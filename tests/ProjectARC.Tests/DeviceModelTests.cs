@@ -56,6 +56,19 @@ namespace ProjectARC.Tests
                 Assert.Equal(new[] { "入力点数 PR1000-1R", "出力 PR1000-1I" }, pages);
                 Assert.Equal("PR1000-1I", dialog.GetModelCode());
             }
+
+            // back from the finish dialog, the wizard opens again at its last page
+            using (var dialog = new DeviceWizardManagerDialog("PR1000", "PR1000-1I") { IsNext = false })
+            {
+                string page = null;
+                dialog.Shown += (sender, e) =>
+                {
+                    page = dialog.Controls.OfType<GroupBox>().Single(r => r.Visible).Text;
+                    dialog.Close();
+                };
+                dialog.ShowDialog();
+                Assert.Equal("出力", page);
+            }
         }
 
         [Fact]
