@@ -42,25 +42,25 @@ namespace NorroRio.ProjectARC.Analyzer {
         #region Daily
         private static object GetDailyData(ReportInfo info, IDictionary<string, string> args) {
             var newArgs = GetFilteringArgs(args, "DataNo", "Hour", "Minute", "Second");
-            bool @bool = newArgs.TryGetValue("DataNo", out string dataNoString);
-            Boolean bool2 = newArgs.TryGetValue("Hour", out String hourString);
-            Boolean bool3 = newArgs.TryGetValue("Minute", out String minuteString);
-            Boolean bool4 = newArgs.TryGetValue("Second", out String secondString);
-            if (@bool && bool2 && bool3 && bool4) {
-                Boolean flag = Int32.TryParse(dataNoString, out Int32 dataNo);
-                Boolean flag2 = Int32.TryParse(hourString, out Int32 hour);
-                Boolean flag3 = Int32.TryParse(minuteString, out Int32 minute);
-                Boolean flag4 = Int32.TryParse(secondString, out Int32 second);
-                if (flag && flag2 && flag3 && flag4) {
-                    Int32 num = info.MemoryFile.Header.Data.Records.IndexOf(r => r.Number == dataNo);
-                    if (num > -1) {
+            bool hasDataNo = newArgs.TryGetValue("DataNo", out string dataNoString);
+            Boolean hasHour = newArgs.TryGetValue("Hour", out String hourString);
+            Boolean hasMinute = newArgs.TryGetValue("Minute", out String minuteString);
+            Boolean hasSecond = newArgs.TryGetValue("Second", out String secondString);
+            if (hasDataNo && hasHour && hasMinute && hasSecond) {
+                Boolean isDataNoValid = Int32.TryParse(dataNoString, out Int32 dataNo);
+                Boolean isHourValid = Int32.TryParse(hourString, out Int32 hour);
+                Boolean isMinuteValid = Int32.TryParse(minuteString, out Int32 minute);
+                Boolean isSecondValid = Int32.TryParse(secondString, out Int32 second);
+                if (isDataNoValid && isHourValid && isMinuteValid && isSecondValid) {
+                    Int32 index = info.MemoryFile.Header.Data.Records.IndexOf(r => r.Number == dataNo);
+                    if (index > -1) {
                         DateTime time = new DateTime(info.Time.Year, info.Time.Month, info.Time.Day, hour, minute, second);
 
                         MemoryRecord memoryRecord = info.MemoryFile.Records.FirstOrDefault(r => new DateTime(r.Time.Year, r.Time.Month, r.Time.Day, r.Time.Hour, r.Time.Minute, r.Time.Second) == time);
                         if (memoryRecord != null) {
-                            MemoryData memoryData = memoryRecord.Datas[num];
+                            MemoryData memoryData = memoryRecord.Datas[index];
                             if (memoryData.Status == DataStatus.Success) {
-                                return memoryRecord.Datas[num].Data;
+                                return memoryRecord.Datas[index].Data;
                             } else {
                                 memoryData.Status.ToDisplay();
                             }
@@ -158,10 +158,10 @@ namespace NorroRio.ProjectARC.Analyzer {
             var newArgs = GetFilteringArgs(args, "Hour");
             if (GetDailyMinDataTime(info, newArgs) is DateTime minDataTime) {
                 var records = GetDailyFilteringRecords(info, newArgs);
-                var maxRecord = records.FirstOrDefault(r => r.Time == minDataTime);
-                if (maxRecord != null) {
-                    var minData = maxRecord.Datas.Where(r => r.Status == DataStatus.Success).Min(r => r.Data);
-                    var index = maxRecord.Datas.IndexOf(r => r.Data == minData);
+                var minRecord = records.FirstOrDefault(r => r.Time == minDataTime);
+                if (minRecord != null) {
+                    var minData = minRecord.Datas.Where(r => r.Status == DataStatus.Success).Min(r => r.Data);
+                    var index = minRecord.Datas.IndexOf(r => r.Data == minData);
                     var dataHeaderRecord = info.MemoryFile.Header.Data.Records.ElementAtOrDefault(index);
                     if (dataHeaderRecord != null) {
                         return dataHeaderRecord.Name;
@@ -194,24 +194,24 @@ namespace NorroRio.ProjectARC.Analyzer {
         #region Monthly
         private static object GetMonthlyData(ReportInfo info, IDictionary<string, string> args) {
             var newArgs = GetFilteringArgs(args, "DataNo", "Day", "Hour", "Minute", "Second");
-            Boolean @bool = newArgs.TryGetValue("DataNo", out String dataNoString);
-            Boolean bool2 = newArgs.TryGetValue("Day", out String dayString);
-            Boolean bool3 = newArgs.TryGetValue("Hour", out String hourString);
-            Boolean bool4 = newArgs.TryGetValue("Minute", out String minuteString);
-            Boolean bool5 = newArgs.TryGetValue("Second", out String secondString);
-            if (@bool && bool2 && bool3 && bool4 && bool5) {
-                Boolean flag = Int32.TryParse(dataNoString, out Int32 dataNo);
-                Boolean flag2 = Int32.TryParse(dayString, out Int32 day);
-                Boolean flag3 = Int32.TryParse(hourString, out Int32 hour);
-                Boolean flag4 = Int32.TryParse(minuteString, out Int32 minute);
-                Boolean flag5 = Int32.TryParse(secondString, out Int32 second);
-                if (flag && flag2 && flag3 && flag4 && flag5) {
-                    Int32 num = info.MemoryFile.Header.Data.Records.IndexOf(r => r.Number == dataNo);
-                    if (num > -1 && day >= 1 && day <= DateTime.DaysInMonth(info.Time.Year, info.Time.Month)) {
+            Boolean hasDataNo = newArgs.TryGetValue("DataNo", out String dataNoString);
+            Boolean hasDay = newArgs.TryGetValue("Day", out String dayString);
+            Boolean hasHour = newArgs.TryGetValue("Hour", out String hourString);
+            Boolean hasMinute = newArgs.TryGetValue("Minute", out String minuteString);
+            Boolean hasSecond = newArgs.TryGetValue("Second", out String secondString);
+            if (hasDataNo && hasDay && hasHour && hasMinute && hasSecond) {
+                Boolean isDataNoValid = Int32.TryParse(dataNoString, out Int32 dataNo);
+                Boolean isDayValid = Int32.TryParse(dayString, out Int32 day);
+                Boolean isHourValid = Int32.TryParse(hourString, out Int32 hour);
+                Boolean isMinuteValid = Int32.TryParse(minuteString, out Int32 minute);
+                Boolean isSecondValid = Int32.TryParse(secondString, out Int32 second);
+                if (isDataNoValid && isDayValid && isHourValid && isMinuteValid && isSecondValid) {
+                    Int32 index = info.MemoryFile.Header.Data.Records.IndexOf(r => r.Number == dataNo);
+                    if (index > -1 && day >= 1 && day <= DateTime.DaysInMonth(info.Time.Year, info.Time.Month)) {
                         DateTime time = new DateTime(info.Time.Year, info.Time.Month, day, hour, minute, second);
                         MemoryRecord memoryRecord = info.MemoryFile.Records.FirstOrDefault(r => new DateTime(r.Time.Year, r.Time.Month, r.Time.Day, r.Time.Hour, r.Time.Minute, r.Time.Second) == time);
-                        if (memoryRecord != null && memoryRecord.Datas[num].Status == DataStatus.Success) {
-                            return memoryRecord.Datas[num].Data;
+                        if (memoryRecord != null && memoryRecord.Datas[index].Status == DataStatus.Success) {
+                            return memoryRecord.Datas[index].Data;
                         }
                     }
                 }
@@ -306,10 +306,10 @@ namespace NorroRio.ProjectARC.Analyzer {
             var newArgs = GetFilteringArgs(args, "Day", "Hour");
             if (GetMonthlyMinDataTime(info, newArgs) is DateTime minDataTime) {
                 var records = GetMonthlyFilteringRecords(info, newArgs);
-                var maxRecord = records.FirstOrDefault(r => r.Time == minDataTime);
-                if (maxRecord != null) {
-                    var minData = maxRecord.Datas.Min(r => r.Data);
-                    var index = maxRecord.Datas.IndexOf(r => r.Data == minData);
+                var minRecord = records.FirstOrDefault(r => r.Time == minDataTime);
+                if (minRecord != null) {
+                    var minData = minRecord.Datas.Min(r => r.Data);
+                    var index = minRecord.Datas.IndexOf(r => r.Data == minData);
                     var dataHeaderRecord = info.MemoryFile.Header.Data.Records.ElementAtOrDefault(index);
                     if (dataHeaderRecord != null) {
                         return dataHeaderRecord.Name;
