@@ -363,16 +363,16 @@ namespace NorroRio.ProjectARC.Operation
 		/// <summary>
 		/// デバイスリストを取得します
 		/// </summary>
-		/// <param name="isisRegister">登録かどうか</param>
+		/// <param name="isRegister">登録かどうか</param>
 		/// <returns>デバイスリスト</returns>
-		private IDictionary<string, DeviceType> GetDeviceList(bool isisRegister)
+		private IDictionary<string, DeviceType> GetDeviceList(bool isRegister)
 		{
 			var list = new Dictionary<string, DeviceType>();
 
 			var deviceFactories = DeviceManager.Factories;
 			foreach(var factory in deviceFactories)
 			{
-				var devicesDictionary= isisRegister ? factory.GetSupportedDevices() : factory.GetConfigureDevices() ;
+				var devicesDictionary= isRegister ? factory.GetSupportedDevices() : factory.GetConfigureDevices() ;
 				foreach (var item in devicesDictionary)
 				{
 					list.Add(item.Key, item.Value);
