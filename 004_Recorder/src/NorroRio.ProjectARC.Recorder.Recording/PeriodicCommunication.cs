@@ -151,8 +151,7 @@ namespace NorroRio.ProjectARC.Recorder.Recording
 
                 // 受信データ長 = 送信デバイス(1byte) + ファンクション(1byte) + 受信バイト長(1byte) + データ * 受信バイト長(n) + CRC(2byte)
                 var function = Enum.GetValues(typeof(DeviceFunction)).Cast<DeviceFunction>().FirstOrDefault(r => r.GetFunctionCode() == command[1]);
-                var dataSize = (function == DeviceFunction.ReadInputAssembly || function == DeviceFunction.ReadRegister) ? 4 : 2;
-                ReceiveLength = 3 + ParamInfos.Distinct(r => r.ReferenceNo).Count() * dataSize + 2;
+                ReceiveLength = 3 + ParamInfos.Distinct(r => r.ReferenceNo).Count() * function.GetDataLength() + 2;
             }
 
             public IDictionary<IParameterInfo, byte[]> DivideReceives(byte[] receives)
