@@ -77,17 +77,6 @@ namespace NorroRio.ProjectARC.DeviceModel
         private GroupBox CreateEditor(string text, IEnumerable<string> choices)
         {
             var editor = new GroupBox { Text = text, Size = new Size(260, 24) };
-            // ウィザードは表示するページを見せるだけなので、見えたページが他のページを隠す
-            editor.VisibleChanged += (sender, e) =>
-            {
-                if (editor.Visible)
-                {
-                    foreach (var other in GetEditors().Where(r => r != editor))
-                    {
-                        other.Visible = false;
-                    }
-                }
-            };
             foreach (var choice in choices)
             {
                 var button = new RadioButton { Text = choice, AutoSize = true, Location = new Point(16, editor.Height - 4) };
