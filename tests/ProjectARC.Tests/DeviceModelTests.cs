@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
 using NorroRio.Communication;
 using NorroRio.Communication.Protocol;
+using NorroRio.Controls;
 using NorroRio.ProjectARC;
 using NorroRio.ProjectARC.Operation;
 using NorroRio.ProjectARC.Operation.Communication;
@@ -32,6 +34,37 @@ namespace ProjectARC.Tests
                 var model = Scan(slave.Port).Single();
                 Assert.Equal("PR1000-3I", model);
                 Assert.True(DeviceManager.Factories.Select(r => r.Create(model)).Single(r => r != null).CanParameterConfig);
+
+                // the scan dialog lists it, also when it scans again with the list shown; its worker leaves the list to the form's thread
+                var check = Control.CheckForIllegalCrossThreadCalls;
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    using (var dialog = new DeviceScanDialog(new SerialConfig()))
+                    {
+                        var grid = FormDriver.Find<C1FlexGrid>(dialog, "deviceFlexGridEx");
+                        var found = new List<string>();
+                        dialog.Shown += (sender, e) =>
+                        {
+                            FormDriver.Find<RadioButton>(dialog, "ethernetRadioButton").Checked = true;
+                            FormDriver.Find<Control>(dialog, "ipRangeMinTextBox").Text = "127.0.0.1";
+                            FormDriver.Find<Control>(dialog, "ipRangeMaxTextBox").Text = "127.0.0.1";
+                            FormDriver.Find<NumericTextBox>(dialog, "portNumberNumericTextBox").SetValue(slave.Port);
+                            for (var i = 0; i < 2; i++)
+                            {
+                                FormDriver.Find<Button>(dialog, "scanButton").PerformClick();
+                                found.Add((grid.Rows.Count - grid.Rows.Fixed) + " " + grid.GetData(grid.Rows.Count - 1, 1));
+                            }
+                            dialog.Close();
+                        };
+                        dialog.ShowDialog();
+                        Assert.Equal(new[] { "1 PR1000-3I", "1 PR1000-3I" }, found);
+                    }
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = check;
+                }
             }
         }
 

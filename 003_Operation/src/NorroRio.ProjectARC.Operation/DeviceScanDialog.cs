@@ -405,10 +405,10 @@ namespace NorroRio.ProjectARC.Operation
             // スキャン開始時にフレックスグリッドを初期化します。
             int deviceAddressMin = 0;
             int deviceAddressMax = 0;
-            this.deviceFlexGridEx.Rows.Count = this.deviceFlexGridEx.Rows.Fixed;
 
             MethodInvoker invoker = new MethodInvoker(() =>
             {
+                this.deviceFlexGridEx.Rows.Count = this.deviceFlexGridEx.Rows.Fixed;
                 if (this.serialRadioButton.Checked)
                 {
                     // Serialのスキャン設定
