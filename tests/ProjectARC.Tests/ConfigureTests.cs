@@ -193,7 +193,7 @@ namespace ProjectARC.Tests
         /// Posts to the thread of a control. (Mono's WindowsFormsSynchronizationContext, which each new control installs,
         /// posts to the thread that made the first one: here a test thread of another class.)
         /// </summary>
-        private sealed class ControlContext : SynchronizationContext
+        internal sealed class ControlContext : SynchronizationContext
         {
             private readonly Control _control;
 

@@ -37,7 +37,9 @@ namespace ProjectARC.Tests
 
                 // the scan dialog lists it, also when it scans again with the list shown; its worker leaves the list to the form's thread
                 var check = Control.CheckForIllegalCrossThreadCalls;
+                var context = SynchronizationContext.Current;
                 Control.CheckForIllegalCrossThreadCalls = true;
+                WindowsFormsSynchronizationContext.AutoInstall = false;
                 try
                 {
                     using (var dialog = new DeviceScanDialog(new SerialConfig()))
@@ -46,6 +48,8 @@ namespace ProjectARC.Tests
                         var found = new List<string>();
                         dialog.Shown += (sender, e) =>
                         {
+                            // the scan reports back to the dialog's thread, as under Application.Run
+                            SynchronizationContext.SetSynchronizationContext(new ConfigureTests.ControlContext(dialog));
                             FormDriver.Find<RadioButton>(dialog, "ethernetRadioButton").Checked = true;
                             FormDriver.Find<Control>(dialog, "ipRangeMinTextBox").Text = "127.0.0.1";
                             FormDriver.Find<Control>(dialog, "ipRangeMaxTextBox").Text = "127.0.0.1";
@@ -64,6 +68,8 @@ namespace ProjectARC.Tests
                 finally
                 {
                     Control.CheckForIllegalCrossThreadCalls = check;
+                    WindowsFormsSynchronizationContext.AutoInstall = true;
+                    SynchronizationContext.SetSynchronizationContext(context);
                 }
             }
         }

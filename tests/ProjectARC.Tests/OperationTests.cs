@@ -283,8 +283,19 @@ namespace ProjectARC.Tests
 
         private static void WaitForFile(string path, string content)
         {
-            for (var watch = Stopwatch.StartNew(); !(File.Exists(path) && File.ReadAllText(path) == content); Thread.Sleep(100))
+            for (var watch = Stopwatch.StartNew(); ; Thread.Sleep(100))
             {
+                try
+                {
+                    if (File.Exists(path) && File.ReadAllText(path) == content)
+                    {
+                        return;
+                    }
+                }
+                catch (IOException)
+                {
+                    // the collection is still writing it
+                }
                 Assert.True(watch.ElapsedMilliseconds < 20000, path);
             }
         }
